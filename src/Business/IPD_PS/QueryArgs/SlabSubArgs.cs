@@ -1,0 +1,6 @@
+namespace dorrodor.IPD.Entity.IPD_PS.QueryArgs
+{
+    class SlabSubArgs
+    {
+    }
+}

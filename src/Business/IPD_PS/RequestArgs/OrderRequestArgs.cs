@@ -1,0 +1,6 @@
+namespace dorrodor.IPD.Entity.IPD_PS.RequestArgs
+{
+    public class OrderRequestArgs
+    {
+    }
+}

@@ -1,0 +1,70 @@
+using System;
+using SOA.Persistent;
+using System.ComponentModel;
+using Newtonsoft.Json;
+
+namespace dorrodor.IPD.Entity.IPD_PS
+{
+    /// <summary>
+    /// 牌号价格表
+    /// </summary>
+    [Serializable, Table("TB_BRAND_PRICE"), JsonObject]
+    public class TB_BRAND_PRICE
+    {
+        /// <summary>
+        /// 标准号
+        /// </summary>
+        [Persistent("STDSPEC"), DisplayName("标准号")]
+        public string STDSPEC { get; set; }
+
+        /// <summary>
+        /// 价格
+        /// </summary>
+        [Persistent("PRICE"), DisplayName("价格")]
+        public string PRICE { get; set; }
+
+        /// <summary>
+        /// 备注
+        /// </summary>
+        [Persistent("ORD_CON"), DisplayName("备注")]
+        public string ORD_CON { get; set; }
+
+
+        /// <summary>
+        /// 录入日期
+        /// </summary>
+        [Persistent("INS_DATE"), DisplayName("录入日期")]
+        public string INS_DATE { get; set; }
+
+        /// <summary>
+        /// 录入时刻
+        /// </summary>
+        [Persistent("INS_TIME"), DisplayName("录入时刻")]
+        public string INS_TIME { get; set; }
+
+        /// <summary>
+        /// 录入人员
+        /// </summary>
+        [Persistent("INS_EMP"), DisplayName("录入人员")]
+        public string INS_EMP { get; set; }
+
+        /// <summary>
+        /// 更新日期
+        /// </summary>
+        [Persistent("UPD_DATE"), DisplayName("更新日期")]
+        public string UPD_DATE { get; set; }
+
+        /// <summary>
+        /// 更新时刻
+        /// </summary>
+        [Persistent("UPD_TIME"), DisplayName("更新时刻")]
+        public string UPD_TIME { get; set; }
+
+        /// <summary>
+        /// 更新人员
+        /// </summary>
+        [Persistent("UPD_EMP"), DisplayName("更新人员")]
+        public string UPD_EMP { get; set; }
+
+    }
+}

@@ -1,0 +1,55 @@
+using System;
+using SOA.Persistent;
+using Newtonsoft.Json;
+using System.ComponentModel;
+
+namespace dorrodor.IPD.Entity.IPD_MR.Finishing
+{
+    /// <summary>精整货位管理规格表</summary>
+    [Serializable]
+    [Table("GOODS_POS_MANAGE_SPECI")]
+    [JsonObject]
+    public class GOODS_POS_MANAGE_SPECI
+    {
+        /// <summary>WID</summary>
+        [Persistent("PK")]
+        [DisplayName("主键ID")]
+        public string PK { get; set; }
+        /// <summary>工厂代码</summary>
+        [Persistent("PLT")]
+        [DisplayName("工厂代码")]
+        public string PLT { get; set; }
+        /// <summary>功能区</summary>
+        [Persistent("DOMAIN")]
+        [DisplayName("功能区")]
+        public string DOMAIN { get; set; }
+        /// <summary>货位</summary>
+        [Persistent("WAGON_POS")]
+        [DisplayName("货位")]
+        public string WAGON_POS { get; set; }
+        /// <summary>录入日期</summary>
+        [Persistent("INS_DATE")]
+        [DisplayName("录入日期")]
+        public string INS_DATE { get; set; }
+        /// <summary>录入时刻</summary>
+        [Persistent("INS_TIME")]
+        [DisplayName("录入时刻")]
+        public string INS_TIME { get; set; }
+        /// <summary>录入人员</summary>
+        [Persistent("INS_EMP")]
+        [DisplayName("录入人员")]
+        public string INS_EMP { get; set; }
+        /// <summary>修改日期</summary>
+        [Persistent("UPD_DATE")]
+        [DisplayName("修改日期")]
+        public string UPD_DATE { get; set; }
+        /// <summary>修改时刻</summary>
+        [Persistent("UPD_TIME")]
+        [DisplayName("修改时刻")]
+        public string UPD_TIME { get; set; }
+        /// <summary>修改人员</summary>
+        [Persistent("UPD_EMP")]
+        [DisplayName("修改人员")]
+        public string UPD_EMP { get; set; }
+    }
+}

@@ -1,0 +1,100 @@
+using System;
+using System.ComponentModel;
+
+namespace dorrodor.IPD.Entity.IPD_PS
+{
+    /// <summary>
+    /// 特定标准号配置表
+    /// </summary>
+    [Serializable]
+    [SOA.Persistent.Table("SPECIAL_STDSPEC")]
+    [Newtonsoft.Json.JsonObject]
+    public class SPECIAL_STDSPEC
+    {
+        /// <summary>
+        /// 标准号
+        /// </summary>
+        [SOA.Persistent.Persistent("STDSPEC")]
+        [DisplayName("标准号")]
+        public string STDSPEC
+        {
+            get;
+            set;
+        }
+        /// <summary>
+        /// 备注
+        /// </summary>
+        [SOA.Persistent.Persistent("ORD_CON")]
+        [DisplayName("备注")]
+        public string ORD_CON
+        {
+            get;
+            set;
+        }
+
+        /// <summary>
+        /// 录入日期
+        /// </summary>
+        [SOA.Persistent.Persistent("INS_DATE")]
+        [DisplayName("录入日期")]
+        public string INS_DATE
+        {
+            get;
+            set;
+        }
+
+        /// <summary>
+        /// 录入时刻
+        /// </summary>
+        [SOA.Persistent.Persistent("INS_TIME")]
+        [DisplayName("录入时刻")]
+        public string INS_TIME
+        {
+            get;
+            set;
+        }
+
+        /// <summary>
+        /// 录入人员
+        /// </summary>
+        [SOA.Persistent.Persistent("INS_EMP")]
+        [DisplayName("录入人员")]
+        public string INS_EMP
+        {
+            get;
+            set;
+        }
+        /// <summary>
+        /// 更新日期
+        /// </summary>
+        [SOA.Persistent.Persistent("UPD_DATE")]
+        [DisplayName("更新日期")]
+        public string UPD_DATE
+        {
+            get;
+            set;
+        }
+
+        /// <summary>
+        /// 更新时刻
+        /// </summary>
+        [SOA.Persistent.Persistent("UPD_TIME")]
+        [DisplayName("更新时刻")]
+        public string UPD_TIME
+        {
+            get;
+            set;
+        }
+
+        /// <summary>
+        /// 更新人员
+        /// </summary>
+        [SOA.Persistent.Persistent("UPD_EMP")]
+        [DisplayName("更新人员")]
+        public string UPD_EMP
+        {
+            get;
+            set;
+        }
+    }
+}
