@@ -5,7 +5,6 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Collections.Generic;
 using System.Web;
-using SOA.Common;
 
 namespace dorrodor.IPD.Common
 {

@@ -1,15 +1,11 @@
-using dorrodor.IPD.CommLib.log;
 using dorrodor.IPD.Common;
-using dorrodor.IPD.CommonLib;
 using dorrodor.IPD.Entity;
 using dorrodor.IPD.Entity.Basic.QueryArgs;
-using dorrodor.IPD.Entity.Basic.RequestEntity;
 using dorrodor.IPD.Entity.IpdMr.Basic;
 using dorrodor.IPD.Entity.IpdMr.StdMgt;
 using dorrodor.IPD.Entity.QueryArgs;
 using log4net;
 using Newtonsoft.Json;
-using SOA.DataAccess;
 using SOA.Objects;
 using SOA.Persistent;
 using System;
