@@ -7,13 +7,13 @@ using System.Data;
 using SOA.Objects;
 using SOA.Persistent;
 using dorrodor.IPD.Service;
+using dorrodor.IPD.Service.IPD_PS;
 using dorrodor.IPD.Entity;
 using dorrodor.IPD.Entity.IPD_PS;
 using dorrodor.IPD.Entity.IpdPs;
 using dorrodor.IPD.Entity.IPD_PS.QueryArgs;
 using dorrodor.IPD.Entity.IPD_PS.RequestArgs;
 using dorrodor.IPD.Common;
-using dorrodor.IPD.Entity.IPD_PS.ElAmapParams;
 using Newtonsoft.Json;
 using System.IO;
 using NPOI.SS.UserModel;
@@ -31,7 +31,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
         #region 变量
 
         private static readonly log4net.ILog logger = log4net.LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
-        private static SurplusMaterialSelectionService surplusMaterialSelectionService = new SurplusMaterialSelectionService();
+        private static SurMatSubService surplusMaterialSelectionService = new SurMatSubService();
 
         private static SurMatSubController surMatSub = new SurMatSubController();
         private static readonly object LOCK = new object();
@@ -333,7 +333,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
             {
                 using (IDbContext db = ObjectContainer.GetObject<IDbContext>("db"))
                 {
-                    gP_PLATEs = surplusMaterialSelectionService.GetQABSurplusMaterialSelection(queryArgs);
+                    gP_PLATEs = surplusMaterialSelectionService.GetAllMat(string.Empty);
                     requestEntity.data = gP_PLATEs;
                     requestEntity.msg = "操作成功！";
                     requestEntity.code = "1";
@@ -366,7 +366,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
             {
                 using (IDbContext db = ObjectContainer.GetObject<IDbContext>("db"))
                 {
-                    orderEntities = surplusMaterialSelectionService.GetOrder();
+                    orderEntities = surplusMaterialSelectionService.GetOrder(string.Empty);
                     requestEntity.data = orderEntities;
                     requestEntity.msg = "操作成功！";
                     requestEntity.code = "1";

@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using SOA.Persistent.SqlGenerator;
 using System.ComponentModel;
 using SOA.Persistent;
 using System;

@@ -11,12 +11,9 @@ namespace dorrodor.IPD.Controller.IPD_SS
     using Newtonsoft.Json.Linq;
     using System.Collections.Generic;
     using Newtonsoft.Json;
-    using dorrodor.IPD.Entity.IPD_BS;
-    using dorrodor.IPD.Service.IPD_BS;
     using System.Web;
     using System.Threading.Tasks;
     using dorrodor.IPD.Service.IPD_PS;
-    using SOA.ApplicationObject;
 
     public partial class SlabSubstitutionController : ApiController
     {

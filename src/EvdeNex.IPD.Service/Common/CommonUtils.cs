@@ -8,7 +8,7 @@ using System.Web;
 
 namespace dorrodor.IPD.Common
 {
-    public class CommonUtils
+    public static class CommonUtils
     {
         #region 对象转换
 
@@ -17,7 +17,7 @@ namespace dorrodor.IPD.Common
         /// </summary>
         /// <param name="obj"></param>
         /// <returns>object转成字符串类型</returns>
-        public static string ObjectToStr(object obj)
+        public static string ObjectToStr(this object obj)
         {
             if (obj == null)
                 return "";
@@ -155,7 +155,7 @@ namespace dorrodor.IPD.Common
         /// </summary>
         /// <param name="str"></param>
         /// <returns></returns>
-        public static bool IsNumber(string str)
+        public static bool IsNumber(this string str)
         {
             Regex delNumber = new Regex(@"[^0-9.-]");
             Regex regex1 = new Regex(@"[0-9]*[.][0-9]*[.][0-9]*");
@@ -331,7 +331,7 @@ namespace dorrodor.IPD.Common
         /// </summary>
         /// <param name="str"></param>
         /// <returns></returns>
-        public static int GetLength(string str)
+        public static int GetLength(this string str)
         {
             if (str.Length == 0)
                 return 0;

@@ -10,8 +10,6 @@ namespace dorrodor.IPD.Service.IPD_PS
     using SOA.Objects;
     using log4net;
     using dorrodor.IPD.Entity.IpdPs;
-    using SOA.Entity.Persistent;
-    using static dorrodor.IPD.Service.IPD_PS.IpdErrCodeInfoPsService;
     using dorrodor.IPD.Entity.IPD_PS;
 
     using NPOI.SS.Formula.Functions;

@@ -14,15 +14,10 @@ using dorrodor.IPD.Entity.IPD_MR.HotRoll;
 
 using System.Collections;
 
-using dorrodor.Base;
 
-using MESInterface.DefectInfo;
 
-using dorrodor.IPD.Service.IPD_MR.Hot_Roll;
 
-using dorrodor.Base.Config;
 
-using MESInterface.IPD;
 
 
 using Newtonsoft.Json.Linq;

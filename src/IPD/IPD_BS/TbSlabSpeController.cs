@@ -3,7 +3,6 @@ using dorrodor.IPD.Entity.IPD_PS;
 using dorrodor.IPD.Service.IPD_SS;
 using Newtonsoft.Json;
 using SOA.Objects;
-using SOA.Orm;
 using SOA.Persistent;
 using System;
 using System.Collections.Generic;

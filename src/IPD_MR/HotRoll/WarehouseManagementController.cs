@@ -1,5 +1,4 @@
 using dorrodor.IPD.Common;
-using dorrodor.IPD.Common.Base;
 using dorrodor.IPD.Entity;
 using dorrodor.IPD.Entity.IPD_MR.HotRoll;
 using log4net;

@@ -7,13 +7,11 @@ using log4net;
 using System.Data;
 
 using SOA.Objects;
-using SOA.Contracts.Common;
 using SOA.Persistent;
 using dorrodor.IPD.Entity;
 using dorrodor.IPD.Common;
 
 //参数一
-using dorrodor.IPD.Entity.IPD_MR.Common;
 //参数二
 using dorrodor.IPD.Entity.IPD_MR.HotTreatment;
 using dorrodor.IPD.Entity.IPD_MR.HotTreatment.QueryArgs;

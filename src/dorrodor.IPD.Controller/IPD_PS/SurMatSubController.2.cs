@@ -9,12 +9,9 @@ using log4net;
 using dorrodor.IPD.Entity.IPD_PS;
 using dorrodor.IPD.Entity.IPD_PS.RequestArgs;
 using dorrodor.IPD.Service.IPD_PS;
-using dorrodor.IPD.Utility;
-using SOA.Core.Framework;
 using dorrodor.IPD.Entity.IpdPs;
-using dorrodor.IPD.Entity.IPD_PS.Request;
-using dorrodor.IPD.Entity.IPD_PS.Response;
 using dorrodor.IPD.Entity.IPD_MR.HotRoll;
+using QP_STD_HEAD = dorrodor.IPD.Entity.IPD_PS.QP_STD_HEAD;
 using System.Data;
 
 namespace dorrodor.IPD.Controller.IPD_PS

@@ -1,14 +1,4 @@
-using dorrodor.dalvomex.Log;
-using dorrodor.dalvomex.SOA.Controller;
-using dorrodor.dalvomex.SOA.Service;
-using dorrodor.IPD.Entity.AppModel;
-using dorrodor.IPD.Entity.Common;
-using dorrodor.IPD.Entity.ComModel;
-using dorrodor.IPD.Entity.ComModel.Kafa;
 using dorrodor.IPD.Entity.IpdPs;
-using dorrodor.IPD.IService.IIpdPs;
-using dorrodor.IPD.IService.IMkPs;
-using dorrodor.IPD.Util;
 using System;
 using System.Collections.Generic;
 using System.Data;

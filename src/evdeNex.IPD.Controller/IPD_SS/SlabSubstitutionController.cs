@@ -11,7 +11,7 @@ using SOA.Persistent;
 namespace dorrodor.IPD.Controller.IPD_SS
 {
     [RoutePrefix("ipd/AipdSS")]
-    public class SlabSubstitutionController: ApiController
+    public partial class SlabSubstitutionController: ApiController
     {
         private static readonly ILog logger = LogManager.GetLogger(typeof(SlabSubstitutionController));
 

@@ -1,8 +1,6 @@
 using dorrodor.IPD.Common;
 using dorrodor.IPD.Entity;
-using dorrodor.IPD.Entity.GIPD;
 using dorrodor.IPD.Entity.IPD_PS.QueryArgs;
-using dorrodor.IPD.Entity.IPD_PS.Requests;
 using dorrodor.IPD.Service.IPD_PS;
 using log4net;
 using Newtonsoft.Json;

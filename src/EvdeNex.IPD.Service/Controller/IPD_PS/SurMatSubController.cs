@@ -36,7 +36,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
         {
             RequestEntity requestEntity = new RequestEntity();
             StringBuilder sb = new StringBuilder();
-            DataTable allPlanData = new DataTable();
+            IList<GP_PLATE> allPlanData = new List<GP_PLATE>();
             try
             {
                 allPlanData = SerSurMatSubService.GetAllMat(strWHerePlate);

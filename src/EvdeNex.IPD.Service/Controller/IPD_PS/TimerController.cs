@@ -1,8 +1,5 @@
 using dorrodor.IPD.Controller.IPD_PS;
 using log4net;
-using SOA.Common;
-using SOA.Entity;
-using SOA.Entity.View;
 using System;
 using System.Threading;
 using System.Web.Http;

@@ -1,7 +1,6 @@
 using dorrodor.IPD.Common;
 using dorrodor.IPD.Entity;
 using dorrodor.IPD.Entity.IPD_PS;
-using dorrodor.IPD.Entity.IPD_PS.Beans;
 using dorrodor.IPD.Entity.IPD_PS.QueryArgs;
 using log4net;
 using Newtonsoft.Json;

@@ -17,11 +17,6 @@ namespace dorrodor.IPD.Controller.IPD_SS
 
     public partial class SlabSubstitutionController : ApiController
     {
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         [HttpPost]
         [Route("getTbSlabManual")]
         public RequestEntity getTbSlabManual(TB_SLAB_MANUALQueryArgs queryArgs)

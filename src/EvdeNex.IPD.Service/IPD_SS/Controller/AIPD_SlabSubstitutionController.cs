@@ -1,5 +1,6 @@
 using dorrodor.IPD.Common;
 using dorrodor.IPD.Entity;
+using dorrodor.IPD.Entity.IPD_SS;
 using dorrodor.IPD.Service.IPD_SS;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using SOA.Persistent;
-using SOA.Persistent.Columns;
 using dorrodor.IPD.Entity;
 using Newtonsoft.Json;
 

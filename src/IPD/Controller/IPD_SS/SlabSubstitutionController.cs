@@ -1,4 +1,6 @@
+using dorrodor.IPD.Common;
 using dorrodor.IPD.Entity;
+using dorrodor.IPD.Entity.IPD_SS;
 using dorrodor.IPD.Entity.IPD_PS;
 using dorrodor.IPD.Entity.IPD_PS.QueryArgs;
 using dorrodor.IPD.Entity.IpdPs;
@@ -538,7 +540,7 @@ namespace dorrodor.IPD.Controller.IPD_SS
                             Random rd = new Random();
                             string[] arrdata = new string[2];
                             arrdata[0] = dr[1].ToString();
-                            arrdata[1] = (dr[3].ToInt() + rd.Next(-2, 2)).ToString();
+                            arrdata[1] = (CommonUtils.ObjToInt(dr[3]) + rd.Next(-2, 2)).ToString();
                             arrlist.Add(arrdata);
                         }
                     }

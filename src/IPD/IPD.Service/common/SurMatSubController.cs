@@ -1,15 +1,5 @@
-using dorrodor.IPD.Entity.ControllerOut;
 using dorrodor.IPD.Entity.IpdPs;
-using dorrodor.IPD.Entity.Service;
-using dorrodor.IPD.Entity.SPDataTable;
-using dorrodor.IPD.Entity.EntityFramework;
-using dorrodor.IPD.EntityFramework.Data;
 using dorrodor.IPD.Entity;
-using SOA.Persistent.Service.Adapter.Message.OracleServiceAdapter.Message.Request;
-using SOA.Persistent.Service.Adapter.Message.OracleServiceAdapter.OracleCommand;
-using SOA.Persistent.Service.Adapter.Message.OracleServiceAdapter.OracleCommand.Partition;
-using SOA.DataCommon.Message.ExceptionSupport.Exceptions;
-using SOA.DataCommon.Message;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -21,11 +11,6 @@ using dorrodor.IPD.Common;
 using System.Data.OleDb;
 using log4net;
 using System.Data;
-using dorrodor.IPD.Controller.Common;
-using dorrodor.IP.Service.Client;
-using dorrodor.IPD.Controller.SPI;
-using dorrodor.IPD.Controller.IPD_SP;
-using dorrodor.IPD.Service.Services;
 using dorrodor.IPD.Entity.IPD_PS;
 using NPOI.SS.Formula.Functions;
 

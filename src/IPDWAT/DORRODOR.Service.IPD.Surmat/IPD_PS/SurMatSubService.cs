@@ -1,5 +1,4 @@
 using dorrodor.IPD.Entity.IpdPs;
-using dorrodor.IPD.Service.IPD_CM;
 using dorrodor.IPD.Service.IPD_SS;
 using log4net;
 using SOA.Persistent;
@@ -17,7 +16,6 @@ namespace dorrodor.IPD.Service.IPD_PS
     /// </summary>
     public partial class SurMatSubService
     {
-        private static readonly ILog logger = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
 
 
         /// <summary>

@@ -13,12 +13,10 @@ using System.Reflection;
 using log4net;
 using dorrodor.IPD.Entity.IPD_MR.InspectionCycle.QueryArgs;
 using dorrodor.IPD.Entity.IPD_MR.InspectionCycle;
-using dorrodor.IPD.Entity.WorkFlow.QueryArgs;
 using System.Linq.Expressions;
 using System.Windows.Forms;
 using System.Data.Common;
 using System.Collections.Concurrent;
-using Confluent.Kafka;
 namespace dorrodor.IPD.Controller.IPD_MR.InspectionCycle
 {
     [RoutePrefix("ipd/ipdMr")]

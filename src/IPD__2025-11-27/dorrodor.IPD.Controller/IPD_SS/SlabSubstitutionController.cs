@@ -1,12 +1,8 @@
-using dorrodor.IPD.Controller.ProdPlanValCrud;
 using dorrodor.IPD.Entity;
-using dorrodor.IPD.Module.IPD.Param;
-using dorrodor.IPD.Module.IPD.Util;
 using dorrodor.IPD.Service.IPD_SS;
 using log4net;
 using SOA.Objects;
 using SOA.Persistent;
-using SOA.Utility;
 using System;
 using System.Data;
 using System.Text;
@@ -14,10 +10,8 @@ using System.Web.Http;
 
 namespace dorrodor.IPD.Controller.IPD_SS
 {
-    [RoutePrefix("ipd/AipdSS")]
-    public class SlabSubstitutionController : ApiController
+    public partial class SlabSubstitutionController : ApiController
     {
-        static readonly ILog logger = Logger.GetLogger(typeof(SlabSubstitutionController));
         #region 查询板坯替代配置--C1,C2,C3
         /// <summary>
         ///  查询板坯替代配置

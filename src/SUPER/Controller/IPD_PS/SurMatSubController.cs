@@ -14,6 +14,7 @@ using System.Web.Http;
 using dorrodor.IPD.Entity;
 using dorrodor.IPD.Entity.IPD_PS.QueryArgs;
 using dorrodor.IPD.Entity.IPD_MR.HotRoll;
+using QP_STD_HEAD = dorrodor.IPD.Entity.IPD_PS.QP_STD_HEAD;
 using System.Linq.Expressions;
 using dorrodor.IPD.Entity.IPD_PS.RequestArgs;
 

@@ -1,4 +1,3 @@
-using dorrodor.IPD.CommLib.log;
 using dorrodor.IPD.Common;
 using dorrodor.IPD.Entity;
 using dorrodor.IPD.Entity.IpdMr.StdMgt;

@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using SOA.Core;
 using SOA.Persistent;
 using System;
 using System.ComponentModel;

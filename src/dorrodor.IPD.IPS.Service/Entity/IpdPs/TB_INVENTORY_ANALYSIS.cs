@@ -1,4 +1,3 @@
-using SOA.Core;
 using SOA.Persistent;
 using System;
 using System.ComponentModel;

@@ -1,11 +1,8 @@
 using dorrodor.IPD.Entity;
-using dorrodor.IPD.Entity.BI;
 using dorrodor.IPD.Entity.IpdPs;
 using dorrodor.IPD.Entity.IpdMr.StdMgt;
-using dorrodor.IPD.Service.IPD_PI;
 using dorrodor.IPD.Service.IPD_PS;
 using dorrodor.IPD.Service.IPD_SS;
-using dorrodor.IPD.Service.IPD_TP;
 using log4net;
 using Microsoft.Win32;
 using SOA.Persistent;

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using SOA.Persistent;
 using Newtonsoft.Json;
-using SOA.Persistent.Customization;
 namespace dorrodor.IPD.Service.IPD_SS
 {
 	[Serializable]

@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using Confluent.Kafka;
 using System.Data;
 using System.Data.SqlClient;
 using dorrodor.IPD.Entity.IpdPs;

@@ -9,17 +9,14 @@ using System.Web.Http;
 using SOA.Objects;
 using SOA.Persistent;
 using dorrodor.IPD.Entity;
+using dorrodor.IPD.Entity.IPD_SS;
 using dorrodor.IPD.Common;
 using log4net;
 using System.Transactions;
-using SOA.DataService.ServiceComponent.Hessian;
 using Newtonsoft.Json.Linq;
 using System.Net.Http;
 using Newtonsoft.Json;
-using SOA.DataService.ServiceComponent;
-using SOA.DataService.DataAccess;
 using System.Data.SqlClient;
-using dorrodor.IPD.TempDataSave;
  using System.IO.Ports;
 
 namespace dorrodor.IPD.Controller.IPD_SS

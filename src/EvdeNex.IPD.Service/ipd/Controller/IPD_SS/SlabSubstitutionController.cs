@@ -1,3 +1,4 @@
+using dorrodor.IPD.Entity.IPD_SS;
 using dorrodor.IPD.Common;
 using dorrodor.IPD.Service.IPD_PS;
 using dorrodor.IPD.Service.IPD_SS;
@@ -240,11 +241,6 @@ namespace dorrodor.IPD.Controller.IPD_SS
                 logger.Error("GetSlabSub 报错", e);
             }
             return entity;
-        }
-
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
 
         /// <summary>

@@ -1,5 +1,4 @@
 using dorrodor.IPD.Common;
-using dorrodor.IPD.Controller.Common;
 using dorrodor.IPD.Entity;
 using dorrodor.IPD.Entity.StdMgt.QueryArgs;
 using System;
@@ -9,7 +8,6 @@ using System.Net.Http;
 using System.Text;
 using System.Web.Http;
 using dorrodor.IPD.Entity.IpdMr.StdMgt;
-using dorrodor.IPD.Service.IpdMr.StdMgt;
 using SOA.Objects;
 using SOA.Persistent;
 using log4net;

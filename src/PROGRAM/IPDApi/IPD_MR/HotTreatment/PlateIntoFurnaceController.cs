@@ -1,7 +1,4 @@
 using dorrodor.IPD.Entity;
-using dorrodor.IPD.Entity.IPD_MR.Cold;
-using dorrodor.IPD.Entity.IPD_MR.FootShear;
-using dorrodor.IPD.Entity.IPD_MR.HotSteelWork;
 using dorrodor.IPD.Entity.IPD_MR.HotTreatment;
 using dorrodor.IPD.Entity.IPD_MR.HotTreatment.QueryArgs;
 using SOA.Objects;

@@ -9,7 +9,7 @@ using dorrodor.IPD.Service.IPD_SS;
 
 namespace dorrodor.IPD.Service.IPD_PS
 {
-    public class SurMatSubService
+    public partial class SurMatSubService
     {
         private static readonly log4net.ILog logger = log4net.LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
 

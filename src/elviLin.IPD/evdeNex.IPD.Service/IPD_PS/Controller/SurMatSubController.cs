@@ -1,7 +1,7 @@
 using dorrodor.IPD.Common;
 using dorrodor.IPD.Entity;
+using dorrodor.IPD.Entity.IPD_PS;
 using dorrodor.IPD.Entity.IPD_PS.QueryArgs;
-using dorrodor.IPD.Entity.IPD_PS.TempEntity;
 using dorrodor.IPD.Entity.IpdPs;
 using dorrodor.IPD.Service.IPD_PS;
 using log4net;

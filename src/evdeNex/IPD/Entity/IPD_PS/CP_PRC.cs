@@ -1,8 +1,6 @@
 using SOA.Persistent;
 using System;
-using Entity;
 using System.Xml.Serialization;
-using PersistentVariable;
 using Newtonsoft.Json;
 
 namespace dorrodor.IPD.Entity.IPD_PS {

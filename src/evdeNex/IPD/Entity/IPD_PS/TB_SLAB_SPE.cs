@@ -1,9 +1,7 @@
 using SOA.Persistent;
 using System;
 using System.ComponentModel;
-using Entity;
 using System.Xml.Serialization;
-using PersistentVariable;
 using Newtonsoft.Json;
 
 namespace dorrodor.IPD.Entity.IPD_PS {

@@ -1,7 +1,5 @@
 using SOA.Persistent;
-using Entity;
 using System.Xml.Serialization;
-using PersistentVariable;
 using Newtonsoft.Json;
 
 namespace dorrodor.IPD.Entity.IPD_PS {

@@ -1,4 +1,3 @@
-using Confluent.Kafka;
 using dorrodor.IPD.Common;
 using dorrodor.IPD.Entity;
 

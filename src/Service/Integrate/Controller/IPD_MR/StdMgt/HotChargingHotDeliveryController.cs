@@ -7,13 +7,11 @@ using System.Data;
 using System.Text;
 using dorrodor.IPD.Common;
 using dorrodor.IPD.Entity;
-using dorrodor.IPD.Interface.evdeNex;
 using log4net;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Web.Http;
 using dorrodor.IPD.Entity.IpdMr.StdMgt;
-using dorrodor.IPD.Messaging;
 using dorrodor.IPD.Entity.IPD_MR.StdMgt.QueryArgs;
 
 namespace dorrodor.IPD.Controller.IPD_MR.StdMgt

@@ -16,7 +16,6 @@ namespace dorrodor.IPD.Controller.IPD_SS
         private static SurMatSubService SerSurMatSubService = new SurMatSubService();
 
         // 取得 logger
-        private static readonly log4net.ILog logger = log4net.LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
         private static readonly object LOCK = new object();
         #endregion
 

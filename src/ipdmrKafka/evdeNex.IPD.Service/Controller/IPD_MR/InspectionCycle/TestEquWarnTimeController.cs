@@ -3,7 +3,6 @@ using dorrodor.IPD.Entity;
 using dorrodor.IPD.Entity.IPD_MR.InspectionCycle;
 using dorrodor.IPD.Entity.IPD_MR.InspectionCycle.QueryArgs;
 using SOA.Objects;
-using SOA.Utilities.Mvc;
 using System;
 using System.Collections.Generic;
 using System.Reflection;

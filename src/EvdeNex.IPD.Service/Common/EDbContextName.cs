@@ -1,0 +1,10 @@
+namespace dorrodor.IPD.Common
+{
+    /// <summary>
+    /// 数据库连接名
+    /// </summary>
+    public enum EDbContextName
+    {
+        db
+    }
+}
