@@ -69,7 +69,7 @@ namespace dorrodor.IPD.Service.Controller
                 //钢种
                 if (!string.IsNullOrWhiteSpace(queryArgs.STLGRD)) sbSql.AppendLine(" AND A.STLGRD LIKE '%" + Esc(queryArgs.STLGRD) + "%'");
                 //项目名称
-                if (!string.IsNullOrWhiteSpace(queryArgs.CD_NAME)) sbSql.AppendLine(" AND B.CD_NAME LIKE '%" + Esc(queryArgs.CD_NAME) + "%'");
+                if (!string.IsNullOrWhiteSpace(queryArgs.CD_NAME)) sbSql.AppendLine(" AND B.APLY_ITEM_NAME LIKE '%" + Esc(queryArgs.CD_NAME) + "%'");
                 //录入起始日期
                 if (!string.IsNullOrWhiteSpace(CommonUtils.ObjectToStr(queryArgs.START_TIME)) && (CommonUtils.ObjectToStr(queryArgs.START_TIME) != ("0001/1/1 0:00:00"))) sbSql.AppendLine(" AND to_date(A.INS_DATE || A.INS_TIME,'yyyy-mm-dd hh24:mi:ss') >= to_date('" + Esc(CommonUtils.ObjectToStr(queryArgs.START_TIME)) + "','yyyy-mm-dd hh24:mi:ss')");
                 //录入终止日期
