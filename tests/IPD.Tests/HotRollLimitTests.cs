@@ -61,7 +61,7 @@ namespace IPD.Tests
             Assert.Equal("1", Code(Api.Post(Mr + "addLocMgt", new { WAREH_MANAGE_CLASS = "HRLT1", SUB_KND = "完全替代", LOC = "L1", SUB_MODE = "Y" })));
             Assert.Equal("1", Code(Api.Post(Mr + "addLocMgt", new { WAREH_MANAGE_CLASS = "HRLT2", SUB_KND = "部分替代", LOC = "L2", SUB_MODE = "N" })));
 
-            JObject partial = Api.Post(Mr + "getLocMgt", new { SUB_KND = "部分替代" });
+            JObject partial = Api.Post(Mr + "getLocMgt", new { SUB_KND = "部分替代", START_TIME = System.DateTime.Today });
             Assert.Equal("L2", (string)Row(partial, "WAREH_MANAGE_CLASS", "HRLT2")["LOC"]);
             Assert.DoesNotContain(((JArray)partial["data"]).Cast<JObject>(), r => (string)r["WAREH_MANAGE_CLASS"] == "HRLT1");
 

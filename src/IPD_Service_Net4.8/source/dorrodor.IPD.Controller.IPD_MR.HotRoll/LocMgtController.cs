@@ -132,6 +132,9 @@ namespace dorrodor.IPD.Controller.IPD_MR.HotRoll
 					}
 				}
 
+				insertModel.INS_DATE = sysdate.ToString("yyyyMMdd");
+				insertModel.INS_TIME = sysdate.ToString("HHmmss");
+
 				using (IDbContext db = ObjectContainer.GetObject<IDbContext>("db"))
 				{
 					if (db.Insert(insertModel) > 0)
