@@ -51,7 +51,7 @@ namespace dorrodor.IPD.Controller.IPD_MR.HotRoll
                                 ",to_date(t.INS_DATE || t.INS_TIME ,'yyyy-mm-dd  hh24:mi:ss') as INS_DATE" +
                                 ",t.INS_TIME,t.INS_EMP," +
                  "qnc.steel_grd_detail FROM  " +
-                "EP_PLATEWID_STD  t left join qp_telmerex_chmc qnc on  t.stlgrd=qnc.stlgrd WHERE " +
+                "EP_PLATEWID_STD  t left join QP_TELMEREX_CHMC qnc on  t.stlgrd=qnc.stlgrd WHERE " +
                                     " 1 = 1 ");
             if (queryArgs != null)
             {
@@ -113,16 +113,16 @@ namespace dorrodor.IPD.Controller.IPD_MR.HotRoll
 
                 if (!string.IsNullOrWhiteSpace(queryArgs.STLGRD))
                 {
-                    strSql.AppendLine(" AND STLGRD LIKE '%" + EscapeSqlValue(queryArgs.STLGRD) + "%'");
+                    strSql.AppendLine(" AND t.STLGRD LIKE '%" + EscapeSqlValue(queryArgs.STLGRD) + "%'");
                 }
                 if (!string.IsNullOrWhiteSpace(queryArgs.SFKP))
                 {
                     strSql.AppendLine(" AND SFKP LIKE '%" + EscapeSqlValue(queryArgs.SFKP) + "%'");
                 }
                 if (!string.IsNullOrWhiteSpace(CommonUtils.ObjectToStr(queryArgs.START_TIME)) && CommonUtils.ObjectToStr(queryArgs.START_TIME) != "0001/1/1 0:00:00")
-                    strSql.AppendLine(" AND to_date(INS_DATE ,'yyyy-mm-dd hh24:mi:ss') >= to_date('" + CommonUtils.ObjectToStr(queryArgs.START_TIME) + "','yyyy-mm-dd hh24:mi:ss')");
+                    strSql.AppendLine(" AND to_date(t.INS_DATE ,'yyyy-mm-dd hh24:mi:ss') >= to_date('" + CommonUtils.ObjectToStr(queryArgs.START_TIME) + "','yyyy-mm-dd hh24:mi:ss')");
                 if (!string.IsNullOrWhiteSpace(CommonUtils.ObjectToStr(queryArgs.END_TIME)) && CommonUtils.ObjectToStr(queryArgs.END_TIME) != "0001/1/1 0:00:00")
-                    strSql.AppendLine(" AND to_date(INS_DATE ,'yyyy-mm-dd hh24:mi:ss') <= to_date('" + CommonUtils.ObjectToStr(queryArgs.END_TIME) + "','yyyy-mm-dd hh24:mi:ss')");
+                    strSql.AppendLine(" AND to_date(t.INS_DATE ,'yyyy-mm-dd hh24:mi:ss') <= to_date('" + CommonUtils.ObjectToStr(queryArgs.END_TIME) + "','yyyy-mm-dd hh24:mi:ss')");
             }
 
             try
