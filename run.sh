@@ -10,7 +10,14 @@ if ! command -v mono >/dev/null || ! command -v mysqld_safe >/dev/null; then
   DEBIAN_FRONTEND=noninteractive apt-get install -y mono-complete mariadb-server
 fi
 
-# MariaDB stands in for Oracle (sql_mode=ORACLE); no systemd here, so start it by hand
+# MariaDB stands in for Oracle (sql_mode=ORACLE); no systemd here, so start it by hand.
+# Oracle's unquoted table names are case-insensitive: so are the stand-in's.
+printf '[mysqld]\nlower_case_table_names = 1\n' > /etc/mysql/mariadb.conf.d/90-ipd.cnf
+if mysqladmin --user=root status >/dev/null 2>&1 \
+   && [ "$(mysql --user=root -N -e 'SELECT @@lower_case_table_names')" != 1 ]; then
+  mysql --user=root -e 'DROP DATABASE IF EXISTS ipd'
+  mysqladmin --user=root shutdown
+fi
 if ! mysqladmin --user=root status >/dev/null 2>&1; then
   mkdir -p /run/mysqld && chown mysql:mysql /run/mysqld
   [ -d /var/lib/mysql/mysql ] || mariadb-install-db --user=mysql >/dev/null

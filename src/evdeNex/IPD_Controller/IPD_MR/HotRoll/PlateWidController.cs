@@ -51,7 +51,7 @@ namespace dorrodor.IPD.Controller.IPD_MR.HotRoll
                                 ",to_date(t.INS_DATE || t.INS_TIME ,'yyyy-mm-dd  hh24:mi:ss') as INS_DATE" +
                                 ",t.INS_TIME,t.INS_EMP," +
                  "qnc.steel_grd_detail FROM  " +
-                "EP_PLATEWID_STD  t left join QP_TELMEREX_CHMC qnc on  t.stlgrd=qnc.stlgrd WHERE " +
+                "EP_PLATEWID_STD  t left join qp_telmerex_chmc qnc on  t.stlgrd=qnc.stlgrd WHERE " +
                                     " 1 = 1 ");
             if (queryArgs != null)
             {
