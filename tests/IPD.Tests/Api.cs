@@ -31,6 +31,10 @@ namespace IPD.Tests
             return JObject.Parse(response.Content.ReadAsStringAsync().Result);
         }
 
+        public static string Code(JObject answer) { return (string)answer["code"]; }
+
+        public static string Msg(JObject answer) { return (string)answer["msg"]; }
+
         public static int Sql(string sql)
         {
             using (IDbContext db = ObjectContainer.GetObject<IDbContext>("db"))

@@ -7,24 +7,22 @@ namespace IPD.Tests
     {
         private const string Mr = "ipd/ipdMr/basic/";
 
-        private static string Code(JObject answer) { return (string)answer["code"]; }
-
         [Fact]
         public void BasicCodeMaster_AddGetUpdDel()
         {
             Api.Sql("DELETE FROM ZP_CD_MASTER WHERE CD_MANA_NO LIKE 'TM%'");
-            Assert.Equal("1", Code(Api.Post(Mr + "addBasicCodeMaster", new { CD_MANA_NO = "TM1", CD_MANA_NAME = "甲", CD_LEN = "3" })));
-            Assert.Equal("1", Code(Api.Post(Mr + "addBasicCodeMaster", new { CD_MANA_NO = "TM2", CD_MANA_NAME = "乙" })));
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "addBasicCodeMaster", new { CD_MANA_NO = "TM1", CD_MANA_NAME = "甲", CD_LEN = "3" })));
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "addBasicCodeMaster", new { CD_MANA_NO = "TM2", CD_MANA_NAME = "乙" })));
 
             JArray rows = (JArray)Api.Post(Mr + "getBasicCodeMaster", new { QueryArgs = "甲" })["data"];
             Assert.Single(rows);
             Assert.Equal("TM1", (string)rows[0]["CD_MANA_NO"]);
             Assert.StartsWith(System.DateTime.Now.ToString("yyyy/M/d"), (string)rows[0]["INS_DATE"]);
 
-            Assert.Equal("1", Code(Api.Post(Mr + "updBasicCodeMaster", new[] { new { CD_MANA_NO = "TM1", CD_MANA_NAME = "甲" }, new { CD_MANA_NO = "TM3", CD_MANA_NAME = "丙" } })));
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "updBasicCodeMaster", new[] { new { CD_MANA_NO = "TM1", CD_MANA_NAME = "甲" }, new { CD_MANA_NO = "TM3", CD_MANA_NAME = "丙" } })));
             Assert.Equal(1, Api.Count("SELECT * FROM ZP_CD_MASTER WHERE CD_MANA_NO = 'TM3' AND CD_MANA_NAME = '丙'"));
 
-            Assert.Equal("1", Code(Api.Post(Mr + "delBasicCodeMaster", new { CD_MANA_NO = "TM2" })));
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "delBasicCodeMaster", new { CD_MANA_NO = "TM2" })));
             Assert.Equal(0, Api.Count("SELECT * FROM ZP_CD_MASTER WHERE CD_MANA_NO = 'TM2'"));
             Api.Sql("DELETE FROM ZP_CD_MASTER WHERE CD_MANA_NO LIKE 'TM%'");
         }
@@ -34,14 +32,14 @@ namespace IPD.Tests
         {
             Api.Sql("DELETE FROM ZP_CD_MASTER WHERE CD_MANA_NO LIKE 'TR%'");
             JObject empty = Api.Post(Mr + "addBasicCodeMaster", new { CD_MANA_NO = "" });
-            Assert.Equal("0", Code(empty));
+            Assert.Equal("0", Api.Code(empty));
             Assert.Equal("代码项目不可为空！", (string)empty["msg"]);
-            Assert.Equal("0", Code(Api.Post(Mr + "addBasicCodeMaster", new { CD_MANA_NO = "TR1", CD_LEN = "x" })));
+            Assert.Equal("0", Api.Code(Api.Post(Mr + "addBasicCodeMaster", new { CD_MANA_NO = "TR1", CD_LEN = "x" })));
 
             Api.Post(Mr + "addBasicCodeMaster", new { CD_MANA_NO = "TR1" });
             Api.Post(Mr + "addBasicCodeMaster", new { CD_MANA_NO = "TR2" });
             Assert.Equal("代码项目已存在，请确认后重试！", (string)Api.Post(Mr + "addBasicCodeMaster", new { CD_MANA_NO = "TR1" })["msg"]);
-            Assert.Equal("0", Code(Api.Post(Mr + "updBasicCodeMaster", new[] { new { CD_MANA_NO = "TR1" }, new { CD_MANA_NO = "TR2" } })));
+            Assert.Equal("0", Api.Code(Api.Post(Mr + "updBasicCodeMaster", new[] { new { CD_MANA_NO = "TR1" }, new { CD_MANA_NO = "TR2" } })));
             Api.Sql("DELETE FROM ZP_CD_MASTER WHERE CD_MANA_NO LIKE 'TR%'");
         }
 
@@ -54,7 +52,7 @@ namespace IPD.Tests
             Api.Post(Mr + "addBasicCode", new { CD_MANA_NO = "TC1", CD = "A" });
             Api.Post(Mr + "updBasicCodeMaster", new[] { new { CD_MANA_NO = "TC1" }, new { CD_MANA_NO = "TC2" } });
             Assert.Equal(1, Api.Count("SELECT * FROM ZP_CD WHERE CD_MANA_NO = 'TC2'"));
-            Assert.Equal("1", Code(Api.Post(Mr + "delBasicCodeMaster", new { CD_MANA_NO = "TC2" })));
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "delBasicCodeMaster", new { CD_MANA_NO = "TC2" })));
             Assert.Equal(0, Api.Count("SELECT * FROM ZP_CD WHERE CD_MANA_NO = 'TC2'"));
         }
 
@@ -62,8 +60,8 @@ namespace IPD.Tests
         public void BasicCode_AddGetListUpdDel()
         {
             Api.Sql("DELETE FROM ZP_CD WHERE CD_MANA_NO = 'TB1'");
-            Assert.Equal("1", Code(Api.Post(Mr + "addBasicCode", new { CD_MANA_NO = "TB1", CD = "A1", CD_NAME = "甲" })));
-            Assert.Equal("1", Code(Api.Post(Mr + "addBasicCode", new { CD_MANA_NO = "TB1", CD = "B1", CD_NAME = "乙" })));
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "addBasicCode", new { CD_MANA_NO = "TB1", CD = "A1", CD_NAME = "甲" })));
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "addBasicCode", new { CD_MANA_NO = "TB1", CD = "B1", CD_NAME = "乙" })));
 
             Assert.Equal(2, ((JArray)Api.Post(Mr + "getBasicCode", new { CD_MANA_NO = "TB1" })["data"]).Count);
             JArray one = (JArray)Api.Post(Mr + "getBasicCode", new { CD_MANA_NO = "TB1", QueryArgs = "乙" })["data"];
@@ -71,9 +69,9 @@ namespace IPD.Tests
             string list = Api.Client.PostAsync("http://localhost/" + Mr + "getBasicCodeList?CD_MANA_NO=TB1", null).Result.Content.ReadAsStringAsync().Result;
             Assert.Equal(2, JArray.Parse(list).Count);
 
-            Assert.Equal("1", Code(Api.Post(Mr + "updBasicCode", new[] { new { CD_MANA_NO = "TB1", CD = "A1" }, new { CD_MANA_NO = "TB1", CD = "C1" } })));
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "updBasicCode", new[] { new { CD_MANA_NO = "TB1", CD = "A1" }, new { CD_MANA_NO = "TB1", CD = "C1" } })));
             Assert.Equal(1, Api.Count("SELECT * FROM ZP_CD WHERE CD_MANA_NO = 'TB1' AND CD = 'C1'"));
-            Assert.Equal("1", Code(Api.Post(Mr + "delBasicCode", new { CD_MANA_NO = "TB1", CD = "C1" })));
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "delBasicCode", new { CD_MANA_NO = "TB1", CD = "C1" })));
             Assert.Equal(1, Api.Count("SELECT * FROM ZP_CD WHERE CD_MANA_NO = 'TB1'"));
             Api.Sql("DELETE FROM ZP_CD WHERE CD_MANA_NO = 'TB1'");
         }
@@ -86,9 +84,9 @@ namespace IPD.Tests
             Assert.Equal("代码不可为空且长度不可超过15！", (string)empty["msg"]);
             Api.Post(Mr + "addBasicCode", new { CD_MANA_NO = "TD1", CD = "A" });
             Api.Post(Mr + "addBasicCode", new { CD_MANA_NO = "TD1", CD = "B" });
-            Assert.Equal("0", Code(Api.Post(Mr + "addBasicCode", new { CD_MANA_NO = "TD1", CD = "A" })));
+            Assert.Equal("0", Api.Code(Api.Post(Mr + "addBasicCode", new { CD_MANA_NO = "TD1", CD = "A" })));
             Api.Post(Mr + "getBasicCode", new { CD_MANA_NO = "TD1" });
-            Assert.Equal("0", Code(Api.Post(Mr + "updBasicCode", new[] { new { CD_MANA_NO = "TD1", CD = "A" }, new { CD_MANA_NO = "TD1", CD = "B" } })));
+            Assert.Equal("0", Api.Code(Api.Post(Mr + "updBasicCode", new[] { new { CD_MANA_NO = "TD1", CD = "A" }, new { CD_MANA_NO = "TD1", CD = "B" } })));
             Api.Sql("DELETE FROM ZP_CD WHERE CD_MANA_NO = 'TD1'");
         }
     }
