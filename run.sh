@@ -26,8 +26,10 @@ if ! mysqladmin --user=root status >/dev/null 2>&1; then
 fi
 mysql --user=root <<'SQL'
 CREATE DATABASE IF NOT EXISTS ipd;
+CREATE DATABASE IF NOT EXISTS telmerex;
 CREATE USER IF NOT EXISTS 'ipd'@'localhost' IDENTIFIED BY 'ipd';
 GRANT ALL ON ipd.* TO 'ipd'@'localhost';
+GRANT ALL ON telmerex.* TO 'ipd'@'localhost';
 SQL
 mysql --user=root ipd < stubs/oracle/compat.sql
 mysql --user=root ipd < db/schema.sql

@@ -94,13 +94,24 @@ namespace SOA.Persistent
 
         public int Execute(string sql, params object[] args)
         {
-            return Command(sql, args).ExecuteNonQuery();
+            try
+            {
+                return Command(sql, args).ExecuteNonQuery();
+            }
+            catch (MySqlException e) when (e.ErrorCode == MySqlErrorCode.DuplicateKeyEntry)
+            {
+                // Oracle's driver names a unique-key violation ORA-00001; the code looks for that.
+                throw new InvalidOperationException("ORA-00001: " + e.Message, e);
+            }
         }
 
         public int Insert<T>(T entity)
         {
-            var properties = typeof(T).GetProperties().Where(p => p.GetCustomAttribute<PersistentAttribute>() != null).ToArray();
-            string table = typeof(T).GetCustomAttribute<TableAttribute>()?.Name ?? typeof(T).Name;
+            // A list handed in whole is stored element by element.
+            if (entity is System.Collections.IEnumerable list && !(entity is string))
+                return list.Cast<object>().Sum(element => Insert(element));
+            var properties = entity.GetType().GetProperties().Where(p => p.GetCustomAttribute<PersistentAttribute>() != null).ToArray();
+            string table = entity.GetType().GetCustomAttribute<TableAttribute>()?.Name ?? entity.GetType().Name;
             string sql = string.Format("INSERT INTO {0} ({1}) VALUES ({2})", table,
                 string.Join(",", properties.Select(ColumnName)),
                 string.Join(",", properties.Select((p, i) => "@p" + i)));

@@ -8,6 +8,9 @@ using Newtonsoft.Json.Linq;
 using SOA.Objects;
 using SOA.Persistent;
 
+// The tests share the one database and some clear whole tables: they run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace IPD.Tests
 {
     /// <summary>The program's own joining: WebApiConfig on an HttpServer, posted to as a client does.</summary>
