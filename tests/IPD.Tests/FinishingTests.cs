@@ -1,0 +1,52 @@
+using System.Linq;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace IPD.Tests
+{
+    public class FinishingTests
+    {
+        private const string Mr = "ipd/ipdMr/finishing/";
+
+        private static JObject Row(JObject answer, string field, string value)
+        {
+            return ((JArray)answer["data"]).Cast<JObject>().Single(r => (string)r[field] == value);
+        }
+
+        [Fact]
+        public void SpecifPlaStackCooling_AddGetUpdDel()
+        {
+            Api.Sql("DELETE FROM SPECIF_PLA_STACK_COOLING WHERE PLT IN ('F1', 'F2')");
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "addSpecifPlaStackCooling", new { PLT = "F1", PLATE_THK_MIN = "10", PLATE_THK_MAX = "20", COILING_TIME = "24" })));
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "addSpecifPlaStackCooling", new { PLT = "F2", PLATE_THK_MIN = "30", PLATE_THK_MAX = "60", COILING_TIME = "48" })));
+
+            JArray rows = (JArray)Api.Post(Mr + "getSpecifPlaStackCooling", new { PLT = "F2", START_TIME = System.DateTime.Today })["data"];
+            Assert.Equal("48", (string)Assert.Single(rows)["COILING_TIME"]);
+
+            JObject old = Row(Api.Post(Mr + "getSpecifPlaStackCooling", new { PLT = "F1" }), "PLT", "F1");
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "updSpecifPlaStackCooling", new object[] { old, new { PLT = "F1", PLATE_THK_MIN = "12", PLATE_THK_MAX = "22", COILING_TIME = "36" } })));
+            Assert.Equal(1, Api.Count("SELECT * FROM SPECIF_PLA_STACK_COOLING WHERE PLT = 'F1' AND PLATE_THK_MIN = 12 AND COILING_TIME = 36"));
+
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "delSpecifPlaStackCooling", new { PK = (string)old["PK"] })));
+            Assert.Equal(0, Api.Count("SELECT * FROM SPECIF_PLA_STACK_COOLING WHERE PLT = 'F1'"));
+            Api.Sql("DELETE FROM SPECIF_PLA_STACK_COOLING WHERE PLT IN ('F1', 'F2')");
+        }
+
+        [Fact]
+        public void SpecifPlaStackCooling_RefusesInvalidAndDuplicate()
+        {
+            Api.Sql("DELETE FROM SPECIF_PLA_STACK_COOLING WHERE PLT IN ('F3', 'F4')");
+            JObject empty = Api.Post(Mr + "addSpecifPlaStackCooling", new { PLT = "F3", PLATE_THK_MIN = "", PLATE_THK_MAX = "20", COILING_TIME = "24" });
+            Assert.Equal("0", Api.Code(empty));
+            Assert.Equal("钢板厚度最小值不可为空且是长度不可超过4的数字！", Api.Msg(empty));
+
+            var f3 = new { PLT = "F3", PLATE_THK_MIN = "10", PLATE_THK_MAX = "20", COILING_TIME = "24" };
+            var f4 = new { PLT = "F4", PLATE_THK_MIN = "10", PLATE_THK_MAX = "20", COILING_TIME = "24" };
+            Api.Post(Mr + "addSpecifPlaStackCooling", f3);
+            Api.Post(Mr + "addSpecifPlaStackCooling", f4);
+            Assert.Equal("数据已存在，请确认后重试！", Api.Msg(Api.Post(Mr + "addSpecifPlaStackCooling", f3)));
+            Assert.Equal("数据已存在，请确认后重试！", Api.Msg(Api.Post(Mr + "updSpecifPlaStackCooling", new[] { f3, f4 })));
+            Api.Sql("DELETE FROM SPECIF_PLA_STACK_COOLING WHERE PLT IN ('F3', 'F4')");
+        }
+    }
+}
