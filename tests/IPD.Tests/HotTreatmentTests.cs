@@ -1,0 +1,49 @@
+using System.Linq;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace IPD.Tests
+{
+    public class HotTreatmentTests
+    {
+        private const string Mr = "ipd/ipdMr/hotTreatment/";
+
+        private static JObject Row(JObject answer, string field, string value)
+        {
+            return ((JArray)answer["data"]).Cast<JObject>().Single(r => (string)r[field] == value);
+        }
+
+        [Fact]
+        public void HotCoolingSpeed_AddGetUpdDel()
+        {
+            Api.Sql("DELETE FROM HEAT_TREAT_HEAT_SPEED_CONFI WHERE FUR_NUM LIKE 'HTS%'");
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "addHotCoolingSpeed", new { FUR_NUM = "HTS1", TEMP_UPPER = "50", TEMP_DOWN = "30" })));
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "addHotCoolingSpeed", new { FUR_NUM = "HTS2", TEMP_UPPER = "80", TEMP_DOWN = "40.5" })));
+
+            JArray rows = (JArray)Api.Post(Mr + "getHotCoolingSpeed", new { FUR_NUM = "HTS", START_TEMP_UPPER = "60" })["data"];
+            Assert.Equal("40.5", (string)Assert.Single(rows)["TEMP_DOWN"]);
+
+            JObject old = Row(Api.Post(Mr + "getHotCoolingSpeed", new { FUR_NUM = "HTS1" }), "FUR_NUM", "HTS1");
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "updHotCoolingSpeed", new object[] { old, new { FUR_NUM = "HTS3", TEMP_UPPER = "55", TEMP_DOWN = "35" } })));
+            Assert.Equal(1, Api.Count("SELECT * FROM HEAT_TREAT_HEAT_SPEED_CONFI WHERE FUR_NUM = 'HTS3' AND TEMP_UPPER = 55 AND TEMP_DOWN = 35"));
+
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "delHotCoolingSpeed", new { PK = (string)old["PK"] })));
+            Assert.Equal(0, Api.Count("SELECT * FROM HEAT_TREAT_HEAT_SPEED_CONFI WHERE FUR_NUM = 'HTS3'"));
+            Api.Sql("DELETE FROM HEAT_TREAT_HEAT_SPEED_CONFI WHERE FUR_NUM LIKE 'HTS%'");
+        }
+
+        [Fact]
+        public void HotCoolingSpeed_RefusesTooLongAndDuplicate()
+        {
+            Api.Sql("DELETE FROM HEAT_TREAT_HEAT_SPEED_CONFI WHERE FUR_NUM LIKE 'HTR%'");
+            JObject tooLong = Api.Post(Mr + "addHotCoolingSpeed", new { FUR_NUM = "HTR", TEMP_UPPER = "1234567", TEMP_DOWN = "30" });
+            Assert.Equal("0", Api.Code(tooLong));
+            Assert.Equal("升温速度长度不可超过6！", Api.Msg(tooLong));
+
+            var r1 = new { FUR_NUM = "HTR1", TEMP_UPPER = "50", TEMP_DOWN = "30" };
+            Api.Post(Mr + "addHotCoolingSpeed", r1);
+            Assert.Equal("数据已存在，请确认后重试！", Api.Msg(Api.Post(Mr + "addHotCoolingSpeed", r1)));
+            Api.Sql("DELETE FROM HEAT_TREAT_HEAT_SPEED_CONFI WHERE FUR_NUM LIKE 'HTR%'");
+        }
+    }
+}
