@@ -45,5 +45,34 @@ namespace IPD.Tests
             Assert.Equal("数据已存在，请确认后重试！", Api.Msg(Api.Post(Mr + "addHotCoolingSpeed", r1)));
             Api.Sql("DELETE FROM HEAT_TREAT_HEAT_SPEED_CONFI WHERE FUR_NUM LIKE 'HTR%'");
         }
+
+        [Fact]
+        public void HeatTreatEntryTime_AddGetUpdDel()
+        {
+            Api.Sql("DELETE FROM HEAT_TREAT_ENTRY_TIME WHERE STEEL_GRADE LIKE 'HTE%'");
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "addHeatTreatEntryTime", new { HEAT_TREAT_CLASS = "正火", STEEL_GRADE = "HTE1", THK = "20", TIME = "60" })));
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "addHeatTreatEntryTime", new { HEAT_TREAT_CLASS = "回火", STEEL_GRADE = "HTE2", THK = "40", TIME = "90" })));
+
+            JArray rows = (JArray)Api.Post(Mr + "getHeatTreatEntryTime", new { STEEL_GRADE = "HTE", START_THK = "30" })["data"];
+            Assert.Equal("90", (string)Assert.Single(rows)["TIME"]);
+
+            JObject old = Row(Api.Post(Mr + "getHeatTreatEntryTime", new { STEEL_GRADE = "HTE1" }), "STEEL_GRADE", "HTE1");
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "updHeatTreatEntryTime", new object[] { old, new { HEAT_TREAT_CLASS = "正火", STEEL_GRADE = "HTE3", THK = "25", TIME = "70" } })));
+            Assert.Equal(1, Api.Count("SELECT * FROM HEAT_TREAT_ENTRY_TIME WHERE STEEL_GRADE = 'HTE3' AND THK = 25 AND TIME = 70"));
+
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "delHeatTreatEntryTime", new { PK = (string)old["PK"] })));
+            Assert.Equal(0, Api.Count("SELECT * FROM HEAT_TREAT_ENTRY_TIME WHERE STEEL_GRADE = 'HTE3'"));
+            Api.Sql("DELETE FROM HEAT_TREAT_ENTRY_TIME WHERE STEEL_GRADE LIKE 'HTE%'");
+        }
+
+        [Fact]
+        public void HeatTreatEntryTime_RefusesEmptyClassAndNonNumber()
+        {
+            JObject empty = Api.Post(Mr + "addHeatTreatEntryTime", new { HEAT_TREAT_CLASS = "", STEEL_GRADE = "HTER", THK = "20", TIME = "60" });
+            Assert.Equal("0", Api.Code(empty));
+            Assert.Equal("热处理类别长度不可超过20！", Api.Msg(empty));
+            Assert.Equal("在炉时长是长度不可超过6的数字！", Api.Msg(Api.Post(Mr + "addHeatTreatEntryTime", new { HEAT_TREAT_CLASS = "正火", STEEL_GRADE = "HTER", THK = "20", TIME = "abc" })));
+            Assert.Equal(0, Api.Count("SELECT * FROM HEAT_TREAT_ENTRY_TIME WHERE STEEL_GRADE = 'HTER'"));
+        }
     }
 }
