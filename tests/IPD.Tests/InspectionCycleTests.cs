@@ -1,0 +1,50 @@
+using System.Linq;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace IPD.Tests
+{
+    public class InspectionCycleTests
+    {
+        private const string Mr = "ipd/ipdMr/inspectionCycle/";
+
+        private static JObject Row(JObject answer, string field, string value)
+        {
+            return ((JArray)answer["data"]).Cast<JObject>().Single(r => (string)r[field] == value);
+        }
+
+        [Fact]
+        public void TestEquProcessCap_AddGetUpdDel()
+        {
+            Api.Sql("DELETE FROM TEST_EQU_PROCESS_CAP WHERE EQU_MODEL LIKE 'ICP%'");
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "addTestEquProcessCap", new { EQU_MODEL = "ICP1", TEST_TYPE = "拉伸", STEEL_GRADE = "Q345B", THICK_MIN = "10", THICK_MAX = "20", STANDARD_PROCESS_CYCLE = "24" })));
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "addTestEquProcessCap", new { EQU_MODEL = "ICP2", TEST_TYPE = "冲击", STEEL_GRADE = "Q390C", THICK_MIN = "20", THICK_MAX = "40", STANDARD_PROCESS_CYCLE = "48" })));
+
+            JArray rows = (JArray)Api.Post(Mr + "getTestEquProcessCap", new { EQU_MODEL = "ICP", TEST_TYPE = "冲击" })["data"];
+            Assert.Equal("48", (string)Assert.Single(rows)["STANDARD_PROCESS_CYCLE"]);
+
+            JObject old = Row(Api.Post(Mr + "getTestEquProcessCap", new { EQU_MODEL = "ICP1" }), "EQU_MODEL", "ICP1");
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "updTestEquProcessCap", new object[] { old, new { EQU_MODEL = "ICP3", TEST_TYPE = "拉伸", STEEL_GRADE = "Q345B", THICK_MIN = "12", THICK_MAX = "22", STANDARD_PROCESS_CYCLE = "36" } })));
+            Assert.Equal(1, Api.Count("SELECT * FROM TEST_EQU_PROCESS_CAP WHERE EQU_MODEL = 'ICP3' AND THICK_MIN = 12 AND STANDARD_PROCESS_CYCLE = '36'"));
+
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "delTestEquProcessCap", new { PK = (string)old["PK"] })));
+            Assert.Equal(0, Api.Count("SELECT * FROM TEST_EQU_PROCESS_CAP WHERE EQU_MODEL = 'ICP3'"));
+            Api.Sql("DELETE FROM TEST_EQU_PROCESS_CAP WHERE EQU_MODEL LIKE 'ICP%'");
+        }
+
+        [Fact]
+        public void TestEquProcessCap_RefusesInvalidAndDuplicate()
+        {
+            Api.Sql("DELETE FROM TEST_EQU_PROCESS_CAP WHERE EQU_MODEL LIKE 'ICR%'");
+            JObject tooLong = Api.Post(Mr + "addTestEquProcessCap", new { EQU_MODEL = "ICR1234", TEST_TYPE = "拉伸", STEEL_GRADE = "Q345B", THICK_MIN = "10", THICK_MAX = "20", STANDARD_PROCESS_CYCLE = "24" });
+            Assert.Equal("0", Api.Code(tooLong));
+            Assert.Equal("设备型号不可为空且长度不可超过6！", Api.Msg(tooLong));
+            Assert.Equal("厚度最小值是长度不可超过6的数字！", Api.Msg(Api.Post(Mr + "addTestEquProcessCap", new { EQU_MODEL = "ICR1", TEST_TYPE = "拉伸", STEEL_GRADE = "Q345B", THICK_MIN = "", THICK_MAX = "20", STANDARD_PROCESS_CYCLE = "24" })));
+
+            var r1 = new { EQU_MODEL = "ICR1", TEST_TYPE = "拉伸", STEEL_GRADE = "Q345B", THICK_MIN = "10", THICK_MAX = "20", STANDARD_PROCESS_CYCLE = "24" };
+            Api.Post(Mr + "addTestEquProcessCap", r1);
+            Assert.Equal("数据已存在，请确认后重试！", Api.Msg(Api.Post(Mr + "addTestEquProcessCap", r1)));
+            Api.Sql("DELETE FROM TEST_EQU_PROCESS_CAP WHERE EQU_MODEL LIKE 'ICR%'");
+        }
+    }
+}
