@@ -46,5 +46,41 @@ namespace IPD.Tests
             Assert.Equal("数据已存在，请确认后重试！", Api.Msg(Api.Post(Mr + "addTestEquProcessCap", r1)));
             Api.Sql("DELETE FROM TEST_EQU_PROCESS_CAP WHERE EQU_MODEL LIKE 'ICR%'");
         }
+
+        [Fact]
+        public void TestEquType_AddGetUpdDel()
+        {
+            Api.Sql("DELETE FROM TEST_EQU_TYPE WHERE EQU_MODEL LIKE 'ICT%'");
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "addTestEquType", new { EQU_MODEL = "ICT1", EQU_MODEL_NAME = "拉伸机", DEAL_TYPE = "D1", DEAL_TYPE_NAME = "力学", TEST_DETAIL_CATE = "T1", TEST_DETAIL_CATE_NAME = "拉伸" })));
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "addTestEquType", new { EQU_MODEL = "ICT2", EQU_MODEL_NAME = "冲击机", DEAL_TYPE = "D1", DEAL_TYPE_NAME = "力学", TEST_DETAIL_CATE = "T2", TEST_DETAIL_CATE_NAME = "冲击" })));
+
+            JArray rows = (JArray)Api.Post(Mr + "getTestEquType", new { EQU_MODEL = "ICT", TEST_DETAIL_CATE_NAME = "冲击" })["data"];
+            Assert.Equal("ICT2", (string)Assert.Single(rows)["EQU_MODEL"]);
+
+            JObject old = Row(Api.Post(Mr + "getTestEquType", new { EQU_MODEL = "ICT1" }), "EQU_MODEL", "ICT1");
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "updTestEquType", new object[] { old, new { EQU_MODEL = "ICT3", EQU_MODEL_NAME = "拉伸机二", DEAL_TYPE = "D1", DEAL_TYPE_NAME = "力学", TEST_DETAIL_CATE = "T1", TEST_DETAIL_CATE_NAME = "拉伸" } })));
+            Assert.Equal(1, Api.Count("SELECT * FROM TEST_EQU_TYPE WHERE EQU_MODEL = 'ICT3' AND EQU_MODEL_NAME = '拉伸机二'"));
+
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "delTestEquType", new { PK = (string)old["PK"] })));
+            Assert.Equal(0, Api.Count("SELECT * FROM TEST_EQU_TYPE WHERE EQU_MODEL = 'ICT3'"));
+            Api.Sql("DELETE FROM TEST_EQU_TYPE WHERE EQU_MODEL LIKE 'ICT%'");
+        }
+
+        [Fact]
+        public void TestEquType_RefusesEmptyAndDuplicate()
+        {
+            Api.Sql("DELETE FROM TEST_EQU_TYPE WHERE EQU_MODEL LIKE 'ICU%'");
+            JObject empty = Api.Post(Mr + "addTestEquType", new { EQU_MODEL = "ICU1", DEAL_TYPE = "", TEST_DETAIL_CATE = "T1" });
+            Assert.Equal("0", Api.Code(empty));
+            Assert.Equal("处理大类不可为空且长度不可超过20！", Api.Msg(empty));
+
+            var r1 = new { EQU_MODEL = "ICU1", DEAL_TYPE = "D1", TEST_DETAIL_CATE = "T1" };
+            var r2 = new { EQU_MODEL = "ICU2", DEAL_TYPE = "D1", TEST_DETAIL_CATE = "T1" };
+            Api.Post(Mr + "addTestEquType", r1);
+            Api.Post(Mr + "addTestEquType", r2);
+            Assert.Equal("数据已存在，请确认后重试！", Api.Msg(Api.Post(Mr + "addTestEquType", r1)));
+            Assert.Equal("数据已存在，请确认后重试！", Api.Msg(Api.Post(Mr + "updTestEquType", new[] { r1, r2 })));
+            Api.Sql("DELETE FROM TEST_EQU_TYPE WHERE EQU_MODEL LIKE 'ICU%'");
+        }
     }
 }
