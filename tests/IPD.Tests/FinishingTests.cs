@@ -48,5 +48,38 @@ namespace IPD.Tests
             Assert.Equal("数据已存在，请确认后重试！", Api.Msg(Api.Post(Mr + "updSpecifPlaStackCooling", new[] { f3, f4 })));
             Api.Sql("DELETE FROM SPECIF_PLA_STACK_COOLING WHERE PLT IN ('F3', 'F4')");
         }
+
+        [Fact]
+        public void FlawDetection_AddGetUpdDel()
+        {
+            Api.Sql("DELETE FROM INSP_GRA_SPECI WHERE STEEL_GRADE LIKE 'FDT%'");
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "addFlawDetection", new { STEEL_GRADE = "FDT1", ORDER_INSP_GRA = "I级", INSP_GRA = "T1" })));
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "addFlawDetection", new { STEEL_GRADE = "FDT2", ORDER_INSP_GRA = "II级", INSP_GRA = "T2" })));
+
+            JArray rows = (JArray)Api.Post(Mr + "getFlawDetection", new { STEEL_GRADE = "FDT", INSP_GRA = "T2" })["data"];
+            Assert.Equal("II级", (string)Assert.Single(rows)["ORDER_INSP_GRA"]);
+
+            JObject old = Row(Api.Post(Mr + "getFlawDetection", new { STEEL_GRADE = "FDT1" }), "STEEL_GRADE", "FDT1");
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "updFlawDetection", new object[] { old, new { STEEL_GRADE = "FDT3", ORDER_INSP_GRA = "I级", INSP_GRA = "T3" } })));
+            Assert.Equal(1, Api.Count("SELECT * FROM INSP_GRA_SPECI WHERE STEEL_GRADE = 'FDT3' AND INSP_GRA = 'T3'"));
+
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "delFlawDetection", new { PK = (string)old["PK"] })));
+            Assert.Equal(0, Api.Count("SELECT * FROM INSP_GRA_SPECI WHERE STEEL_GRADE = 'FDT3'"));
+            Api.Sql("DELETE FROM INSP_GRA_SPECI WHERE STEEL_GRADE LIKE 'FDT%'");
+        }
+
+        [Fact]
+        public void FlawDetection_RefusesTooLongAndDuplicate()
+        {
+            Api.Sql("DELETE FROM INSP_GRA_SPECI WHERE STEEL_GRADE LIKE 'FDR%'");
+            JObject tooLong = Api.Post(Mr + "addFlawDetection", new { STEEL_GRADE = "FDR1", ORDER_INSP_GRA = "I级", INSP_GRA = "T123456789012345678901" });
+            Assert.Equal("0", Api.Code(tooLong));
+            Assert.Equal("探伤等级不可为空且长度不可超过20！", Api.Msg(tooLong));
+
+            var r1 = new { STEEL_GRADE = "FDR1", ORDER_INSP_GRA = "I级", INSP_GRA = "T1" };
+            Api.Post(Mr + "addFlawDetection", r1);
+            Assert.Equal("数据已存在，请确认后重试！", Api.Msg(Api.Post(Mr + "addFlawDetection", r1)));
+            Api.Sql("DELETE FROM INSP_GRA_SPECI WHERE STEEL_GRADE LIKE 'FDR%'");
+        }
     }
 }
