@@ -81,5 +81,39 @@ namespace IPD.Tests
             Assert.Equal("数据已存在，请确认后重试！", Api.Msg(Api.Post(Mr + "addFlawDetection", r1)));
             Api.Sql("DELETE FROM INSP_GRA_SPECI WHERE STEEL_GRADE LIKE 'FDR%'");
         }
+
+        [Fact]
+        public void GoodsPosManageSpeci_AddGetUpdDel()
+        {
+            Api.Sql("DELETE FROM GOODS_POS_MANAGE_SPECI WHERE WAGON_POS LIKE 'GPT%'");
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "addGoodsPosManageSpeci", new { PLT = "C1", DOMAIN = "精整区", WAGON_POS = "GPT1" })));
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "addGoodsPosManageSpeci", new { PLT = "C1", DOMAIN = "成品库", WAGON_POS = "GPT2" })));
+
+            JArray rows = (JArray)Api.Post(Mr + "getGoodsPosManageSpeci", new { DOMAIN = "成品", WAGON_POS = "GPT" })["data"];
+            Assert.Equal("GPT2", (string)Assert.Single(rows)["WAGON_POS"]);
+
+            JObject old = Row(Api.Post(Mr + "getGoodsPosManageSpeci", new { WAGON_POS = "GPT1" }), "WAGON_POS", "GPT1");
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "updGoodsPosManageSpeci", new object[] { old, new { PLT = "C1", DOMAIN = "精整区", WAGON_POS = "GPT3" } })));
+            Assert.Equal(1, Api.Count("SELECT * FROM GOODS_POS_MANAGE_SPECI WHERE WAGON_POS = 'GPT3' AND UPD_DATE IS NOT NULL"));
+
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "delGoodsPosManageSpeci", new { PK = (string)old["PK"] })));
+            Assert.Equal(0, Api.Count("SELECT * FROM GOODS_POS_MANAGE_SPECI WHERE WAGON_POS = 'GPT3'"));
+            Api.Sql("DELETE FROM GOODS_POS_MANAGE_SPECI WHERE WAGON_POS LIKE 'GPT%'");
+        }
+
+        [Fact]
+        public void GoodsPosManageSpeci_RefusesEmptyDuplicateAndMissingRow()
+        {
+            Api.Sql("DELETE FROM GOODS_POS_MANAGE_SPECI WHERE WAGON_POS LIKE 'GPR%'");
+            JObject empty = Api.Post(Mr + "addGoodsPosManageSpeci", new { PLT = "C1", DOMAIN = "", WAGON_POS = "GPR1" });
+            Assert.Equal("0", Api.Code(empty));
+            Assert.Equal("功能区不可为空且长度不可超过40！", Api.Msg(empty));
+
+            var r1 = new { PLT = "C1", DOMAIN = "精整区", WAGON_POS = "GPR1" };
+            Api.Post(Mr + "addGoodsPosManageSpeci", r1);
+            Assert.Equal("数据已存在，请确认后重试！", Api.Msg(Api.Post(Mr + "addGoodsPosManageSpeci", r1)));
+            Assert.Equal("删除失败", Api.Msg(Api.Post(Mr + "delGoodsPosManageSpeci", new { PK = "-1" })));
+            Api.Sql("DELETE FROM GOODS_POS_MANAGE_SPECI WHERE WAGON_POS LIKE 'GPR%'");
+        }
     }
 }
