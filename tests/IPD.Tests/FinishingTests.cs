@@ -115,5 +115,38 @@ namespace IPD.Tests
             Assert.Equal("删除失败", Api.Msg(Api.Post(Mr + "delGoodsPosManageSpeci", new { PK = "-1" })));
             Api.Sql("DELETE FROM GOODS_POS_MANAGE_SPECI WHERE WAGON_POS LIKE 'GPR%'");
         }
+
+        [Fact]
+        public void ShearSpeci_AddGetUpdDel()
+        {
+            Api.Sql("DELETE FROM SHEAR_SPECI WHERE STEEL_GRADE LIKE 'SST%'");
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "addShearSpeci", new { STEEL_GRADE = "SST1", SHEAR_CLASS = "切边", SHEAR_QUANTI = "30", REMARK = "常规", SHEAR_LINE = "L1" })));
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "addShearSpeci", new { STEEL_GRADE = "SST2", SHEAR_CLASS = "定尺", SHEAR_QUANTI = "50", REMARK = "加严", SHEAR_LINE = "L2" })));
+
+            JArray rows = (JArray)Api.Post(Mr + "getShearSpeci", new { STEEL_GRADE = "SST", REMARK = "加严" })["data"];
+            Assert.Equal("50", (string)Assert.Single(rows)["SHEAR_QUANTI"]);
+
+            JObject old = Row(Api.Post(Mr + "getShearSpeci", new { STEEL_GRADE = "SST1" }), "STEEL_GRADE", "SST1");
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "updShearSpeci", new object[] { old, new { STEEL_GRADE = "SST1", SHEAR_CLASS = "切边", SHEAR_QUANTI = "35", REMARK = "常规", SHEAR_LINE = "L3" } })));
+            Assert.Equal(1, Api.Count("SELECT * FROM SHEAR_SPECI WHERE STEEL_GRADE = 'SST1' AND SHEAR_QUANTI = '35' AND SHEAR_LINE = 'L3'"));
+
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "delShearSpeci", new { PK = (string)old["PK"] })));
+            Assert.Equal(0, Api.Count("SELECT * FROM SHEAR_SPECI WHERE STEEL_GRADE = 'SST1'"));
+            Api.Sql("DELETE FROM SHEAR_SPECI WHERE STEEL_GRADE LIKE 'SST%'");
+        }
+
+        [Fact]
+        public void ShearSpeci_RefusesEmptyAndDuplicate()
+        {
+            Api.Sql("DELETE FROM SHEAR_SPECI WHERE STEEL_GRADE LIKE 'SSR%'");
+            JObject empty = Api.Post(Mr + "addShearSpeci", new { STEEL_GRADE = "SSR1", SHEAR_CLASS = "切边", SHEAR_QUANTI = "" });
+            Assert.Equal("0", Api.Code(empty));
+            Assert.Equal("剪切量不可为空且长度不可超过40！", Api.Msg(empty));
+
+            var r1 = new { STEEL_GRADE = "SSR1", SHEAR_CLASS = "切边", SHEAR_QUANTI = "30", SHEAR_LINE = "L1" };
+            Api.Post(Mr + "addShearSpeci", r1);
+            Assert.Equal("数据已存在，请确认后重试！", Api.Msg(Api.Post(Mr + "addShearSpeci", r1)));
+            Api.Sql("DELETE FROM SHEAR_SPECI WHERE STEEL_GRADE LIKE 'SSR%'");
+        }
     }
 }
