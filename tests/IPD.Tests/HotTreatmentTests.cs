@@ -74,5 +74,38 @@ namespace IPD.Tests
             Assert.Equal("在炉时长是长度不可超过6的数字！", Api.Msg(Api.Post(Mr + "addHeatTreatEntryTime", new { HEAT_TREAT_CLASS = "正火", STEEL_GRADE = "HTER", THK = "20", TIME = "abc" })));
             Assert.Equal(0, Api.Count("SELECT * FROM HEAT_TREAT_ENTRY_TIME WHERE STEEL_GRADE = 'HTER'"));
         }
+
+        [Fact]
+        public void ReserveAreaWarn_AddGetUpdDel()
+        {
+            Api.Sql("DELETE FROM HEAT_TREAT_PREP_WARN_SPECI WHERE AREA_CODE LIKE 'RAT%'");
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "addReserveAreaWarn", new { HEAT_TREAT_CLASS = "正火", AREA_CODE = "RAT1", WARNING = "100", RESERVE_AREA = "R1", FINISH_PRE_AREA = "F1" })));
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "addReserveAreaWarn", new { HEAT_TREAT_CLASS = "回火", AREA_CODE = "RAT2", WARNING = "200", RESERVE_AREA = "R2", FINISH_PRE_AREA = "F2" })));
+
+            JArray rows = (JArray)Api.Post(Mr + "getReserveAreaWarn", new { AREA_CODE = "RAT", END_WARNING = "150" })["data"];
+            Assert.Equal("RAT1", (string)Assert.Single(rows)["AREA_CODE"]);
+
+            JObject old = Row(Api.Post(Mr + "getReserveAreaWarn", new { AREA_CODE = "RAT1" }), "AREA_CODE", "RAT1");
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "updReserveAreaWarn", new object[] { old, new { HEAT_TREAT_CLASS = "正火", AREA_CODE = "RAT3", WARNING = "120", RESERVE_AREA = "R1", FINISH_PRE_AREA = "F1" } })));
+            Assert.Equal(1, Api.Count("SELECT * FROM HEAT_TREAT_PREP_WARN_SPECI WHERE AREA_CODE = 'RAT3' AND WARNING = 120"));
+
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "delReserveAreaWarn", new { PK = (string)old["PK"] })));
+            Assert.Equal(0, Api.Count("SELECT * FROM HEAT_TREAT_PREP_WARN_SPECI WHERE AREA_CODE = 'RAT3'"));
+            Api.Sql("DELETE FROM HEAT_TREAT_PREP_WARN_SPECI WHERE AREA_CODE LIKE 'RAT%'");
+        }
+
+        [Fact]
+        public void ReserveAreaWarn_RefusesNonNumberAndDuplicate()
+        {
+            Api.Sql("DELETE FROM HEAT_TREAT_PREP_WARN_SPECI WHERE AREA_CODE LIKE 'RAR%'");
+            JObject notNumber = Api.Post(Mr + "addReserveAreaWarn", new { HEAT_TREAT_CLASS = "正火", AREA_CODE = "RAR1", WARNING = "12a" });
+            Assert.Equal("0", Api.Code(notNumber));
+            Assert.Equal("警戒量是长度不可超过5的数字！", Api.Msg(notNumber));
+
+            var r1 = new { HEAT_TREAT_CLASS = "正火", AREA_CODE = "RAR1", WARNING = "100", RESERVE_AREA = "R1", FINISH_PRE_AREA = "F1" };
+            Api.Post(Mr + "addReserveAreaWarn", r1);
+            Assert.Equal("数据已存在，请确认后重试！", Api.Msg(Api.Post(Mr + "addReserveAreaWarn", r1)));
+            Api.Sql("DELETE FROM HEAT_TREAT_PREP_WARN_SPECI WHERE AREA_CODE LIKE 'RAR%'");
+        }
     }
 }
