@@ -82,5 +82,38 @@ namespace IPD.Tests
             Assert.Equal("数据已存在，请确认后重试！", Api.Msg(Api.Post(Mr + "updTestEquType", new[] { r1, r2 })));
             Api.Sql("DELETE FROM TEST_EQU_TYPE WHERE EQU_MODEL LIKE 'ICU%'");
         }
+
+        [Fact]
+        public void ConfiTestEqu_AddGetUpdDel()
+        {
+            Api.Sql("DELETE FROM CONFI_TEST_EQU WHERE EQU_MODEL LIKE 'ICC%'");
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "addConfiTestEqu", new { EQU_MODEL = "ICC1", DEAL_TYPE = "D1", EQU_NUM = "2", TEST_DETAIL_CATE = "T1" })));
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "addConfiTestEqu", new { EQU_MODEL = "ICC2", DEAL_TYPE = "D2", EQU_NUM = "5", TEST_DETAIL_CATE = "T2" })));
+
+            JArray rows = (JArray)Api.Post(Mr + "getConfiTestEqu", new { EQU_MODEL = "ICC", START_EQU_NUM = "3" })["data"];
+            Assert.Equal("ICC2", (string)Assert.Single(rows)["EQU_MODEL"]);
+
+            JObject old = Row(Api.Post(Mr + "getConfiTestEqu", new { EQU_MODEL = "ICC1" }), "EQU_MODEL", "ICC1");
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "updConfiTestEqu", new object[] { old, new { EQU_MODEL = "ICC1", DEAL_TYPE = "D1", EQU_NUM = "3", TEST_DETAIL_CATE = "T3" } })));
+            Assert.Equal(1, Api.Count("SELECT * FROM CONFI_TEST_EQU WHERE EQU_MODEL = 'ICC1' AND EQU_NUM = 3 AND TEST_DETAIL_CATE = 'T3'"));
+
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "delConfiTestEqu", new { PK = (string)old["PK"] })));
+            Assert.Equal(0, Api.Count("SELECT * FROM CONFI_TEST_EQU WHERE EQU_MODEL = 'ICC1'"));
+            Api.Sql("DELETE FROM CONFI_TEST_EQU WHERE EQU_MODEL LIKE 'ICC%'");
+        }
+
+        [Fact]
+        public void ConfiTestEqu_RefusesTooLongAndDuplicate()
+        {
+            Api.Sql("DELETE FROM CONFI_TEST_EQU WHERE EQU_MODEL LIKE 'ICD%'");
+            JObject tooLong = Api.Post(Mr + "addConfiTestEqu", new { EQU_MODEL = "ICD1", DEAL_TYPE = "D1", EQU_NUM = "123", TEST_DETAIL_CATE = "T1" });
+            Assert.Equal("0", Api.Code(tooLong));
+            Assert.Equal("设备数量是长度不可超过2的数字！", Api.Msg(tooLong));
+
+            var r1 = new { EQU_MODEL = "ICD1", DEAL_TYPE = "D1", EQU_NUM = "2", TEST_DETAIL_CATE = "T1" };
+            Api.Post(Mr + "addConfiTestEqu", r1);
+            Assert.Equal("数据已存在，请确认后重试！", Api.Msg(Api.Post(Mr + "addConfiTestEqu", r1)));
+            Api.Sql("DELETE FROM CONFI_TEST_EQU WHERE EQU_MODEL LIKE 'ICD%'");
+        }
     }
 }
