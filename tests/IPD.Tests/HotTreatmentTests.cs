@@ -107,5 +107,38 @@ namespace IPD.Tests
             Assert.Equal("数据已存在，请确认后重试！", Api.Msg(Api.Post(Mr + "addReserveAreaWarn", r1)));
             Api.Sql("DELETE FROM HEAT_TREAT_PREP_WARN_SPECI WHERE AREA_CODE LIKE 'RAR%'");
         }
+
+        [Fact]
+        public void PlateIntoFurnace_AddGetUpdDel()
+        {
+            Api.Sql("DELETE FROM HEAT_TREAT_PLA_ENTRY_SPECI WHERE FUR_NUM LIKE 'HPF%'");
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "addPlateIntoFurnace", new { FUR_NUM = "HPF1", CATEGORY = "常化", FUNCTION = "加热", THK_MIN = "10", THK_MAX = "50", WIDTH_MIN = "1500", WIDTH_MAX = "3000", LENGTH_MIN = "5000", LENGTH_MAX = "20000", FUR_LEN = "60", SINGLE_WEI_MAX = "20", TEMP_REGION_MIN = "850", TEMP_REGION_MAX = "950" })));
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "addPlateIntoFurnace", new { FUR_NUM = "HPF2", CATEGORY = "回火", FUNCTION = "保温", THK_MIN = "20", THK_MAX = "80", WIDTH_MIN = "1800", WIDTH_MAX = "3500", LENGTH_MIN = "6000", LENGTH_MAX = "18000", FUR_LEN = "80", SINGLE_WEI_MAX = "25", TEMP_REGION_MIN = "600", TEMP_REGION_MAX = "700" })));
+
+            JArray rows = (JArray)Api.Post(Mr + "getPlateIntoFurnace", new { FUR_NUM = "HPF", START_FUR_LEN = "70" })["data"];
+            Assert.Equal("保温", (string)Assert.Single(rows)["FUNCTION"]);
+
+            JObject old = Row(Api.Post(Mr + "getPlateIntoFurnace", new { FUR_NUM = "HPF1" }), "FUR_NUM", "HPF1");
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "updPlateIntoFurnace", new object[] { old, new { FUR_NUM = "HPF1", CATEGORY = "常化", FUNCTION = "加热", THK_MIN = "12", THK_MAX = "60", WIDTH_MIN = "1500", WIDTH_MAX = "3000", LENGTH_MIN = "5000", LENGTH_MAX = "20000", FUR_LEN = "65", SINGLE_WEI_MAX = "22", TEMP_REGION_MIN = "850", TEMP_REGION_MAX = "950" } })));
+            Assert.Equal(1, Api.Count("SELECT * FROM HEAT_TREAT_PLA_ENTRY_SPECI WHERE FUR_NUM = 'HPF1' AND THK_MIN = 12 AND FUR_LEN = 65"));
+
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "delPlateIntoFurnace", new { PK = (string)old["PK"] })));
+            Assert.Equal(0, Api.Count("SELECT * FROM HEAT_TREAT_PLA_ENTRY_SPECI WHERE FUR_NUM = 'HPF1'"));
+            Api.Sql("DELETE FROM HEAT_TREAT_PLA_ENTRY_SPECI WHERE FUR_NUM LIKE 'HPF%'");
+        }
+
+        [Fact]
+        public void PlateIntoFurnace_RefusesTooLongAndDuplicate()
+        {
+            Api.Sql("DELETE FROM HEAT_TREAT_PLA_ENTRY_SPECI WHERE FUR_NUM LIKE 'HPR%'");
+            JObject tooLong = Api.Post(Mr + "addPlateIntoFurnace", new { FUR_NUM = "HPR1", THK_MIN = "1000" });
+            Assert.Equal("0", Api.Code(tooLong));
+            Assert.Equal("厚度最小值（mm）是长度不可超过3的数字！", Api.Msg(tooLong));
+
+            var r1 = new { FUR_NUM = "HPR1", CATEGORY = "常化", FUNCTION = "加热", THK_MIN = "10", THK_MAX = "50", WIDTH_MIN = "1500", WIDTH_MAX = "3000", LENGTH_MIN = "5000", LENGTH_MAX = "20000", FUR_LEN = "60", SINGLE_WEI_MAX = "20", TEMP_REGION_MIN = "850", TEMP_REGION_MAX = "950" };
+            Api.Post(Mr + "addPlateIntoFurnace", r1);
+            Assert.Equal("数据已存在，请确认后重试！", Api.Msg(Api.Post(Mr + "addPlateIntoFurnace", r1)));
+            Api.Sql("DELETE FROM HEAT_TREAT_PLA_ENTRY_SPECI WHERE FUR_NUM LIKE 'HPR%'");
+        }
     }
 }
