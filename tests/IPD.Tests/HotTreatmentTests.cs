@@ -140,5 +140,38 @@ namespace IPD.Tests
             Assert.Equal("数据已存在，请确认后重试！", Api.Msg(Api.Post(Mr + "addPlateIntoFurnace", r1)));
             Api.Sql("DELETE FROM HEAT_TREAT_PLA_ENTRY_SPECI WHERE FUR_NUM LIKE 'HPR%'");
         }
+
+        [Fact]
+        public void DeliveryDateWarn_AddGetUpdDel()
+        {
+            Api.Sql("DELETE FROM FRONT_PROC_DELI_PERI_WARNING WHERE STEEL_GRADE LIKE 'HDW%'");
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "addDeliveryDateWarn", new { CURR_PROCESS = "热处理", STEEL_GRADE = "HDW1", DELI_PERI_WARNING = "3" })));
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "addDeliveryDateWarn", new { CURR_PROCESS = "精整", STEEL_GRADE = "HDW2", DELI_PERI_WARNING = "7" })));
+
+            JArray rows = (JArray)Api.Post(Mr + "getDeliveryDateWarn", new { STEEL_GRADE = "HDW", CURR_PROCESS = "精整" })["data"];
+            Assert.Equal("7", (string)Assert.Single(rows)["DELI_PERI_WARNING"]);
+
+            JObject old = Row(Api.Post(Mr + "getDeliveryDateWarn", new { STEEL_GRADE = "HDW1" }), "STEEL_GRADE", "HDW1");
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "updDeliveryDateWarn", new object[] { old, new { CURR_PROCESS = "热处理", STEEL_GRADE = "HDW3", DELI_PERI_WARNING = "5" } })));
+            Assert.Equal(1, Api.Count("SELECT * FROM FRONT_PROC_DELI_PERI_WARNING WHERE STEEL_GRADE = 'HDW3' AND DELI_PERI_WARNING = 5"));
+
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "delDeliveryDateWarn", new { PK = (string)old["PK"] })));
+            Assert.Equal(0, Api.Count("SELECT * FROM FRONT_PROC_DELI_PERI_WARNING WHERE STEEL_GRADE = 'HDW3'"));
+            Api.Sql("DELETE FROM FRONT_PROC_DELI_PERI_WARNING WHERE STEEL_GRADE LIKE 'HDW%'");
+        }
+
+        [Fact]
+        public void DeliveryDateWarn_RefusesTooLongAndDuplicate()
+        {
+            Api.Sql("DELETE FROM FRONT_PROC_DELI_PERI_WARNING WHERE STEEL_GRADE LIKE 'HDR%'");
+            JObject tooLong = Api.Post(Mr + "addDeliveryDateWarn", new { CURR_PROCESS = "热处理", STEEL_GRADE = "HDR1", DELI_PERI_WARNING = "123456" });
+            Assert.Equal("0", Api.Code(tooLong));
+            Assert.Equal("交货期警戒量是长度不可超过5的数字！", Api.Msg(tooLong));
+
+            var r1 = new { CURR_PROCESS = "热处理", STEEL_GRADE = "HDR1", DELI_PERI_WARNING = "3" };
+            Api.Post(Mr + "addDeliveryDateWarn", r1);
+            Assert.Equal("数据已存在，请确认后重试！", Api.Msg(Api.Post(Mr + "addDeliveryDateWarn", r1)));
+            Api.Sql("DELETE FROM FRONT_PROC_DELI_PERI_WARNING WHERE STEEL_GRADE LIKE 'HDR%'");
+        }
     }
 }
