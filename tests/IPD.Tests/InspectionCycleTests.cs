@@ -115,5 +115,41 @@ namespace IPD.Tests
             Assert.Equal("数据已存在，请确认后重试！", Api.Msg(Api.Post(Mr + "addConfiTestEqu", r1)));
             Api.Sql("DELETE FROM CONFI_TEST_EQU WHERE EQU_MODEL LIKE 'ICD%'");
         }
+
+        [Fact]
+        public void TestEquWarnTime_AddGetUpdDel()
+        {
+            Api.Sql("DELETE FROM TEST_EQU_WARN_TIME WHERE STEEL_GRADE LIKE 'ICW%'");
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "addTestEquWarnTime", new { STEEL_GRADE = "ICW1", IMPACT_TIME = "2", OUTTURN_SHEET_TIME = "1", STRETCH_TIME = "3", WARN_TIME = "6" })));
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "addTestEquWarnTime", new { STEEL_GRADE = "ICW2", IMPACT_TIME = "4", OUTTURN_SHEET_TIME = "2", STRETCH_TIME = "5", WARN_TIME = "11" })));
+
+            JArray rows = (JArray)Api.Post(Mr + "getTestEquWarnTime", new { STEEL_GRADE = "ICW", START_WARN_TIME = "10" })["data"];
+            Assert.Equal("ICW2", (string)Assert.Single(rows)["STEEL_GRADE"]);
+
+            JObject old = Row(Api.Post(Mr + "getTestEquWarnTime", new { STEEL_GRADE = "ICW1" }), "STEEL_GRADE", "ICW1");
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "updTestEquWarnTime", new object[] { old, new { STEEL_GRADE = "ICW1", IMPACT_TIME = "2.5", OUTTURN_SHEET_TIME = "1", STRETCH_TIME = "3", WARN_TIME = "6.5" } })));
+            Assert.Equal(1, Api.Count("SELECT * FROM TEST_EQU_WARN_TIME WHERE STEEL_GRADE = 'ICW1' AND IMPACT_TIME = 2.5 AND WARN_TIME = 6.5"));
+
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "delTestEquWarnTime", new { PK = (string)old["PK"] })));
+            Assert.Equal(0, Api.Count("SELECT * FROM TEST_EQU_WARN_TIME WHERE STEEL_GRADE = 'ICW1'"));
+            Api.Sql("DELETE FROM TEST_EQU_WARN_TIME WHERE STEEL_GRADE LIKE 'ICW%'");
+        }
+
+        [Fact]
+        public void TestEquWarnTime_RefusesEmptyDuplicateAndCollision()
+        {
+            Api.Sql("DELETE FROM TEST_EQU_WARN_TIME WHERE STEEL_GRADE LIKE 'ICX%'");
+            JObject empty = Api.Post(Mr + "addTestEquWarnTime", new { STEEL_GRADE = "ICX1", IMPACT_TIME = "" });
+            Assert.Equal("0", Api.Code(empty));
+            Assert.Equal("冲击时间是长度不可超过6的数字！", Api.Msg(empty));
+
+            var r1 = new { STEEL_GRADE = "ICX1", IMPACT_TIME = "2", OUTTURN_SHEET_TIME = "1", STRETCH_TIME = "3", WARN_TIME = "6" };
+            var r2 = new { STEEL_GRADE = "ICX2", IMPACT_TIME = "2", OUTTURN_SHEET_TIME = "1", STRETCH_TIME = "3", WARN_TIME = "6" };
+            Api.Post(Mr + "addTestEquWarnTime", r1);
+            Api.Post(Mr + "addTestEquWarnTime", r2);
+            Assert.Equal("数据已存在，请确认后重试！", Api.Msg(Api.Post(Mr + "addTestEquWarnTime", r1)));
+            Assert.Equal("数据已存在，请确认后重试！", Api.Msg(Api.Post(Mr + "updTestEquWarnTime", new[] { r1, r2 })));
+            Api.Sql("DELETE FROM TEST_EQU_WARN_TIME WHERE STEEL_GRADE LIKE 'ICX%'");
+        }
     }
 }
