@@ -80,5 +80,69 @@ namespace IPD.Tests
             Assert.Equal("数组类型参数不一致,应为2！", Api.Msg(Api.Post(Std + "updSteelmakingCycle", new[] { g1 })));
             Api.Sql("DELETE FROM EP_SMS_TTT WHERE PLT = 'S2'");
         }
+
+        [Fact]
+        public void MultiGroupFurnace_AddGetUpdDel()
+        {
+            Api.Sql("DELETE FROM CP_TELMEREX_CHMC_NEW WHERE STLGRD LIKE 'MGF%'");
+            Api.Sql("DELETE FROM QP_TELMEREX_CHMC WHERE STLGRD = 'MGF1'");
+            Api.Sql("INSERT INTO QP_TELMEREX_CHMC (STLGRD, STEEL_GRD_DETAIL) VALUES ('MGF1', '合炉钢')");
+            Assert.Equal("1", Api.Code(Api.Post(Std + "addMultiGroupFurnace", new { STLGRD = "MGF1", STLGRD_GRP = "MGA", STL_SEQ = "1", STLGRD_FL = "N" })));
+            Assert.Equal("1", Api.Code(Api.Post(Std + "addMultiGroupFurnace", new { STLGRD = "MGF2", STLGRD_GRP = "MGB", STL_SEQ = "2", STLGRD_FL = "H" })));
+            Assert.Equal(2, Data("getMultiGroupFurnace", new { STLGRD = "MGF" }).Count);
+            JObject one = (JObject)Assert.Single(Data("getMultiGroupFurnace", new { STLGRD = "MGF", STLGRD_GRP = "MGA", STEEL_GRD_DETAIL = "合炉" }));
+            Assert.Equal("MGF1", (string)one["STLGRD"]);
+
+            Assert.Equal("1", Api.Code(Api.Post(Std + "updMultiGroupFurnace", new object[] { one, new { STLGRD = "MGF3", STLGRD_GRP = "MGA", STL_SEQ = "3", STLGRD_FL = "H" } })));
+            Assert.Equal(1, Api.Count("SELECT * FROM CP_TELMEREX_CHMC_NEW WHERE STLGRD = 'MGF3' AND STL_SEQ = 3 AND UPD_DATE IS NOT NULL"));
+            Assert.Equal("1", Api.Code(Api.Post(Std + "delMultiGroupFurnace", new { STLGRD = "MGF3" })));
+            Assert.Equal(0, Api.Count("SELECT * FROM CP_TELMEREX_CHMC_NEW WHERE STLGRD = 'MGF3'"));
+            Api.Sql("DELETE FROM CP_TELMEREX_CHMC_NEW WHERE STLGRD LIKE 'MGF%'");
+            Api.Sql("DELETE FROM QP_TELMEREX_CHMC WHERE STLGRD = 'MGF1'");
+        }
+
+        [Fact]
+        public void MultiGroupFurnace_RefusesInvalidDuplicateAndCollision()
+        {
+            Api.Sql("DELETE FROM CP_TELMEREX_CHMC_NEW WHERE STLGRD LIKE 'MGR%'");
+            JObject longGrade = Api.Post(Std + "addMultiGroupFurnace", new { STLGRD = "MGR123456789" });
+            Assert.Equal("0", Api.Code(longGrade));
+            Assert.Equal("钢种长度不可超过11！", Api.Msg(longGrade));
+            Assert.Equal("是否在用只能是 N 或 H ！", Api.Msg(Api.Post(Std + "addMultiGroupFurnace", new { STLGRD = "MGR1", STLGRD_FL = "X" })));
+            Api.Post(Std + "addMultiGroupFurnace", new { STLGRD = "MGR1" });
+            Api.Post(Std + "addMultiGroupFurnace", new { STLGRD = "MGR2" });
+            Assert.Equal("主键数据已存在，请确认后重试！", Api.Msg(Api.Post(Std + "addMultiGroupFurnace", new { STLGRD = "MGR1" })));
+            Assert.Equal("数据已存在，请确认后重试！", Api.Msg(Api.Post(Std + "updMultiGroupFurnace", new[] { new { STLGRD = "MGR1" }, new { STLGRD = "MGR2" } })));
+            Api.Sql("DELETE FROM CP_TELMEREX_CHMC_NEW WHERE STLGRD LIKE 'MGR%'");
+        }
+
+        [Fact]
+        public void OneMultiTypeSteels_AddGetUpdDel()
+        {
+            Api.Sql("DELETE FROM CP_TELMEREX_CHMC WHERE STLGRD LIKE 'OMT%'");
+            Assert.Equal("1", Api.Code(Api.Post(Std + "addOneMultiTypeSteels", new { STLGRD = "OMT1", STLGRD_GRP = "OGA", STEEL_GRD_DETAIL = "一炉", STL_SEQ = "1", STLGRD_FL = "N", STL_LQUID_TEMP = "1520" })));
+            Assert.Equal("1", Api.Code(Api.Post(Std + "addOneMultiTypeSteels", new { STLGRD = "OMT2", STLGRD_GRP = "OGB", STL_SEQ = "2", STLGRD_FL = "H" })));
+            Assert.Equal(2, Data("getOneMultiTypeSteels", new { STLGRD = "OMT" }).Count);
+            Assert.Equal("OMT2", (string)Assert.Single(Data("getOneMultiTypeSteels", new { STLGRD = "OMT", STLGRD_GRP = "OGB" }))["STLGRD"]);
+
+            Assert.Equal("1", Api.Code(Api.Post(Std + "updOneMultiTypeSteels", new object[] { new { STLGRD = "OMT1" }, new { STLGRD = "OMT3", STLGRD_GRP = "OGA", STL_SEQ = "3", STLGRD_FL = "H" } })));
+            Assert.Equal(1, Api.Count("SELECT * FROM CP_TELMEREX_CHMC WHERE STLGRD = 'OMT3' AND STL_SEQ = 3 AND UPD_DATE IS NOT NULL"));
+            Assert.Equal("1", Api.Code(Api.Post(Std + "delOneMultiTypeSteels", new { STLGRD = "OMT3" })));
+            Assert.Equal(0, Api.Count("SELECT * FROM CP_TELMEREX_CHMC WHERE STLGRD = 'OMT3'"));
+            Api.Sql("DELETE FROM CP_TELMEREX_CHMC WHERE STLGRD LIKE 'OMT%'");
+        }
+
+        [Fact]
+        public void OneMultiTypeSteels_RefusesInvalidAndDuplicate()
+        {
+            Api.Sql("DELETE FROM CP_TELMEREX_CHMC WHERE STLGRD LIKE 'OMR%'");
+            JObject empty = Api.Post(Std + "addOneMultiTypeSteels", new { STLGRD = "" });
+            Assert.Equal("0", Api.Code(empty));
+            Assert.Equal("钢种不可为空！", Api.Msg(empty));
+            Assert.Equal("优先顺序长度不可超过3或者不是数字！", Api.Msg(Api.Post(Std + "addOneMultiTypeSteels", new { STLGRD = "OMR1", STL_SEQ = "1234" })));
+            Api.Post(Std + "addOneMultiTypeSteels", new { STLGRD = "OMR1" });
+            Assert.Equal("主键数据已存在，请确认后重试！", Api.Msg(Api.Post(Std + "addOneMultiTypeSteels", new { STLGRD = "OMR1" })));
+            Api.Sql("DELETE FROM CP_TELMEREX_CHMC WHERE STLGRD LIKE 'OMR%'");
+        }
     }
 }

@@ -52,17 +52,17 @@ namespace dorrodor.IPD.Controller.IPD_MR.StdMgt
                 if (!string.IsNullOrWhiteSpace(queryArgs.STLGRD))
                     sb.AppendLine(" AND t.STLGRD LIKE '%" + EscapeSql(queryArgs.STLGRD) + "%'");
                 if (!string.IsNullOrWhiteSpace(queryArgs.STLGRD_GRP))
-                    sb.AppendLine(" AND STLGRD_GRP LIKE '%" + EscapeSql(queryArgs.STLGRD_GRP) + "%'");
+                    sb.AppendLine(" AND t.STLGRD_GRP LIKE '%" + EscapeSql(queryArgs.STLGRD_GRP) + "%'");
                 if (!string.IsNullOrWhiteSpace(queryArgs.STEEL_GRD_DETAIL))
-                    sb.AppendLine(" AND STEEL_GRD_DETAIL LIKE '%" + EscapeSql(queryArgs.STEEL_GRD_DETAIL) + "%'");
+                    sb.AppendLine(" AND qnc.STEEL_GRD_DETAIL LIKE '%" + EscapeSql(queryArgs.STEEL_GRD_DETAIL) + "%'");
                 if (!string.IsNullOrWhiteSpace(queryArgs.START_STL_SEQ) && CommonUtils.IsNumber(queryArgs.START_STL_SEQ))
-                    sb.AppendLine(" AND STL_SEQ >= " + queryArgs.START_STL_SEQ);
+                    sb.AppendLine(" AND t.STL_SEQ >= " + queryArgs.START_STL_SEQ);
                 if (!string.IsNullOrWhiteSpace(queryArgs.END_STL_SEQ) && CommonUtils.IsNumber(queryArgs.END_STL_SEQ))
-                    sb.AppendLine(" AND STL_SEQ <= " + queryArgs.END_STL_SEQ);
+                    sb.AppendLine(" AND t.STL_SEQ <= " + queryArgs.END_STL_SEQ);
                 if (!string.IsNullOrWhiteSpace(CommonUtils.ObjectToStr(queryArgs.START_TIME)) && CommonUtils.ObjectToStr(queryArgs.START_TIME) != "0001/1/1 0:00:00")
-                    sb.AppendLine(" AND to_date(INS_DATE || INS_TIME,'yyyy-mm-dd hh24:mi:ss') >= to_date('" + CommonUtils.ObjectToStr(queryArgs.START_TIME) + "','yyyy-mm-dd hh24:mi:ss')");
+                    sb.AppendLine(" AND to_date(t.INS_DATE || t.INS_TIME,'yyyy-mm-dd hh24:mi:ss') >= to_date('" + CommonUtils.ObjectToStr(queryArgs.START_TIME) + "','yyyy-mm-dd hh24:mi:ss')");
                 if (!string.IsNullOrWhiteSpace(CommonUtils.ObjectToStr(queryArgs.END_TIME)) && CommonUtils.ObjectToStr(queryArgs.END_TIME) != "0001/1/1 0:00:00")
-                    sb.AppendLine(" AND to_date(INS_DATE || INS_TIME,'yyyy-mm-dd hh24:mi:ss') <= to_date('" + CommonUtils.ObjectToStr(queryArgs.END_TIME) + "','yyyy-mm-dd hh24:mi:ss')");
+                    sb.AppendLine(" AND to_date(t.INS_DATE || t.INS_TIME,'yyyy-mm-dd hh24:mi:ss') <= to_date('" + CommonUtils.ObjectToStr(queryArgs.END_TIME) + "','yyyy-mm-dd hh24:mi:ss')");
             }
 
             try
@@ -262,8 +262,8 @@ namespace dorrodor.IPD.Controller.IPD_MR.StdMgt
                         return result;
                     }
 
-                requestData[1].INS_DATE = beginTime.ToString("yyyyMMdd");
-                requestData[1].INS_TIME = beginTime.ToString("HHmmss");
+                requestData[1].UPD_DATE = beginTime.ToString("yyyyMMdd");
+                requestData[1].UPD_TIME = beginTime.ToString("HHmmss");
                 using (IDbContext context = ObjectContainer.GetObject<IDbContext>("db"))
                 {
                     sb.AppendLine("SELECT * FROM CP_TELMEREX_CHMC_NEW WHERE 1=1 ");

@@ -262,8 +262,8 @@ namespace dorrodor.IPD.Controller.IPD_MR.StdMgt
                         return result;
                     }
 
-                requestData[1].INS_DATE = beginTime.ToString("yyyyMMdd");
-                requestData[1].INS_TIME = beginTime.ToString("HHmmss");
+                requestData[1].UPD_DATE = beginTime.ToString("yyyyMMdd");
+                requestData[1].UPD_TIME = beginTime.ToString("HHmmss");
                 using (IDbContext context = ObjectContainer.GetObject<IDbContext>("db"))
                 {
                     sb.AppendLine("SELECT * FROM CP_TELMEREX_CHMC WHERE 1=1 ");
