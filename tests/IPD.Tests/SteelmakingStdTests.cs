@@ -144,5 +144,198 @@ namespace IPD.Tests
             Assert.Equal("主键数据已存在，请确认后重试！", Api.Msg(Api.Post(Std + "addOneMultiTypeSteels", new { STLGRD = "OMR1" })));
             Api.Sql("DELETE FROM CP_TELMEREX_CHMC WHERE STLGRD LIKE 'OMR%'");
         }
+
+        [Fact]
+        public void CcmLossStd_AddGetUpdDelList()
+        {
+            Api.Sql("DELETE FROM EP_CCM_LOSS_STD WHERE PLT = 'C1'");
+            Assert.Equal("1", Api.Code(Api.Post(Std + "addCcmLossStd", new { PLT = "C1", PRC_LINE = "1", THK = "250", STLGRD = "Q235", CCM_LOSS = "1.5" })));
+            Assert.Equal("1", Api.Code(Api.Post(Std + "addCcmLossStd", new { PLT = "C1", PRC_LINE = "2", THK = "300", STLGRD = "Q345", CCM_LOSS = "2" })));
+            Assert.Equal(2, Data("getCcmLossStd", new { PLT = "C1" }).Count);
+            Assert.Equal("Q345", (string)Assert.Single(Data("getCcmLossStd", new { PLT = "C1", START_THK = "260" }))["STLGRD"]);
+
+            var old = new { PLT = "C1", PRC_LINE = "1", THK = "250", STLGRD = "Q235" };
+            var upd = new { PLT = "C1", PRC_LINE = "3", THK = "250", STLGRD = "Q235", CCM_LOSS = "1.8" };
+            Assert.Equal("1", Api.Code(Api.Post(Std + "updCcmLossStd", new object[] { old, upd })));
+            Assert.Equal(1, Api.Count("SELECT * FROM EP_CCM_LOSS_STD WHERE PLT = 'C1' AND PRC_LINE = '3' AND CCM_LOSS = 1.8"));
+            Assert.Equal("1", Api.Code(Api.Post(Std + "delCcmLossStd", new object[] { upd, new { PLT = "C1", PRC_LINE = "2", THK = "300", STLGRD = "Q345" } })));
+            Assert.Equal(0, Api.Count("SELECT * FROM EP_CCM_LOSS_STD WHERE PLT = 'C1'"));
+        }
+
+        [Fact]
+        public void CcmLossStd_RefusesInvalidDuplicateAndCollision()
+        {
+            Api.Sql("DELETE FROM EP_CCM_LOSS_STD WHERE PLT = 'C2'");
+            JObject notNumber = Api.Post(Std + "addCcmLossStd", new { PLT = "C2", PRC_LINE = "1", THK = "abc", STLGRD = "Q235" });
+            Assert.Equal("0", Api.Code(notNumber));
+            Assert.Equal("厚度不可为空且长度不可超过6或不是数字！", Api.Msg(notNumber));
+            var a = new { PLT = "C2", PRC_LINE = "1", THK = "250", STLGRD = "Q235" };
+            var b = new { PLT = "C2", PRC_LINE = "1", THK = "250", STLGRD = "Q345" };
+            Api.Post(Std + "addCcmLossStd", a);
+            Api.Post(Std + "addCcmLossStd", b);
+            Assert.Equal("数据已存在，请确认后重试！", Api.Msg(Api.Post(Std + "addCcmLossStd", a)));
+            Assert.Equal("数据已存在，请确认后重试！", Api.Msg(Api.Post(Std + "updCcmLossStd", new[] { a, b })));
+            Api.Sql("DELETE FROM EP_CCM_LOSS_STD WHERE PLT = 'C2'");
+        }
+
+        [Fact]
+        public void MeltOrg_AddGetUpdDel()
+        {
+            Api.Sql("DELETE FROM EP_CHARGE_S2 WHERE PLT = 'M1'");
+            Assert.Equal("1", Api.Code(Api.Post(Std + "addMeltOrg", new { PLT = "M1", PRC_LINE = "1", MLT_TOT_PROC_CD = "BOF-LF", MINI = "1", MAXI = "10", RETURN_RATIO = "0.95" })));
+            Assert.Equal("1", Api.Code(Api.Post(Std + "addMeltOrg", new { PLT = "M1", PRC_LINE = "2", MLT_TOT_PROC_CD = "BOF-RH", MINI = "2", MAXI = "20", RETURN_RATIO = "0.9" })));
+            Assert.Equal(2, Data("getMeltOrg", new { PLT = "M1" }).Count);
+            Assert.Equal("2", (string)Assert.Single(Data("getMeltOrg", new { PLT = "M1", MLT_TOT_PROC_CD = "RH" }))["PRC_LINE"]);
+
+            var old = new { PLT = "M1", PRC_LINE = "1", MLT_TOT_PROC_CD = "BOF-LF" };
+            var upd = new { PLT = "M1", PRC_LINE = "3", MLT_TOT_PROC_CD = "BOF-LF", MINI = "3", MAXI = "30", RETURN_RATIO = "0.8" };
+            Assert.Equal("1", Api.Code(Api.Post(Std + "updMeltOrg", new object[] { old, upd })));
+            Assert.Equal(1, Api.Count("SELECT * FROM EP_CHARGE_S2 WHERE PLT = 'M1' AND PRC_LINE = '3' AND MAXI = 30"));
+            Assert.Equal("1", Api.Code(Api.Post(Std + "delMeltOrg", upd)));
+            Assert.Equal(0, Api.Count("SELECT * FROM EP_CHARGE_S2 WHERE PLT = 'M1' AND PRC_LINE = '3'"));
+            Api.Sql("DELETE FROM EP_CHARGE_S2 WHERE PLT = 'M1'");
+        }
+
+        [Fact]
+        public void MeltOrg_RefusesInvalidDuplicateCollisionAndMissingRow()
+        {
+            Api.Sql("DELETE FROM EP_CHARGE_S2 WHERE PLT = 'M2'");
+            JObject tooLong = Api.Post(Std + "addMeltOrg", new { PLT = "M2", PRC_LINE = "1", MLT_TOT_PROC_CD = "BOF-LF-RH" });
+            Assert.Equal("0", Api.Code(tooLong));
+            Assert.Equal("炼钢工艺流程不可为空且长度不可超过8！", Api.Msg(tooLong));
+            var a = new { PLT = "M2", PRC_LINE = "1", MLT_TOT_PROC_CD = "BOF-LF" };
+            var b = new { PLT = "M2", PRC_LINE = "2", MLT_TOT_PROC_CD = "BOF-LF" };
+            Api.Post(Std + "addMeltOrg", a);
+            Api.Post(Std + "addMeltOrg", b);
+            Assert.Equal("数据已存在，请确认后重试！", Api.Msg(Api.Post(Std + "addMeltOrg", a)));
+            Assert.Equal("数据已存在，请确认后重试！", Api.Msg(Api.Post(Std + "updMeltOrg", new[] { a, b })));
+            Api.Sql("DELETE FROM EP_CHARGE_S2 WHERE PLT = 'M2'");
+            Assert.Equal("数据未删除", Api.Msg(Api.Post(Std + "delMeltOrg", a)));
+        }
+
+        [Fact]
+        public void HotChargingHotDelivery_AddGetUpdDel()
+        {
+            Api.Sql("DELETE FROM DELI_CHARGE_SPECI WHERE PLT = 'H1'");
+            Assert.Equal("1", Api.Code(Api.Post(Std + "addHotChargingHotDelivery", new { PLT = "H1", PRC_LINE = "1", THICK = "250", PROCESS = "热装" })));
+            Assert.Equal("1", Api.Code(Api.Post(Std + "addHotChargingHotDelivery", new { PLT = "H1", PRC_LINE = "2", THICK = "300", PROCESS = "热送" })));
+            Assert.Equal(2, Data("getHotChargingHotDelivery", new { PLT = "H1" }).Count);
+            JObject old = (JObject)Assert.Single(Data("getHotChargingHotDelivery", new { PLT = "H1", START_THICK = "260" }));
+            Assert.Equal("热送", (string)old["PROCESS"]);
+
+            Assert.Equal("1", Api.Code(Api.Post(Std + "updHotChargingHotDelivery", new object[] { old, new { PLT = "H1", PRC_LINE = "3", THICK = "320", PROCESS = "直装" } })));
+            Assert.Equal(1, Api.Count("SELECT * FROM DELI_CHARGE_SPECI WHERE PLT = 'H1' AND PRC_LINE = '3' AND PROCESS = '直装'"));
+            Assert.Equal("1", Api.Code(Api.Post(Std + "delHotChargingHotDelivery", new { PK = (string)old["PK"] })));
+            Assert.Equal(0, Api.Count("SELECT * FROM DELI_CHARGE_SPECI WHERE PLT = 'H1' AND PRC_LINE = '3'"));
+            Api.Sql("DELETE FROM DELI_CHARGE_SPECI WHERE PLT = 'H1'");
+        }
+
+        [Fact]
+        public void HotChargingHotDelivery_RefusesInvalidAndDuplicate()
+        {
+            Api.Sql("DELETE FROM DELI_CHARGE_SPECI WHERE PLT = 'H2'");
+            JObject empty = Api.Post(Std + "addHotChargingHotDelivery", new { PLT = "H2", PRC_LINE = "1", THICK = "", PROCESS = "热装" });
+            Assert.Equal("0", Api.Code(empty));
+            Assert.Equal("板坯厚度不可为空,长度不可超过6位或者不是数字！", Api.Msg(empty));
+            var row = new { PLT = "H2", PRC_LINE = "1", THICK = "250", PROCESS = "热装" };
+            Api.Post(Std + "addHotChargingHotDelivery", row);
+            Assert.Equal("数据已存在，请确认后重试！", Api.Msg(Api.Post(Std + "addHotChargingHotDelivery", row)));
+            Assert.Equal("数据已存在，请确认后重试！", Api.Msg(Api.Post(Std + "updHotChargingHotDelivery", new[] { row, row })));
+            Api.Sql("DELETE FROM DELI_CHARGE_SPECI WHERE PLT = 'H2'");
+        }
+
+        [Fact]
+        public void LadleMovementTime_AddGetUpdDel()
+        {
+            Api.Sql("DELETE FROM EP_LADLE_TIME WHERE PLT = 'L1'");
+            Assert.Equal("1", Api.Code(Api.Post(Std + "addLadleMovementTime", new { PLT = "L1", PRC_LINE = "1", STR_PROC = "BF", END_PROC = "LF", LADLE_MOVE_TME = "10" })));
+            Assert.Equal("1", Api.Code(Api.Post(Std + "addLadleMovementTime", new { PLT = "L1", PRC_LINE = "2", STR_PROC = "LF", END_PROC = "CC", LADLE_MOVE_TME = "15" })));
+            Assert.Equal(2, Data("getLadleMovementTime", new { PLT = "L1" }).Count);
+            Assert.Equal("CC", (string)Assert.Single(Data("getLadleMovementTime", new { PLT = "L1", STR_PROC = "LF" }))["END_PROC"]);
+
+            var old = new { PLT = "L1", PRC_LINE = "1", STR_PROC = "BF", END_PROC = "LF" };
+            var upd = new { PLT = "L1", PRC_LINE = "3", STR_PROC = "BF", END_PROC = "RH", LADLE_MOVE_TME = "12" };
+            Assert.Equal("1", Api.Code(Api.Post(Std + "updLadleMovementTime", new object[] { old, upd })));
+            Assert.Equal(1, Api.Count("SELECT * FROM EP_LADLE_TIME WHERE PLT = 'L1' AND END_PROC = 'RH' AND LADLE_MOVE_TME = 12"));
+            Assert.Equal("1", Api.Code(Api.Post(Std + "delLadleMovementTime", upd)));
+            Assert.Equal(0, Api.Count("SELECT * FROM EP_LADLE_TIME WHERE PLT = 'L1' AND END_PROC = 'RH'"));
+            Api.Sql("DELETE FROM EP_LADLE_TIME WHERE PLT = 'L1'");
+        }
+
+        [Fact]
+        public void LadleMovementTime_RefusesInvalidDuplicateAndCollision()
+        {
+            Api.Sql("DELETE FROM EP_LADLE_TIME WHERE PLT = 'L2'");
+            JObject tooLong = Api.Post(Std + "addLadleMovementTime", new { PLT = "L2", PRC_LINE = "1", STR_PROC = "BFX", END_PROC = "LF" });
+            Assert.Equal("0", Api.Code(tooLong));
+            Assert.Equal("离开工序不可为空且长度不可超过2！", Api.Msg(tooLong));
+            var a = new { PLT = "L2", PRC_LINE = "1", STR_PROC = "BF", END_PROC = "LF" };
+            var b = new { PLT = "L2", PRC_LINE = "1", STR_PROC = "LF", END_PROC = "CC" };
+            Api.Post(Std + "addLadleMovementTime", a);
+            Api.Post(Std + "addLadleMovementTime", b);
+            Assert.Equal("数据已存在，请确认后重试！", Api.Msg(Api.Post(Std + "addLadleMovementTime", a)));
+            Assert.Equal("数据已存在，请确认后重试！", Api.Msg(Api.Post(Std + "updLadleMovementTime", new[] { a, b })));
+            Api.Sql("DELETE FROM EP_LADLE_TIME WHERE PLT = 'L2'");
+        }
+
+        [Fact]
+        public void SequenceCasting_AddGetUpdDel()
+        {
+            Api.Sql("DELETE FROM EP_CAST_S2 WHERE PLT = 'Q1'");
+            Assert.Equal("1", Api.Code(Api.Post(Std + "addSequenceCasting", new { PLT = "Q1", PRC_LINE = "1", STLGRD_GRP = "GA", MINI = "2", MAXI = "8" })));
+            Assert.Equal("1", Api.Code(Api.Post(Std + "addSequenceCasting", new { PLT = "Q1", PRC_LINE = "2", STLGRD_GRP = "GB", MINI = "3", MAXI = "10" })));
+            Assert.Equal(2, Data("getSequenceCasting", new { PLT = "Q1" }).Count);
+            Assert.Equal("GB", (string)Assert.Single(Data("getSequenceCasting", new { PLT = "Q1", MINI = "3" }))["STLGRD_GRP"]);
+
+            var old = new { PLT = "Q1", PRC_LINE = "1", STLGRD_GRP = "GA" };
+            var upd = new { PLT = "Q1", PRC_LINE = "3", STLGRD_GRP = "GA", MINI = "4", MAXI = "9" };
+            Assert.Equal("1", Api.Code(Api.Post(Std + "updSequenceCasting", new object[] { old, upd })));
+            Assert.Equal(1, Api.Count("SELECT * FROM EP_CAST_S2 WHERE PLT = 'Q1' AND PRC_LINE = '3' AND MAXI = 9"));
+            Assert.Equal("1", Api.Code(Api.Post(Std + "delSequenceCasting", upd)));
+            Assert.Equal(0, Api.Count("SELECT * FROM EP_CAST_S2 WHERE PLT = 'Q1' AND PRC_LINE = '3'"));
+            Api.Sql("DELETE FROM EP_CAST_S2 WHERE PLT = 'Q1'");
+        }
+
+        [Fact]
+        public void SequenceCasting_RefusesInvalidDuplicateAndCollision()
+        {
+            Api.Sql("DELETE FROM EP_CAST_S2 WHERE PLT = 'Q2'");
+            JObject tooLong = Api.Post(Std + "addSequenceCasting", new { PLT = "Q2", PRC_LINE = "1", STLGRD_GRP = "GA", MINI = "123" });
+            Assert.Equal("0", Api.Code(tooLong));
+            Assert.Equal("下限长度不可超过2或不是数字!", Api.Msg(tooLong));
+            var a = new { PLT = "Q2", PRC_LINE = "1", STLGRD_GRP = "GA" };
+            var b = new { PLT = "Q2", PRC_LINE = "1", STLGRD_GRP = "GB" };
+            Api.Post(Std + "addSequenceCasting", a);
+            Api.Post(Std + "addSequenceCasting", b);
+            Assert.Equal("数据已存在，请确认后重试！", Api.Msg(Api.Post(Std + "addSequenceCasting", a)));
+            Assert.Equal("数据已存在，请确认后重试！", Api.Msg(Api.Post(Std + "updSequenceCasting", new[] { a, b })));
+            Api.Sql("DELETE FROM EP_CAST_S2 WHERE PLT = 'Q2'");
+        }
+
+        [Fact]
+        public void SlabDimensions_AddGetUpdDel()
+        {
+            Api.Sql("DELETE FROM EP_SLAB_SIZE WHERE PLT IN ('D1', 'D2', 'D3')");
+            Assert.Equal("1", Api.Code(Api.Post(Std + "addSlabDimensions", new { PLT = "D1", PRC_LINE = "1", THK_MIN = "150", THK_MAX = "250", WID_MIN = "1200", WID_MAX = "2000" })));
+            Assert.Equal("1", Api.Code(Api.Post(Std + "addSlabDimensions", new { PLT = "D2", PRC_LINE = "2", THK_MIN = "200", THK_MAX = "320", WID_MIN = "1600", WID_MAX = "2400" })));
+            JObject old = (JObject)Assert.Single(Data("getSlabDimensions", new { PLT = "D1" }));
+            Assert.Equal("D2", (string)Assert.Single(Data("getSlabDimensions", new { PLT = "D", WID_MIN = "1500" }))["PLT"]);
+
+            Assert.Equal("1", Api.Code(Api.Post(Std + "updSlabDimensions", new object[] { old, new { PLT = "D3", PRC_LINE = "3", THK_MIN = "160", THK_MAX = "260", WID_MIN = "1300", WID_MAX = "2100", LEN_MIN = "2000", LEN_MAX = "4000", WGT_MIN = "10", WGT_MAX = "30" } })));
+            Assert.Equal(1, Api.Count("SELECT * FROM EP_SLAB_SIZE WHERE PLT = 'D3' AND ID = '" + (string)old["ID"] + "' AND LEN_MAX = 4000"));
+            Assert.Equal("1", Api.Code(Api.Post(Std + "delSlabDimensions", new { ID = (string)old["ID"] })));
+            Assert.Equal(0, Api.Count("SELECT * FROM EP_SLAB_SIZE WHERE PLT = 'D3'"));
+            Api.Sql("DELETE FROM EP_SLAB_SIZE WHERE PLT IN ('D1', 'D2', 'D3')");
+        }
+
+        [Fact]
+        public void SlabDimensions_RefusesInvalidFields()
+        {
+            JObject notNumber = Api.Post(Std + "addSlabDimensions", new { PLT = "D4", PRC_LINE = "1", THK_MIN = "15a" });
+            Assert.Equal("0", Api.Code(notNumber));
+            Assert.Equal("厚度下限长度不可超过6或不是数字！", Api.Msg(notNumber));
+            Assert.Equal("机号不可为空或长度不可超过1！", Api.Msg(Api.Post(Std + "updSlabDimensions", new[] { new { PLT = "D4", PRC_LINE = "1" }, new { PLT = "D4", PRC_LINE = "" } })));
+            Assert.Equal(0, Api.Count("SELECT * FROM EP_SLAB_SIZE WHERE PLT = 'D4'"));
+        }
     }
 }
