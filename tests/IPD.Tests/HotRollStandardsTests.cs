@@ -1,0 +1,238 @@
+using System.Linq;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace IPD.Tests
+{
+    /// <summary>Hot rolling standards, part 2: twelve tables kept through get/add/upd/del.</summary>
+    public class HotRollStandardsTests
+    {
+        private const string Mr = "ipd/ipdMr/hotRoll/";
+
+        private static JArray Rows(JObject answer) { return (JArray)answer["data"]; }
+
+        private static JObject Row(JObject answer, string field, string value)
+        {
+            return Rows(answer).Cast<JObject>().Single(r => (string)r[field] == value);
+        }
+
+        private static string Upd(string route, object old, object changed)
+        {
+            return Api.Code(Api.Post(Mr + route, new[] { old, changed }));
+        }
+
+        [Fact]
+        public void StandardHead_AddGetUpdDel()
+        {
+            Api.Sql("DELETE FROM QP_STD_HEAD WHERE STDSPEC LIKE 'HRS2-%'");
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "addStandardHead", new { STDSPEC = "HRS2-A", STDSPEC_YY = "2006", STDSPEC_CHR_CD = "Y", GRAVITY = "7.85" })));
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "addStandardHead", new { STDSPEC = "HRS2-B", STDSPEC_YY = "2018", STDSPEC_CHR_CD = "N", GRAVITY = "7.9" })));
+
+            Assert.Equal(2, Rows(Api.Post(Mr + "getStandardHead", new { STDSPEC = "HRS2-" })).Count);
+            Assert.Equal("HRS2-B", (string)Assert.Single(Rows(Api.Post(Mr + "getStandardHead", new { STDSPEC = "HRS2-", STDSPEC_CHR_CD = "N" })))["STDSPEC"]);
+
+            Assert.Equal("1", Upd("updStandardHead", new { STDSPEC = "HRS2-A", STDSPEC_YY = "2006" }, new { STDSPEC = "HRS2-A", STDSPEC_YY = "2006", STDSPEC_NAME_CHN = "碳素结构钢", STDSPEC_CHR_CD = "N", GRAVITY = "7.86" }));
+            // the production spelling reaches the same table
+            Assert.Equal(1, Api.Count("SELECT * FROM TELMEREX.QP_STD_HEAD WHERE STDSPEC = 'HRS2-A' AND STDSPEC_NAME_CHN = '碳素结构钢' AND GRAVITY = 7.86 AND UPD_DATE IS NOT NULL"));
+
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "delStandardHead", new { STDSPEC = "HRS2-A", STDSPEC_YY = "2006" })));
+            Assert.Equal(0, Api.Count("SELECT * FROM QP_STD_HEAD WHERE STDSPEC = 'HRS2-A'"));
+            Api.Sql("DELETE FROM QP_STD_HEAD WHERE STDSPEC LIKE 'HRS2-%'");
+        }
+
+        [Fact]
+        public void StandardHead_RefusesInvalidDuplicateAndCollision()
+        {
+            Api.Sql("DELETE FROM QP_STD_HEAD WHERE STDSPEC LIKE 'HRS2-%'");
+            JObject year = Api.Post(Mr + "addStandardHead", new { STDSPEC = "HRS2-C", STDSPEC_YY = "20x6" });
+            Assert.Equal("0", Api.Code(year));
+            Assert.Equal("标准号发布年度不可为空且长度不可超过6 或不是数字！", Api.Msg(year));
+            Assert.Equal("是否在用 只能是 Y(是) 或 N(否) ！", Api.Msg(Api.Post(Mr + "addStandardHead", new { STDSPEC = "HRS2-C", STDSPEC_YY = "2006", STDSPEC_CHR_CD = "X" })));
+
+            var c = new { STDSPEC = "HRS2-C", STDSPEC_YY = "2006" };
+            var d = new { STDSPEC = "HRS2-D", STDSPEC_YY = "2006" };
+            Api.Post(Mr + "addStandardHead", c);
+            Api.Post(Mr + "addStandardHead", d);
+            Assert.Equal("数据已存在，请确认后重试！", Api.Msg(Api.Post(Mr + "addStandardHead", c)));
+            Assert.Equal("主键数据已存在，请确认后重试！", Api.Msg(Api.Post(Mr + "updStandardHead", new[] { c, d })));
+            Api.Sql("DELETE FROM QP_STD_HEAD WHERE STDSPEC LIKE 'HRS2-%'");
+        }
+
+        [Fact]
+        public void SlabDefinition_AddGetUpdDel()
+        {
+            Api.Sql("DELETE FROM MILL_PLT_SLAB WHERE PLT IN ('S1', 'S2')");
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "addSlabDefinition", new { PLT = "S1", NO = "1", SLAB_THICK = "250", THK_MIN = "10", THK_MAX = "40", SHORT_SIDE_MIN_LEN = "1500", SHORT_SIDE_MAX_LEN = "2000", LEN_SIDE_MIN_LEN = "2500", LEN_SIDE_MAX_LEN = "3200" })));
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "addSlabDefinition", new { PLT = "S2", NO = "2", SLAB_THICK = "300", THK_MIN = "40", THK_MAX = "80", SHORT_SIDE_MIN_LEN = "1600", SHORT_SIDE_MAX_LEN = "2100", LEN_SIDE_MIN_LEN = "2600", LEN_SIDE_MAX_LEN = "3300" })));
+
+            Assert.Equal("2", (string)Assert.Single(Rows(Api.Post(Mr + "getSlabDefinition", new { PLT = "S", START_SLAB_THICK = "280" })))["NO"]);
+            JObject old = Row(Api.Post(Mr + "getSlabDefinition", new { PLT = "S" }), "PLT", "S1");
+
+            Assert.Equal("1", Upd("updSlabDefinition", old, new { PLT = "S1", NO = "3", SLAB_THICK = "260", THK_MIN = "10", THK_MAX = "45", SHORT_SIDE_MIN_LEN = "1500", SHORT_SIDE_MAX_LEN = "2000", LEN_SIDE_MIN_LEN = "2500", LEN_SIDE_MAX_LEN = "3200" }));
+            Assert.Equal(1, Api.Count("SELECT * FROM MILL_PLT_SLAB WHERE PLT = 'S1' AND NO = '3' AND SLAB_THICK = 260 AND THK_MAX = 45"));
+
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "delSlabDefinition", new { PK = (string)old["PK"] })));
+            Assert.Equal(0, Api.Count("SELECT * FROM MILL_PLT_SLAB WHERE PLT = 'S1'"));
+            Api.Sql("DELETE FROM MILL_PLT_SLAB WHERE PLT IN ('S1', 'S2')");
+        }
+
+        [Fact]
+        public void SlabDefinition_RefusesInvalidDuplicateAndCollision()
+        {
+            Api.Sql("DELETE FROM MILL_PLT_SLAB WHERE PLT IN ('S3', 'S4')");
+            JObject empty = Api.Post(Mr + "addSlabDefinition", new { PLT = "S3", NO = "1", SHORT_SIDE_MIN_LEN = "" });
+            Assert.Equal("0", Api.Code(empty));
+            Assert.Equal("坯料短边最小长度是不可为空且长度不可超过6的数字！", Api.Msg(empty));
+
+            var s3 = new { PLT = "S3", NO = "1", SLAB_THICK = "250", THK_MIN = "10", THK_MAX = "40", SHORT_SIDE_MIN_LEN = "1500", SHORT_SIDE_MAX_LEN = "2000", LEN_SIDE_MIN_LEN = "2500", LEN_SIDE_MAX_LEN = "3200" };
+            var s4 = new { PLT = "S4", NO = "1", SLAB_THICK = "250", THK_MIN = "10", THK_MAX = "40", SHORT_SIDE_MIN_LEN = "1500", SHORT_SIDE_MAX_LEN = "2000", LEN_SIDE_MIN_LEN = "2500", LEN_SIDE_MAX_LEN = "3200" };
+            Api.Post(Mr + "addSlabDefinition", s3);
+            Api.Post(Mr + "addSlabDefinition", s4);
+            Assert.Equal("数据已存在，请确认后重试！", Api.Msg(Api.Post(Mr + "addSlabDefinition", s3)));
+            Assert.Equal("相同数据已存在，请确认后重试！", Api.Msg(Api.Post(Mr + "updSlabDefinition", new[] { s3, s4 })));
+            Api.Sql("DELETE FROM MILL_PLT_SLAB WHERE PLT IN ('S3', 'S4')");
+        }
+
+        [Fact]
+        public void SubThickLimit_AddGetUpdDel()
+        {
+            Api.Sql("DELETE FROM SUBS_THICK_LIMIT WHERE PLT IN ('T1', 'T2')");
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "addSubThickLimit", new { PLT = "T1", STLGRD = "Q235B", SLAB_THICK = "250", THK_MIN = "10", THK_MAX = "40" })));
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "addSubThickLimit", new { PLT = "T2", STLGRD = "Q345B", SLAB_THICK = "300", THK_MIN = "40", THK_MAX = "80" })));
+
+            Assert.Equal("Q345B", (string)Assert.Single(Rows(Api.Post(Mr + "getSubThickLimit", new { PLT = "T2" })))["STLGRD"]);
+            JObject old = Row(Api.Post(Mr + "getSubThickLimit", new { PLT = "T1" }), "PLT", "T1");
+
+            Assert.Equal("1", Upd("updSubThickLimit", old, new { PLT = "T1", STLGRD = "Q235C", SLAB_THICK = "260", THK_MIN = "12", THK_MAX = "42" }));
+            Assert.Equal(1, Api.Count("SELECT * FROM SUBS_THICK_LIMIT WHERE PLT = 'T1' AND STLGRD = 'Q235C' AND SLAB_THICK = 260"));
+
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "delSubThickLimit", new { PK = (string)old["PK"] })));
+            Assert.Equal(0, Api.Count("SELECT * FROM SUBS_THICK_LIMIT WHERE PLT = 'T1'"));
+            Api.Sql("DELETE FROM SUBS_THICK_LIMIT WHERE PLT IN ('T1', 'T2')");
+        }
+
+        [Fact]
+        public void SubThickLimit_RefusesInvalidDuplicateAndCollision()
+        {
+            Api.Sql("DELETE FROM SUBS_THICK_LIMIT WHERE PLT IN ('T3', 'T4')");
+            JObject notNumber = Api.Post(Mr + "addSubThickLimit", new { PLT = "T3", STLGRD = "Q235B", SLAB_THICK = "2x0" });
+            Assert.Equal("0", Api.Code(notNumber));
+            Assert.Equal("坯料厚度是不可超过8的数字！", Api.Msg(notNumber));
+
+            var t3 = new { PLT = "T3", STLGRD = "Q235B", SLAB_THICK = "250", THK_MIN = "10", THK_MAX = "40" };
+            var t4 = new { PLT = "T4", STLGRD = "Q235B", SLAB_THICK = "250", THK_MIN = "10", THK_MAX = "40" };
+            Api.Post(Mr + "addSubThickLimit", t3);
+            Api.Post(Mr + "addSubThickLimit", t4);
+            Assert.Equal("数据已存在，请确认后重试！", Api.Msg(Api.Post(Mr + "addSubThickLimit", t3)));
+            Assert.Equal("相同数据已存在，请确认后重试！", Api.Msg(Api.Post(Mr + "updSubThickLimit", new[] { t3, t4 })));
+            Api.Sql("DELETE FROM SUBS_THICK_LIMIT WHERE PLT IN ('T3', 'T4')");
+        }
+
+        [Fact]
+        public void SubTypeMgt_AddGetUpdDel()
+        {
+            Api.Sql("DELETE FROM SUB_TYPE_MGT WHERE PLT IN ('U1', 'U2', 'U3')");
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "addSubTypeMgt", new { PLT = "U1", SUB_TYPE = "完全替代", IS_RUN = "Y" })));
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "addSubTypeMgt", new { PLT = "U2", SUB_TYPE = "部分替代", IS_RUN = "N" })));
+            // its only filters are the insert times: date U2 back a year
+            Api.Sql("UPDATE SUB_TYPE_MGT SET INS_DATE = '20251201' WHERE PLT = 'U2'");
+
+            JObject recent = Api.Post(Mr + "getSubTypeMgt", new { START_TIME = System.DateTime.Today });
+            JObject old = Row(recent, "PLT", "U1");
+            Assert.DoesNotContain(Rows(recent).Cast<JObject>(), r => (string)r["PLT"] == "U2");
+            Row(Api.Post(Mr + "getSubTypeMgt", new { END_TIME = System.DateTime.Today }), "PLT", "U2");
+
+            Assert.Equal("1", Upd("updSubTypeMgt", old, new { PLT = "U3", SUB_TYPE = "部分替代", IS_RUN = "N" }));
+            Assert.Equal(1, Api.Count("SELECT * FROM SUB_TYPE_MGT WHERE PLT = 'U3' AND SUB_TYPE = '部分替代' AND IS_RUN = 'N'"));
+
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "delSubTypeMgt", new { PK = (string)old["PK"] })));
+            Assert.Equal(0, Api.Count("SELECT * FROM SUB_TYPE_MGT WHERE PLT = 'U3'"));
+            Api.Sql("DELETE FROM SUB_TYPE_MGT WHERE PLT IN ('U1', 'U2', 'U3')");
+        }
+
+        [Fact]
+        public void SubTypeMgt_RefusesInvalidFields()
+        {
+            JObject empty = Api.Post(Mr + "addSubTypeMgt", new { PLT = "U4", SUB_TYPE = "", IS_RUN = "Y" });
+            Assert.Equal("0", Api.Code(empty));
+            Assert.Equal("替代类型不可为空且长度不可超过12！", Api.Msg(empty));
+            Assert.Equal("是否启用不可为空且长度不可超过4！", Api.Msg(Api.Post(Mr + "updSubTypeMgt", new[] { new { PLT = "U4", SUB_TYPE = "完全替代", IS_RUN = "Y" }, new { PLT = "U4", SUB_TYPE = "完全替代", IS_RUN = "ABCDE" } })));
+            Assert.Equal(0, Api.Count("SELECT * FROM SUB_TYPE_MGT WHERE PLT = 'U4'"));
+        }
+
+        [Fact]
+        public void AgreementOrders_AddGetUpdDel()
+        {
+            Api.Sql("DELETE FROM BP_ODER_XY WHERE ORDER_NO LIKE 'HRXY%'");
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "addAgreementOrders", new { ORDER_NO = "HRXY01", ORDER_ITEM = "01", ORD_XY5 = "A", ORD_XY6 = "1" })));
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "addAgreementOrders", new { ORDER_NO = "HRXY02", ORDER_ITEM = "02", ORD_XY5 = "B", ORD_XY6 = "2" })));
+
+            Assert.Equal(2, Rows(Api.Post(Mr + "getAgreementOrders", new { ORDER_NO = "HRXY" })).Count);
+            Assert.Equal("B", (string)Assert.Single(Rows(Api.Post(Mr + "getAgreementOrders", new { ORDER_NO = "HRXY02" })))["ORD_XY5"]);
+
+            var old = new { ORDER_NO = "HRXY01", ORDER_ITEM = "01", ORD_XY5 = "A", ORD_XY6 = "1" };
+            var upd = new { ORDER_NO = "HRXY03", ORDER_ITEM = "03", ORD_XY5 = "C", ORD_XY6 = "3" };
+            Assert.Equal("1", Upd("updAgreementOrders", old, upd));
+            // the production spelling reaches the same table
+            Assert.Equal(1, Api.Count("SELECT * FROM TELMEREX.BP_ODER_XY WHERE ORDER_NO = 'HRXY03' AND ORDER_ITEM = '03' AND ORD_XY5 = 'C'"));
+
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "delAgreementOrders", upd)));
+            Assert.Equal(0, Api.Count("SELECT * FROM BP_ODER_XY WHERE ORDER_NO = 'HRXY03'"));
+            Api.Sql("DELETE FROM BP_ODER_XY WHERE ORDER_NO LIKE 'HRXY%'");
+        }
+
+        [Fact]
+        public void AgreementOrders_RefusesInvalidDuplicateAndCollision()
+        {
+            Api.Sql("DELETE FROM BP_ODER_XY WHERE ORDER_NO LIKE 'HRXZ%'");
+            JObject tooLong = Api.Post(Mr + "addAgreementOrders", new { ORDER_NO = "HRXZ01234567890123456" });
+            Assert.Equal("0", Api.Code(tooLong));
+            Assert.Equal("订单号长度不可超过20！", Api.Msg(tooLong));
+
+            var a = new { ORDER_NO = "HRXZ01", ORDER_ITEM = "01", ORD_XY5 = "A", ORD_XY6 = "1" };
+            var b = new { ORDER_NO = "HRXZ02", ORDER_ITEM = "01", ORD_XY5 = "A", ORD_XY6 = "1" };
+            Api.Post(Mr + "addAgreementOrders", a);
+            Api.Post(Mr + "addAgreementOrders", b);
+            Assert.Equal("数据已存在，请确认后重试！", Api.Msg(Api.Post(Mr + "addAgreementOrders", a)));
+            Assert.Equal("主键数据已存在，请确认后重试！", Api.Msg(Api.Post(Mr + "updAgreementOrders", new[] { a, b })));
+            Api.Sql("DELETE FROM BP_ODER_XY WHERE ORDER_NO LIKE 'HRXZ%'");
+        }
+
+        [Fact]
+        public void HeadAndTailRuler_AddGetUpdDel()
+        {
+            Api.Sql("DELETE FROM EP_STD_CROP_LEN WHERE PLT IN ('R1', 'R2')");
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "addHeadAndTailRuler", new { PLT = "R1", STLGRD = "Q235B", THK_MIN = "10", THK_MAX = "40", BASIC_LEN = "300", SIZE_FL = "1", SLAB_THK = "250" })));
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "addHeadAndTailRuler", new { PLT = "R2", STLGRD = "Q345B", THK_MIN = "40", THK_MAX = "80", BASIC_LEN = "350", SIZE_FL = "2", SLAB_THK = "300" })));
+
+            Assert.Equal("Q345B", (string)Assert.Single(Rows(Api.Post(Mr + "getHeadAndTailRuler", new { PLT = "R", SLAB_THK = "300" })))["STLGRD"]);
+            Assert.Equal(2, Rows(Api.Post(Mr + "getHeadAndTailRuler", new { PLT = "R" })).Count);
+
+            var old = new { PLT = "R1", STLGRD = "Q235B", THK_MIN = "10", THK_MAX = "40", BASIC_LEN = "300", SIZE_FL = "1", SLAB_THK = "250" };
+            var upd = new { PLT = "R1", STLGRD = "Q235C", THK_MIN = "12", THK_MAX = "40", BASIC_LEN = "320", SIZE_FL = "1", SLAB_THK = "250" };
+            Assert.Equal("1", Upd("updHeadAndTailRuler", old, upd));
+            Assert.Equal(1, Api.Count("SELECT * FROM EP_STD_CROP_LEN WHERE PLT = 'R1' AND STLGRD = 'Q235C' AND BASIC_LEN = 320"));
+
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "delHeadAndTailRuler", upd)));
+            Assert.Equal(0, Api.Count("SELECT * FROM EP_STD_CROP_LEN WHERE PLT = 'R1'"));
+            Api.Sql("DELETE FROM EP_STD_CROP_LEN WHERE PLT IN ('R1', 'R2')");
+        }
+
+        [Fact]
+        public void HeadAndTailRuler_RefusesInvalidDuplicateAndCollision()
+        {
+            Api.Sql("DELETE FROM EP_STD_CROP_LEN WHERE PLT IN ('R3', 'R4')");
+            JObject empty = Api.Post(Mr + "addHeadAndTailRuler", new { PLT = "R3", STLGRD = "" });
+            Assert.Equal("0", Api.Code(empty));
+            Assert.Equal("钢种不可为空且长度不可超过40！", Api.Msg(empty));
+
+            var r3 = new { PLT = "R3", STLGRD = "Q235B", THK_MIN = "10" };
+            var r4 = new { PLT = "R4", STLGRD = "Q235B", THK_MIN = "10" };
+            Api.Post(Mr + "addHeadAndTailRuler", r3);
+            Api.Post(Mr + "addHeadAndTailRuler", r4);
+            Assert.Equal("数据已存在，请确认后重试！", Api.Msg(Api.Post(Mr + "addHeadAndTailRuler", r3)));
+            Assert.Equal("数据已存在，请确认后重试！", Api.Msg(Api.Post(Mr + "updHeadAndTailRuler", new[] { r3, r4 })));
+            Api.Sql("DELETE FROM EP_STD_CROP_LEN WHERE PLT IN ('R3', 'R4')");
+        }
+    }
+}
