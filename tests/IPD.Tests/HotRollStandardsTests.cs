@@ -234,5 +234,70 @@ namespace IPD.Tests
             Assert.Equal("数据已存在，请确认后重试！", Api.Msg(Api.Post(Mr + "updHeadAndTailRuler", new[] { r3, r4 })));
             Api.Sql("DELETE FROM EP_STD_CROP_LEN WHERE PLT IN ('R3', 'R4')");
         }
+
+        [Fact]
+        public void ReplaceableOnWaySteelPlate_AddGetUpdDel()
+        {
+            Api.Sql("DELETE FROM ONWAY_PLA_FUNGIBLE_SPECI WHERE START_LIBRARY LIKE 'OW%'");
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "addReplaceableOnWaySteelPlate", new { START_LIBRARY = "OW1", END_LIBRARY = "K2", CUT_ABILITY = "Y", SUB_TYPE = "C" })));
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "addReplaceableOnWaySteelPlate", new { START_LIBRARY = "OW3", END_LIBRARY = "K4", CUT_ABILITY = "N", SUB_TYPE = "P" })));
+
+            Assert.Equal(2, Rows(Api.Post(Mr + "getReplaceableOnWaySteelPlate", new { START_LIBRARY = "OW" })).Count);
+            JObject old = (JObject)Assert.Single(Rows(Api.Post(Mr + "getReplaceableOnWaySteelPlate", new { START_LIBRARY = "OW1" })));
+            Assert.Equal("完全替代", (string)old["SUB_TYPE"]);
+
+            Assert.Equal("1", Upd("updReplaceableOnWaySteelPlate", old, new { START_LIBRARY = "OW5", END_LIBRARY = "K6", SUB_TYPE = "部分替代" }));
+            Assert.Equal(1, Api.Count("SELECT * FROM ONWAY_PLA_FUNGIBLE_SPECI WHERE START_LIBRARY = 'OW5' AND END_LIBRARY = 'K6' AND SUB_TYPE = 'P'"));
+
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "delReplaceableOnWaySteelPlate", new { PK = (string)old["PK"] })));
+            Assert.Equal(0, Api.Count("SELECT * FROM ONWAY_PLA_FUNGIBLE_SPECI WHERE START_LIBRARY = 'OW5'"));
+            Api.Sql("DELETE FROM ONWAY_PLA_FUNGIBLE_SPECI WHERE START_LIBRARY LIKE 'OW%'");
+        }
+
+        [Fact]
+        public void ReplaceableOnWaySteelPlate_RefusesInvalidAndDuplicate()
+        {
+            Api.Sql("DELETE FROM ONWAY_PLA_FUNGIBLE_SPECI WHERE START_LIBRARY LIKE 'OX%'");
+            JObject tooLong = Api.Post(Mr + "addReplaceableOnWaySteelPlate", new { START_LIBRARY = "OX123456789", END_LIBRARY = "K2" });
+            Assert.Equal("0", Api.Code(tooLong));
+            Assert.Equal("起始库不可为空且长度不可超过10！", Api.Msg(tooLong));
+
+            var x = new { START_LIBRARY = "OX1", END_LIBRARY = "K2", CUT_ABILITY = "Y", SUB_TYPE = "C" };
+            Api.Post(Mr + "addReplaceableOnWaySteelPlate", x);
+            Assert.Equal("数据已存在，请确认后重试！", Api.Msg(Api.Post(Mr + "addReplaceableOnWaySteelPlate", x)));
+            Assert.Equal("目标库不可为空且长度不可超过10！", Api.Msg(Api.Post(Mr + "updReplaceableOnWaySteelPlate", new[] { x, new { START_LIBRARY = "OX1", END_LIBRARY = "", CUT_ABILITY = "Y", SUB_TYPE = "C" } })));
+            Api.Sql("DELETE FROM ONWAY_PLA_FUNGIBLE_SPECI WHERE START_LIBRARY LIKE 'OX%'");
+        }
+
+        [Fact]
+        public void WarehouseManagement_AddGetUpdDel()
+        {
+            Api.Sql("DELETE FROM REMA_PLA_SUBSI_WAREH_MANAGE WHERE WAREH_MANAGE_CLASS LIKE 'HRW%'");
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "addWarehouseManagement", new { WAREH_MANAGE_CLASS = "HRW1", SUB_KND = "完全替代", BEF_DEL_DIFF = "5", AFT_DEL_DIFF = "10", PRIORITY = "1", RATE = "0.9" })));
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "addWarehouseManagement", new { WAREH_MANAGE_CLASS = "HRW2", SUB_KND = "部分替代", BEF_DEL_DIFF = "3", AFT_DEL_DIFF = "7", PRIORITY = "2", RATE = "0.8" })));
+
+            JObject partial = Api.Post(Mr + "getWarehouseManagement", new { SUB_KND = "部分替代" });
+            Assert.Equal("7", (string)Row(partial, "WAREH_MANAGE_CLASS", "HRW2")["AFT_DEL_DIFF"]);
+            Assert.DoesNotContain(Rows(partial).Cast<JObject>(), r => (string)r["WAREH_MANAGE_CLASS"] == "HRW1");
+
+            JObject old = Row(Api.Post(Mr + "getWarehouseManagement", new { SUB_KND = "完全替代" }), "WAREH_MANAGE_CLASS", "HRW1");
+            Assert.Equal("1", Upd("updWarehouseManagement", old, new { WAREH_MANAGE_CLASS = "HRW3", SUB_KND = "部分替代", BEF_DEL_DIFF = "6", AFT_DEL_DIFF = "12", PRIORITY = "3", RATE = "0.7", SPECIAL_RATE = "0.5", PROC_CD = "A", EXP_DATE = "20261231" }));
+            Assert.Equal(1, Api.Count("SELECT * FROM REMA_PLA_SUBSI_WAREH_MANAGE WHERE WAREH_MANAGE_CLASS = 'HRW3' AND SUB_KND = 'P' AND RATE = 0.7 AND PROC_CD = 'A'"));
+
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "delWarehouseManagement", new { PK = (string)old["PK"] })));
+            Assert.Equal(0, Api.Count("SELECT * FROM REMA_PLA_SUBSI_WAREH_MANAGE WHERE WAREH_MANAGE_CLASS = 'HRW3'"));
+            Api.Sql("DELETE FROM REMA_PLA_SUBSI_WAREH_MANAGE WHERE WAREH_MANAGE_CLASS LIKE 'HRW%'");
+        }
+
+        [Fact]
+        public void WarehouseManagement_RefusesInvalidFields()
+        {
+            JObject notNumber = Api.Post(Mr + "addWarehouseManagement", new { WAREH_MANAGE_CLASS = "HRWX", SUB_KND = "完全替代", BEF_DEL_DIFF = "x", AFT_DEL_DIFF = "10", PRIORITY = "1" });
+            Assert.Equal("0", Api.Code(notNumber));
+            Assert.Equal("最早交货期偏移量不可为空且长度不可超过6或不是数字！", Api.Msg(notNumber));
+            var ok = new { WAREH_MANAGE_CLASS = "HRWX", SUB_KND = "完全替代", BEF_DEL_DIFF = "5", AFT_DEL_DIFF = "10", PRIORITY = "1", RATE = "" };
+            Assert.Equal("替代率不可为空且长度不可超过6或不是数字！", Api.Msg(Api.Post(Mr + "updWarehouseManagement", new[] { ok, ok })));
+            Assert.Equal(0, Api.Count("SELECT * FROM REMA_PLA_SUBSI_WAREH_MANAGE WHERE WAREH_MANAGE_CLASS = 'HRWX'"));
+        }
     }
 }

@@ -38,7 +38,7 @@ namespace dorrodor.IPD.Controller.IPD_MR.HotRoll
             RequestEntity requestEntity = new RequestEntity();
             StringBuilder querySql = new StringBuilder();
             DataTable dt = new DataTable();
-            querySql.AppendLine(@"SELECT START_LIBRARY,END_LIBRARY,CUT_ABILITY,to_date(UPD_DATE || UPD_TIME,'yyyy-mm-dd hh24:mi:ss') as UPD_DATE,UPD_TIME,UPD_EMP,to_date(INS_DATE || INS_TIME,'yyyy-mm-dd hh24:mi:ss') as INS_DATE,INS_TIME,INS_EMP " +
+            querySql.AppendLine(@"SELECT PK,START_LIBRARY,END_LIBRARY,CUT_ABILITY,to_date(UPD_DATE || UPD_TIME,'yyyy-mm-dd hh24:mi:ss') as UPD_DATE,UPD_TIME,UPD_EMP,to_date(INS_DATE || INS_TIME,'yyyy-mm-dd hh24:mi:ss') as INS_DATE,INS_TIME,INS_EMP " +
                 ",case SUB_TYPE when 'C' then '完全替代' else '部分替代' end SUB_TYPE from ONWAY_PLA_FUNGIBLE_SPECI WHERE 1=1");
             if (queryArgs != null)
             {
