@@ -299,5 +299,44 @@ namespace IPD.Tests
             Assert.Equal("替代率不可为空且长度不可超过6或不是数字！", Api.Msg(Api.Post(Mr + "updWarehouseManagement", new[] { ok, ok })));
             Assert.Equal(0, Api.Count("SELECT * FROM REMA_PLA_SUBSI_WAREH_MANAGE WHERE WAREH_MANAGE_CLASS = 'HRWX'"));
         }
+
+        [Fact]
+        public void SlabDesign_AddGetUpdDel()
+        {
+            Api.Sql("DELETE FROM EP_SLABDESIGN WHERE APLY_ITEM LIKE 'HRSD%'");
+            Api.Sql("DELETE FROM ZP_APLY_ITEM WHERE APLY_ITEM = 'HRSD1'");
+            Api.Sql("INSERT INTO ZP_APLY_ITEM (APLY_ITEM, APLY_ITEM_NAME) VALUES ('HRSD1', '板坯设计宽度')");
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "addSlabDesign", new { PLT = "D1", APLY_ITEM = "HRSD1", PRC_LINE = "1", APLY_FL = "Y", MINI = "1500", MAXI = "2000" })));
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "addSlabDesign", new { PLT = "D2", APLY_ITEM = "HRSD2", PRC_LINE = "2", APLY_FL = "N", MINI = "200", MAXI = "300" })));
+
+            Assert.Equal(2, Rows(Api.Post(Mr + "getSlabDesign", new { PLT = "D", START_TIME = System.DateTime.Today })).Count);
+            JObject old = (JObject)Assert.Single(Rows(Api.Post(Mr + "getSlabDesign", new { APLY_ITEM = "板坯设计宽度" })));
+            Assert.Equal("D1", (string)old["PLT"]);
+
+            Assert.Equal("1", Upd("updSlabDesign", old, new { PLT = "D1", APLY_ITEM = "HRSD1", PRC_LINE = "3", APLY_FL = "N", MINI = "1400", MAXI = "2100" }));
+            Assert.Equal(1, Api.Count("SELECT * FROM EP_SLABDESIGN WHERE PLT = 'D1' AND PRC_LINE = '3' AND MINI = 1400"));
+
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "delSlabDesign", new { PLT = "D1", APLY_ITEM = "HRSD1", PRC_LINE = "3" })));
+            Assert.Equal(0, Api.Count("SELECT * FROM EP_SLABDESIGN WHERE PLT = 'D1'"));
+            Api.Sql("DELETE FROM EP_SLABDESIGN WHERE APLY_ITEM LIKE 'HRSD%'");
+            Api.Sql("DELETE FROM ZP_APLY_ITEM WHERE APLY_ITEM = 'HRSD1'");
+        }
+
+        [Fact]
+        public void SlabDesign_RefusesInvalidDuplicateAndCollision()
+        {
+            Api.Sql("DELETE FROM EP_SLABDESIGN WHERE APLY_ITEM LIKE 'HRSE%'");
+            JObject tooLong = Api.Post(Mr + "addSlabDesign", new { PLT = "D3", APLY_ITEM = "HRSE1", PRC_LINE = "12" });
+            Assert.Equal("0", Api.Code(tooLong));
+            Assert.Equal("机号不可为空且长度不可超过1！", Api.Msg(tooLong));
+
+            var d3 = new { PLT = "D3", APLY_ITEM = "HRSE1", PRC_LINE = "1" };
+            var d4 = new { PLT = "D3", APLY_ITEM = "HRSE2", PRC_LINE = "1" };
+            Api.Post(Mr + "addSlabDesign", d3);
+            Api.Post(Mr + "addSlabDesign", d4);
+            Assert.Equal("数据已存在，请确认后重试！", Api.Msg(Api.Post(Mr + "addSlabDesign", d3)));
+            Assert.Equal("主键数据已存在，请确认后重试！", Api.Msg(Api.Post(Mr + "updSlabDesign", new[] { d3, d4 })));
+            Api.Sql("DELETE FROM EP_SLABDESIGN WHERE APLY_ITEM LIKE 'HRSE%'");
+        }
     }
 }
