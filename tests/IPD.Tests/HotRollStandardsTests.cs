@@ -338,5 +338,109 @@ namespace IPD.Tests
             Assert.Equal("主键数据已存在，请确认后重试！", Api.Msg(Api.Post(Mr + "updSlabDesign", new[] { d3, d4 })));
             Api.Sql("DELETE FROM EP_SLABDESIGN WHERE APLY_ITEM LIKE 'HRSE%'");
         }
+
+        [Fact]
+        public void RollLenStd_AddGetUpdDel()
+        {
+            Api.Sql("DELETE FROM EP_ASROLL_LEN_STD WHERE PLT IN ('L1', 'L2')");
+            var l1 = new { PLT = "L1", PRC_LINE = "1", THK_MIN = "10", THK_MAX = "40", ASROLL_LEN_MIN = "20000", ASROLL_LEN_MAX = "40000", STLGRD = "Q235B", ASROLL_WID_MIN = "1500", ASROLL_WID_MAX = "2500" };
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "addRollLenStd", l1)));
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "addRollLenStd", new { PLT = "L2", PRC_LINE = "2", THK_MIN = "40", THK_MAX = "80", ASROLL_LEN_MIN = "18000", ASROLL_LEN_MAX = "36000", STLGRD = "Q345B", ASROLL_WID_MIN = "1600", ASROLL_WID_MAX = "2600" })));
+
+            Assert.Equal(2, Rows(Api.Post(Mr + "getRollLenStd", new { PLT = "L" })).Count);
+            Assert.Equal("L2", (string)Assert.Single(Rows(Api.Post(Mr + "getRollLenStd", new { PLT = "L", STLGRD = "Q345" })))["PLT"]);
+
+            var upd = new { PLT = "L1", PRC_LINE = "1", THK_MIN = "12", THK_MAX = "42", ASROLL_LEN_MIN = "21000", ASROLL_LEN_MAX = "41000", STLGRD = "Q235C", ASROLL_WID_MIN = "1500", ASROLL_WID_MAX = "2500" };
+            Assert.Equal("1", Upd("updRollLenStd", l1, upd));
+            Assert.Equal(1, Api.Count("SELECT * FROM EP_ASROLL_LEN_STD WHERE PLT = 'L1' AND STLGRD = 'Q235C' AND ASROLL_LEN_MIN = 21000 AND UPD_DATE IS NOT NULL"));
+
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "delRollLenStd", upd)));
+            Assert.Equal(0, Api.Count("SELECT * FROM EP_ASROLL_LEN_STD WHERE PLT = 'L1'"));
+            Api.Sql("DELETE FROM EP_ASROLL_LEN_STD WHERE PLT IN ('L1', 'L2')");
+        }
+
+        [Fact]
+        public void RollLenStd_RefusesInvalidDuplicateAndCollision()
+        {
+            Api.Sql("DELETE FROM EP_ASROLL_LEN_STD WHERE PLT IN ('L3', 'L4')");
+            JObject notNumber = Api.Post(Mr + "addRollLenStd", new { PLT = "L3", PRC_LINE = "1", THK_MIN = "abc" });
+            Assert.Equal("0", Api.Code(notNumber));
+            Assert.Equal("厚度下限值 不可为空且长度不可超过6或不是数字！", Api.Msg(notNumber));
+
+            var l3 = new { PLT = "L3", PRC_LINE = "1", THK_MIN = "10", THK_MAX = "40", STLGRD = "Q235B", ASROLL_WID_MIN = "1500", ASROLL_WID_MAX = "2500" };
+            var l4 = new { PLT = "L4", PRC_LINE = "1", THK_MIN = "10", THK_MAX = "40", STLGRD = "Q235B", ASROLL_WID_MIN = "1500", ASROLL_WID_MAX = "2500" };
+            Api.Post(Mr + "addRollLenStd", l3);
+            Api.Post(Mr + "addRollLenStd", l4);
+            Assert.Equal("数据已存在，请确认后重试！", Api.Msg(Api.Post(Mr + "addRollLenStd", l3)));
+            Assert.Equal("数据已存在，请确认后重试！", Api.Msg(Api.Post(Mr + "updRollLenStd", new[] { l3, l4 })));
+            Api.Sql("DELETE FROM EP_ASROLL_LEN_STD WHERE PLT IN ('L3', 'L4')");
+        }
+
+        [Fact]
+        public void ThkToler_AddGetUpdDel()
+        {
+            Api.Sql("DELETE FROM THK_TOLER_INTER WHERE PLT IN ('K1', 'K2', 'K3')");
+            // add stamps no insert time; the client may send one, and the get filters by it
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "addThkToler", new { PLT = "K1", INTER_RANGE = "5", LOWER_LIMIT_EXCEEDING = "0.3", THK_MAX = "40", THK_MIN = "10", INS_DATE = "20251201", INS_TIME = "080000" })));
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "addThkToler", new { PLT = "K2", INTER_RANGE = "8", LOWER_LIMIT_EXCEEDING = "0.5", THK_MAX = "80", THK_MIN = "40", INS_DATE = "20240601", INS_TIME = "080000" })));
+
+            Assert.Equal(2, Rows(Api.Post(Mr + "getThkToler", new { })).Count(r => ((string)r["PLT"]).StartsWith("K")));
+            JArray of2024 = Rows(Api.Post(Mr + "getThkToler", new { START_TIME = new System.DateTime(2024, 1, 1), END_TIME = new System.DateTime(2024, 12, 31) }));
+            JObject old = (JObject)Assert.Single(of2024, r => ((string)r["PLT"]).StartsWith("K"));
+            Assert.Equal("K2", (string)old["PLT"]);
+
+            Assert.Equal("1", Upd("updThkToler", old, new { PLT = "K3", INTER_RANGE = "6", LOWER_LIMIT_EXCEEDING = "0.4", THK_MAX = "85", THK_MIN = "45" }));
+            Assert.Equal(1, Api.Count("SELECT * FROM THK_TOLER_INTER WHERE PLT = 'K3' AND INTER_RANGE = 6 AND THK_MAX = 85"));
+
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "delThkToler", new { PK = (int)old["PK"] })));
+            Assert.Equal(0, Api.Count("SELECT * FROM THK_TOLER_INTER WHERE PLT = 'K3'"));
+            Api.Sql("DELETE FROM THK_TOLER_INTER WHERE PLT IN ('K1', 'K2', 'K3')");
+        }
+
+        [Fact]
+        public void ThkToler_RefusesInvalidFields()
+        {
+            JObject tooLong = Api.Post(Mr + "addThkToler", new { PLT = "K4", INTER_RANGE = "1234" });
+            Assert.Equal("0", Api.Code(tooLong));
+            Assert.Equal("交集范围不可为空且是长度不超过3的数字！", Api.Msg(tooLong));
+            Assert.Equal("工厂不可为空且长度不可超过2！", Api.Msg(Api.Post(Mr + "updThkToler", new[] { new { PLT = "K4", INTER_RANGE = "5" }, new { PLT = "", INTER_RANGE = "5" } })));
+            Assert.Equal(0, Api.Count("SELECT * FROM THK_TOLER_INTER WHERE PLT = 'K4'"));
+        }
+
+        [Fact]
+        public void SpreFactMax_AddGetUpdDel()
+        {
+            Api.Sql("DELETE FROM SPRE_FACT_MAX_GRID WHERE PLT IN ('F1', 'F2')");
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "addSpreFactMax", new { PLT = "F1", THK_MIN = "10", THK_MAX = "40", SPRE_FACT_MAX = "1.5" })));
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "addSpreFactMax", new { PLT = "F2", THK_MIN = "40", THK_MAX = "80", SPRE_FACT_MAX = "2.2" })));
+
+            Assert.Equal(2, Rows(Api.Post(Mr + "getSpreFactMax", new { PLT = "F" })).Count);
+            Assert.Equal("F2", (string)Assert.Single(Rows(Api.Post(Mr + "getSpreFactMax", new { PLT = "F", START_SPRE_FACT_MAX = "2" })))["PLT"]);
+            JObject old = Row(Api.Post(Mr + "getSpreFactMax", new { PLT = "F1" }), "PLT", "F1");
+
+            Assert.Equal("1", Upd("updSpreFactMax", old, new { PLT = "F1", THK_MIN = "12", THK_MAX = "42", SPRE_FACT_MAX = "1.6" }));
+            Assert.Equal(1, Api.Count("SELECT * FROM SPRE_FACT_MAX_GRID WHERE PLT = 'F1' AND THK_MIN = 12 AND SPRE_FACT_MAX = 1.6"));
+
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "delSpreFactMax", new { PK = (string)old["PK"] })));
+            Assert.Equal(0, Api.Count("SELECT * FROM SPRE_FACT_MAX_GRID WHERE PLT = 'F1'"));
+            Api.Sql("DELETE FROM SPRE_FACT_MAX_GRID WHERE PLT IN ('F1', 'F2')");
+        }
+
+        [Fact]
+        public void SpreFactMax_RefusesInvalidDuplicateAndCollision()
+        {
+            Api.Sql("DELETE FROM SPRE_FACT_MAX_GRID WHERE PLT IN ('F3', 'F4')");
+            JObject tooLong = Api.Post(Mr + "addSpreFactMax", new { PLT = "F3", SPRE_FACT_MAX = "12345" });
+            Assert.Equal("0", Api.Code(tooLong));
+            Assert.Equal("允许最大宽展系数是长度不可超过4的数字！", Api.Msg(tooLong));
+
+            var f3 = new { PLT = "F3", THK_MIN = "10", THK_MAX = "40", SPRE_FACT_MAX = "1.5" };
+            var f4 = new { PLT = "F4", THK_MIN = "10", THK_MAX = "40", SPRE_FACT_MAX = "1.5" };
+            Api.Post(Mr + "addSpreFactMax", f3);
+            Api.Post(Mr + "addSpreFactMax", f4);
+            Assert.Equal("数据已存在，请确认后重试！", Api.Msg(Api.Post(Mr + "addSpreFactMax", f3)));
+            Assert.Equal("相同数据已存在，请确认后重试！", Api.Msg(Api.Post(Mr + "updSpreFactMax", new[] { f3, f4 })));
+            Api.Sql("DELETE FROM SPRE_FACT_MAX_GRID WHERE PLT IN ('F3', 'F4')");
+        }
     }
 }
