@@ -305,7 +305,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
             sb.AppendLine(@"             BOI.ord_no,BOI.ord_item,BOI.ORD_STS,BOI.STDSPEC,BOI.STLGRD,BOI.ORD_THK,BOI.ORD_WID,BOI.ORD_LEN,ROUND(BOI.ORD_THK/1000*BOI.ORD_WID/1000*BOI.ORD_LEN/1000*7.85,3) AS ORD_WGT  ,BOI.SIZE_KND,BOI.DEL_TO_DATE,CPP.ORD_WGT as PROD_WGT   ");
             sb.AppendLine(",NVL(CPP.ORD_REM_WGT, 0)  DEL_TOL_MAX, NVL(CPP.ORD_REM_WGT, 0) - CPP.ORD_WGT * (CPP.DEL_TOL_MAX + ABS(CPP.DEL_TOL_MIN)) / 100   DEL_TOL_MIN                          ");
             sb.AppendLine("  ,NVL(C.SMS_TOT_WGT, 0)  SMS_TOT_WGT-- - 炼钢                                                                                                                       ");
-            sb.AppendLine(", NVL(C.CCM_TOT_WGT, 0)   CCM_TOT_WGT--连铸                                                                                                                          ");
+            sb.AppendLine(", NVL(C.CCM_TOT_WGT, 0)   CCM_TOT_WGT-- 连铸                                                                                                                         ");
             sb.AppendLine(",NVL(C.MILL_TOT_WGT, 0)                                                                                                                                              ");
             sb.AppendLine(@"                 - DECODE(BOI.IS_JC,                                                                                                                                 ");
             sb.AppendLine(@"                   'Y',                                                                                                                                              ");
@@ -317,7 +317,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
             sb.AppendLine(@"                      AND ORD_NO = BOI.ORD_NO                                                                                                                        ");
             sb.AppendLine(@"                      AND ORD_ITEM = BOI.ORD_ITEM                                                                                                                    ");
             sb.AppendLine(@"                      AND INGOT_FL = 'A'),                                                                                                                           ");
-            sb.AppendLine(@"                      0)        ZGDD--轧钢等待                                                                                                                       ");
+            sb.AppendLine(@"                      0)        ZGDD-- 轧钢等待                                                                                                                      ");
             sb.AppendLine(@",(SELECT NVL(SUM(E.WGT), 0)                                                                                                                                          ");
             sb.AppendLine(@"                    FROM TELMEREX.FP_SLAB F, TELMEREX.FP_SLAB_DES E                                                                                                        ");
             sb.AppendLine(@"                   WHERE E.ORD_NO = BOI.ORD_NO                                                                                                                       ");
@@ -327,7 +327,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
             sb.AppendLine(@"                     AND E.REC_STS = '2'                                                                                                                             ");
             sb.AppendLine(@"                     AND F.SLAB_NO = E.SLAB_NO                                                                                                                       ");
             sb.AppendLine(@"                     AND F.ORD_FL = '1'                                                                                                                              ");
-            sb.AppendLine(@"                     AND E.PROC_CD = 'CAD')  CADPL--CAD                                                                                                              ");
+            sb.AppendLine(@"                     AND E.PROC_CD = 'CAD')  CADPL-- CAD                                                                                                             ");
             sb.AppendLine(@",BOI.CFM_MILL_PLT,BOI.COLOR_STROKE,BOI.CUST_CD                                                                                                                       ");
             sb.AppendLine(@"FROM TELMEREX.cp_prc CPP                                                                                                                                                ");
             sb.AppendLine(@"INNER JOIN                                                                                                                                                           ");

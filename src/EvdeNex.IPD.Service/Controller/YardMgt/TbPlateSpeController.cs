@@ -380,7 +380,7 @@ namespace dorrodor.IPD.Controller.IPD_MR.EquipmentMgt
 
                     }
                     Process p = new Process();
-                    p.StartInfo.FileName = @"D:\Program\BatchTest\Debug\BatchTextHandle.exe";
+                    p.StartInfo.FileName = System.Configuration.ConfigurationManager.AppSettings["BatchTextHandle"];
                     p.StartInfo.Arguments = addstr;// 请求参数
                     p.Start();
 
