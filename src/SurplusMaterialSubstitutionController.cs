@@ -269,7 +269,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
             DataTable data = new DataTable();
             column.AppendLine("SELECT * " +
                 " FROM " +
-                " SUPERSEDE_HISTORY " +
+                " SUPERSEDE_CONFIRAM " +
                 " WHERE 1 = 1 ");
             if (queryArgs != null)
             {
@@ -333,7 +333,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
             {
                 using (IDbContext db = ObjectContainer.GetObject<IDbContext>("db"))
                 {
-                    gP_PLATEs = surplusMaterialSelectionService.GetAllMat(string.Empty);
+                    gP_PLATEs = surplusMaterialSelectionService.GetAllMat(" AND GP.PROC_CD = 'QAB'");
                     requestEntity.data = gP_PLATEs;
                     requestEntity.msg = "操作成功！";
                     requestEntity.code = "1";
@@ -386,7 +386,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
 
         [HttpPost]
         [Route("getChemistry")]
-        public static RequestEntity GetChemistry(GP_PLATE plate)
+        public RequestEntity GetChemistry(GP_PLATE plate)
         {
 
             RequestEntity requestEntity = new RequestEntity();
@@ -395,7 +395,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
             try
             {
 
-                requestEntity.data = GetChemistry(null);
+                requestEntity.data = surplusMaterialSelectionService.GetChemistry(string.Empty);
                 requestEntity.msg = "操作成功！";
                 requestEntity.code = "1";
 
@@ -413,7 +413,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
 
         [HttpPost]
         [Route("getOrderChemistry")]
-        public static RequestEntity GetOrderChemistry(BP_ORDER_ITEM order)
+        public RequestEntity GetOrderChemistry(BP_ORDER_ITEM order)
         {
  
             RequestEntity requestEntity = new RequestEntity();
@@ -423,7 +423,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
             try
             {
                
-                requestEntity.data = GetOrderChemistry(null);
+                requestEntity.data = surplusMaterialSelectionService.GetOrderChemistry(string.Empty);
                 requestEntity.msg = "操作成功！";
                 requestEntity.code = "1";
                 

@@ -330,7 +330,7 @@ namespace dorrodor.IPD.Service.IPD_PS
             strSql.AppendLine(strWHerePlate);
             strSql.AppendLine(")                                                                                      ");
             strSql.AppendLine(")                                                                                      ");
-            strSql.AppendLine("--76136 行 - 4.24s(+1m 4s)                                                             ");
+            strSql.AppendLine("-- 76136 行 - 4.24s(+1m 4s)                                                             ");
             try
             {
                 using (IDbContext ctx = ObjectContainer.GetObject<IDbContext>("db_sur"))
