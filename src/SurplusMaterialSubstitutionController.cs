@@ -1152,11 +1152,11 @@ namespace dorrodor.IPD.Controller.IPD_PS
 
             if (QAGP.START_TIME != DateTime.MinValue)
             {
-                column.AppendLine(" AND TO_DATE('1970-01-01 08:00:00','yyyy-mm-dd hh24:mi:ss')+t.timestamp/86400000  >= TO_DATE('" + QAGP.START_TIME.ToString()+ "','yyyy-MM-dd HH24:mi:ss')");
+                column.AppendLine(" AND t.timestamp  >= " + Convert.ToInt64((QAGP.START_TIME - new DateTime(1970, 1, 1, 8, 0, 0, 0)).TotalMilliseconds));
             }
             if (QAGP.END_TIME != DateTime.MinValue)
             {
-                column.AppendLine(" AND TO_DATE('1970-01-01 08:00:00','yyyy-mm-dd hh24:mi:ss')+t.timestamp/86400000  <= TO_DATE('" + QAGP.END_TIME.ToString() + "','yyyy-MM-dd HH24:mi:ss')");
+                column.AppendLine(" AND t.timestamp  <= " + Convert.ToInt64((QAGP.END_TIME - new DateTime(1970, 1, 1, 8, 0, 0, 0)).TotalMilliseconds));
             }
 
             try
