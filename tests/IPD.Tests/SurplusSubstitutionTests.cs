@@ -60,6 +60,9 @@ namespace IPD.Tests
             Plate("T14L01", "QAB", 20, 2000, 10000);
             Assert.True(Has(Api.Post(Ps + "getSurplusMaterials", new { PLATE_NO = "T14L" }), "PLATE_NO", "T14L01"));
             Assert.False(Has(Api.Post(Ps + "getSurplusMaterials", new { PLATE_NO = "T14L", PROC_CD = "XAC" }), "PLATE_NO", "T14L01"));
+            // PROD_DATE || ' ' || PROD_TIME read as a date
+            Assert.True(Has(Api.Post(Ps + "getSurplusMaterials", new { PLATE_NO = "T14L", START_TIME = new DateTime(2026, 12, 1), END_TIME = new DateTime(2026, 12, 1, 9, 0, 0) }), "PLATE_NO", "T14L01"));
+            Assert.False(Has(Api.Post(Ps + "getSurplusMaterials", new { PLATE_NO = "T14L", START_TIME = new DateTime(2026, 12, 1, 9, 0, 0) }), "PLATE_NO", "T14L01"));
             Clean();
         }
 
