@@ -70,12 +70,12 @@ namespace dorrodor.IPD.Controller.IPD_PS
                 //余材日期偏移量
                 if (intPLATE_DAYS_DIFF != 0)
                 {
-                    subPlateWhere += " AND GP.PROD_DATE >  TO_CHAR(SYSdate + '" + intPLATE_DAYS_DIFF.ToString() + "' ,'yyyyMMdd')";
+                    subPlateWhere += " AND GP.PROD_DATE >  '" + DateTime.Now.AddDays(intPLATE_DAYS_DIFF).ToString("yyyyMMdd") + "'";
                 }
                 //订单日期偏移量
                 if (intORD_DAYS_DIFF != 0)
                 {
-                    subOrdWhere += " AND boi.DEL_TO_DATE >  TO_CHAR(SYSdate + '" + intORD_DAYS_DIFF.ToString() + "' ,'yyyyMMdd')";
+                    subOrdWhere += " AND boi.DEL_TO_DATE >  '" + DateTime.Now.AddDays(intORD_DAYS_DIFF).ToString("yyyyMMdd") + "'";
                 }
 
                 gltUnConSur = GetUnConSUPERSEDE();

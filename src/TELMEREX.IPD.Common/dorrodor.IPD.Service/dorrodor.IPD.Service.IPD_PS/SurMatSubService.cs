@@ -40,7 +40,7 @@ namespace dorrodor.IPD.Service.IPD_PS
             sbSql.AppendLine(" and boi.ORD_STS IN('E', 'D') ");
             sbSql.AppendLine(" AND boi.ord_knd IN('A')      ");
             sbSql.AppendLine(strWHereOrd);
-            sbSql.AppendLine(" )");
+            sbSql.AppendLine(" ))");
             try
             {
                 using (IDbContext context = ObjectContainer.GetObject<IDbContext>("db_sur"))
@@ -80,7 +80,7 @@ namespace dorrodor.IPD.Service.IPD_PS
             sbSql.AppendLine(" and boi.ORD_STS IN('E', 'D') ");
             sbSql.AppendLine(" AND boi.ord_knd IN('A')      ");
             sbSql.AppendLine(strWHereOrd);
-            sbSql.AppendLine(" )");
+            sbSql.AppendLine(" ))");
             try
             {
                 using (IDbContext context = ObjectContainer.GetObject<IDbContext>("db_sur"))
@@ -120,7 +120,7 @@ namespace dorrodor.IPD.Service.IPD_PS
             sbSql.AppendLine(" and boi.ORD_STS IN('E', 'D') ");
             sbSql.AppendLine(" AND boi.ord_knd IN('A')      ");
             sbSql.AppendLine(strWHereOrd);
-            sbSql.AppendLine(" )");
+            sbSql.AppendLine(" ))");
             try
             {
                 using (IDbContext context = ObjectContainer.GetObject<IDbContext>("db_sur"))
@@ -160,7 +160,7 @@ namespace dorrodor.IPD.Service.IPD_PS
             sbSql.AppendLine(" and boi.ORD_STS IN('E', 'D') ");
             sbSql.AppendLine(" AND boi.ord_knd IN('A')      ");
             sbSql.AppendLine(strWHereOrd);
-            sbSql.AppendLine(" )");
+            sbSql.AppendLine(" ))");
             try
             {
                 using (IDbContext context = ObjectContainer.GetObject<IDbContext>("db_sur"))
@@ -200,7 +200,7 @@ namespace dorrodor.IPD.Service.IPD_PS
             sbSql.AppendLine(" and boi.ORD_STS IN('E', 'D') ");
             sbSql.AppendLine(" AND boi.ord_knd IN('A')      ");
             sbSql.AppendLine(strWHereOrd);
-            sbSql.AppendLine(" )");
+            sbSql.AppendLine(" ))");
             try
             {
                 using (IDbContext context = ObjectContainer.GetObject<IDbContext>("db_sur"))
@@ -240,7 +240,7 @@ namespace dorrodor.IPD.Service.IPD_PS
             sbSql.AppendLine(" and boi.ORD_STS IN('E', 'D') ");
             sbSql.AppendLine(" AND boi.ord_knd IN('A')      ");
             sbSql.AppendLine(strWHereOrd);
-            sbSql.AppendLine(" )");
+            sbSql.AppendLine(" ))");
             try
             {
                 using (IDbContext context = ObjectContainer.GetObject<IDbContext>("db_sur"))

@@ -330,7 +330,7 @@ namespace dorrodor.IPD.Service.IPD_PS
             strSql.AppendLine(strWHerePlate);
             strSql.AppendLine(")                                                                                      ");
             strSql.AppendLine(")                                                                                      ");
-            strSql.AppendLine("--76136 行 - 4.24s(+1m 4s)                                                             ");
+            strSql.AppendLine("-- 76136 行 - 4.24s(+1m 4s)                                                             ");
             try
             {
                 using (IDbContext ctx = ObjectContainer.GetObject<IDbContext>("db_sur"))
@@ -358,7 +358,7 @@ namespace dorrodor.IPD.Service.IPD_PS
             strSql.AppendLine("WHEN GP.proc_cd = 'DZE' AND GP.SURF_GRD = '1' AND GP.PROD_GRD = '4' THEN 1  ELSE 0 END) = 1                                   ");
             strSql.AppendLine(strWHerePlate);
             strSql.AppendLine(")                                                                                  ");
-            strSql.AppendLine("--4065 行 - 3.481s(+3.828s)                                                        ");
+            strSql.AppendLine("-- 4065 行 - 3.481s(+3.828s)                                                        ");
             try
             {
                 using (IDbContext ctx = ObjectContainer.GetObject<IDbContext>("db_sur"))

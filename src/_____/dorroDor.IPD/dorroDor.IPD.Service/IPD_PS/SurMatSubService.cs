@@ -15,11 +15,11 @@ namespace dorrodor.IPD.Service.IPD_PS
             DataTable result = null;
             try
             {
-                A.AppendLine(@"SELECT distinct nvl(sum(PROFIT),0) PROFIT, TO_CHAR(TO_DATE(s.SUB_DATE ,'yyyy-MM-dd HH24:mi:ss'),'yyyy-MM-dd') SUB_DATE,TO_CHAR(AVG(EFF_RATE),'FM9999999990.00') SUB_RATE");
-                A.AppendLine(@", TO_CHAR(sum((case WHEN  HAN_RSL = 'S'  THEN CUTTING_WGT*1   else 0 end)),'FM9999999990.00') SUB_NUM");
-                A.AppendLine(@",TO_CHAR(sum((case WHEN GP_PLT = 'C1' AND HAN_RSL = 'S'  THEN CUTTING_WGT*1   else 0 end)),'FM9999999990.00') C1");
-                A.AppendLine(@",TO_CHAR(sum((case WHEN GP_PLT = 'C2' AND HAN_RSL = 'S'  THEN CUTTING_WGT*1   else 0 end)),'FM9999999990.00') C2");
-                A.AppendLine(@",TO_CHAR(sum((case WHEN GP_PLT = 'C3' AND HAN_RSL = 'S'  THEN CUTTING_WGT*1   else 0 end)),'FM9999999990.00') C3");
+                A.AppendLine(@"SELECT distinct nvl(sum(PROFIT),0) PROFIT, TO_CHAR(TO_DATE(s.SUB_DATE ,'yyyy-MM-dd HH24:mi:ss'),'yyyy-MM-dd') SUB_DATE,ROUND(AVG(EFF_RATE), 2) SUB_RATE");
+                A.AppendLine(@", ROUND(sum((case WHEN  HAN_RSL = 'S'  THEN CUTTING_WGT*1   else 0 end)), 2) SUB_NUM");
+                A.AppendLine(@",ROUND(sum((case WHEN GP_PLT = 'C1' AND HAN_RSL = 'S'  THEN CUTTING_WGT*1   else 0 end)), 2) C1");
+                A.AppendLine(@",ROUND(sum((case WHEN GP_PLT = 'C2' AND HAN_RSL = 'S'  THEN CUTTING_WGT*1   else 0 end)), 2) C2");
+                A.AppendLine(@",ROUND(sum((case WHEN GP_PLT = 'C3' AND HAN_RSL = 'S'  THEN CUTTING_WGT*1   else 0 end)), 2) C3");
                 A.AppendLine(@",sum((case WHEN IS_END = '是' AND HAN_RSL = 'S' THEN 1 else 0 end)) IS_END ");
                 A.AppendLine(@"FROM   (SELECT * from SUPERSEDE_HISTORY where  HAN_USER<>'降级') s");
                 A.AppendLine(@"WHERE 1=1 AND HAN_RSL='S'");
@@ -51,7 +51,7 @@ namespace dorrodor.IPD.Service.IPD_PS
             DataTable result = null;
             try
             {
-                A.AppendLine(@"SELECT TO_CHAR(AVG(EFF_RATE),'FM9999999990.00') SUB_RATE");
+                A.AppendLine(@"SELECT ROUND(AVG(EFF_RATE), 2) SUB_RATE");
                 A.AppendLine(@"FROM  SUPERSEDE_HISTORY s");
                 A.AppendLine(@"WHERE 1=1 AND HAN_RSL='S'");
                 if (QAGP.START_TIME != DateTime.MinValue)

@@ -432,7 +432,7 @@ namespace dorrodor.IPD.Service.IPD_PS
             try
             {
                 sbSql.AppendLine(" SELECT distinct TO_CHAR(TO_DATE(s.SUB_DATE,'yyyy-MM-dd HH24:mi:ss'),'yyyy-MM-dd') SUB_DATE");
-                sbSql.AppendLine(",TO_CHAR(AVG(EFF_RATE),'FM9999999990.00') SUB_RATE");
+                sbSql.AppendLine(",ROUND(AVG(EFF_RATE), 2) SUB_RATE");
                 sbSql.AppendLine("FROM  SUPERSEDE_HISTORY s");
                 sbSql.AppendLine("WHERE 1=1 AND HAN_RSL='S' ");
                 if (QAGP.START_TIME != DateTime.MinValue)
@@ -463,7 +463,7 @@ namespace dorrodor.IPD.Service.IPD_PS
             DataTable liDs = null;
             try
             {
-                sbSql.AppendLine("SELECT distinct TO_CHAR(TO_DATE(s.SUB_DATE ,'yyyy-MM-dd HH24:mi:ss'),'yyyy-MM-dd') SUB_DATE,TO_CHAR(AVG(EFF_RATE),'FM9999999990.00') SUB_RATE");
+                sbSql.AppendLine("SELECT distinct TO_CHAR(TO_DATE(s.SUB_DATE ,'yyyy-MM-dd HH24:mi:ss'),'yyyy-MM-dd') SUB_DATE,ROUND(AVG(EFF_RATE), 2) SUB_RATE");
                 sbSql.AppendLine(", SUM(nvl(SUB_NUM, 0)) SUB_NUM,sum((case WHEN GP_PLT = 'C1' AND HAN_RSL = 'S' THEN 1 else 0 end)) C1,sum((case WHEN GP_PLT = 'C2' AND HAN_RSL = 'S' THEN 1 else 0 end)) C2");
                 sbSql.AppendLine(",sum((case WHEN GP_PLT = 'C3' AND HAN_RSL = 'S' THEN 1 else 0 end)) C3,sum((case WHEN IS_END = '是' AND HAN_RSL = 'S' THEN 1 else 0 end)) IS_END");
                 sbSql.AppendLine("FROM  SUPERSEDE_HISTORY s");
@@ -503,7 +503,7 @@ namespace dorrodor.IPD.Service.IPD_PS
                 sbSql.AppendLine("  SYSTEM_WGT,                                                                                               ");
                 sbSql.AppendLine("  ART_COUNT,                                                                                                ");
                 sbSql.AppendLine("  ART_WGT,                                                                                                  ");
-                sbSql.AppendLine("  TO_CHAR((SYSTEM_COUNT/(SYSTEM_COUNT+ART_COUNT)) *100, 'FM9990.00') AS SYSTEM_PROP_PERCENT                 ");
+                sbSql.AppendLine("  ROUND((SYSTEM_COUNT/(SYSTEM_COUNT+ART_COUNT)) *100, 2) AS SYSTEM_PROP_PERCENT                 ");
                 sbSql.AppendLine("FROM (                                                                                                      ");
                 sbSql.AppendLine("  SELECT                                                                                                    ");
                 sbSql.AppendLine("    TO_CHAR(TO_DATE(SUBSTR(INS_DATE, 1, 8), 'YYYYMMDD'), 'YYYY-MM-DD') AS INS_DATE_DAY,                     ");
