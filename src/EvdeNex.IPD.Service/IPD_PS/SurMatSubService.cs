@@ -84,6 +84,34 @@ namespace dorrodor.IPD.Service.IPD_PS
                         {
                             sbSql.AppendLine(", INSPECT_COSTS='" + EscapeSqlLiteral(prTBSubRules.INSPECT_COSTS) + "'");
                         }
+                        if (!string.IsNullOrEmpty(prTBSubRules.SUB_RATE_SPEC))
+                        {
+                            sbSql.AppendLine(", SUB_RATE_SPEC='" + EscapeSqlLiteral(prTBSubRules.SUB_RATE_SPEC) + "'");
+                        }
+                        if (!string.IsNullOrEmpty(prTBSubRules.NI_CUTTING_COSTS))
+                        {
+                            sbSql.AppendLine(", NI_CUTTING_COSTS='" + EscapeSqlLiteral(prTBSubRules.NI_CUTTING_COSTS) + "'");
+                        }
+                        if (!string.IsNullOrEmpty(prTBSubRules.HOISTING_WAREHOUSE))
+                        {
+                            sbSql.AppendLine(", HOISTING_WAREHOUSE='" + EscapeSqlLiteral(prTBSubRules.HOISTING_WAREHOUSE) + "'");
+                        }
+                        if (!string.IsNullOrEmpty(prTBSubRules.HOISTING_COSTS))
+                        {
+                            sbSql.AppendLine(", HOISTING_COSTS='" + EscapeSqlLiteral(prTBSubRules.HOISTING_COSTS) + "'");
+                        }
+                        if (!string.IsNullOrEmpty(prTBSubRules.NI_STEEL_SCRAP_COSTS_5))
+                        {
+                            sbSql.AppendLine(", NI_STEEL_SCRAP_COSTS_5='" + EscapeSqlLiteral(prTBSubRules.NI_STEEL_SCRAP_COSTS_5) + "'");
+                        }
+                        if (!string.IsNullOrEmpty(prTBSubRules.NI_STEEL_SCRAP_COSTS_9))
+                        {
+                            sbSql.AppendLine(", NI_STEEL_SCRAP_COSTS_9='" + EscapeSqlLiteral(prTBSubRules.NI_STEEL_SCRAP_COSTS_9) + "'");
+                        }
+                        if (!string.IsNullOrEmpty(prTBSubRules.MINIMUM_PROFIT))
+                        {
+                            sbSql.AppendLine(", MINIMUM_PROFIT='" + EscapeSqlLiteral(prTBSubRules.MINIMUM_PROFIT) + "'");
+                        }
                         sbSql.AppendLine("WHERE ID='" + EscapeSqlLiteral(prTBSubRules.ID) + "'");
                     }
                     idb.Execute(sbSql.ToString());
@@ -376,7 +404,7 @@ namespace dorrodor.IPD.Service.IPD_PS
             strWhereCondition.AppendLine(" and boi.ORD_STS IN('E', 'D') ");
             strWhereCondition.AppendLine(" AND boi.ord_knd IN('A')      ");
             strWhereCondition.AppendLine(strWHereOrd);
-            strWhereCondition.AppendLine(" )");
+            strWhereCondition.AppendLine(" ))");
 
             try
             {
@@ -426,7 +454,7 @@ namespace dorrodor.IPD.Service.IPD_PS
             strWhereCondition.AppendLine(" and boi.ORD_STS IN('E', 'D') ");
             strWhereCondition.AppendLine(" AND boi.ord_knd IN('A')      ");
             strWhereCondition.AppendLine(strWHereOrd);
-            strWhereCondition.AppendLine(" )");
+            strWhereCondition.AppendLine(" ))");
 
             try
             {
@@ -474,7 +502,7 @@ namespace dorrodor.IPD.Service.IPD_PS
             strWhereCondition.AppendLine(" and boi.ORD_STS IN('E', 'D') ");
             strWhereCondition.AppendLine(" AND boi.ord_knd IN('A')      ");
             strWhereCondition.AppendLine(strWHereOrd);
-            strWhereCondition.AppendLine(" )");
+            strWhereCondition.AppendLine(" ))");
 
             try
             {
@@ -521,7 +549,7 @@ namespace dorrodor.IPD.Service.IPD_PS
             strWhereCondition.AppendLine(" and boi.ORD_STS IN('E', 'D') ");
             strWhereCondition.AppendLine(" AND boi.ord_knd IN('A')      ");
             strWhereCondition.AppendLine(strWHereOrd);
-            strWhereCondition.AppendLine(" )");
+            strWhereCondition.AppendLine(" ))");
 
             try
             {
@@ -568,7 +596,7 @@ namespace dorrodor.IPD.Service.IPD_PS
             strWhereCondition.AppendLine(" and boi.ORD_STS IN('E', 'D') ");
             strWhereCondition.AppendLine(" AND boi.ord_knd IN('A')      ");
             strWhereCondition.AppendLine(strWHereOrd);
-            strWhereCondition.AppendLine(" )");
+            strWhereCondition.AppendLine(" ))");
 
             try
             {
@@ -616,7 +644,7 @@ namespace dorrodor.IPD.Service.IPD_PS
             strWhereCondition.AppendLine(" and boi.ORD_STS IN('E', 'D') ");
             strWhereCondition.AppendLine(" AND boi.ord_knd IN('A')      ");
             strWhereCondition.AppendLine(strWHereOrd);
-            strWhereCondition.AppendLine(" )");
+            strWhereCondition.AppendLine(" ))");
 
             try
             {
