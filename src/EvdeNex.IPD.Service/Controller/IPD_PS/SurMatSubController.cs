@@ -60,7 +60,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
             RequestEntity requestEntity = new RequestEntity();
             StringBuilder sb = new StringBuilder();
             DataTable allPlanData = new DataTable();
-            sb.AppendLine("select DISTINCT PROC_CD|| DECODE(PRICE_GRD,'2','现货',''),ALTERNATIVE_PRICE,GENUINE_PRICE,  CASE SUB_FULL when 'C' then '完全替代' when 'P' then '部分替代' else '' end IS_FULL,sur.*, SUB_DATE as   data_time, CD_NAME, TO_CHAR((BOI_ORD_LEN * BOI_ORD_WID * BOI_ORD_THK * 7.85 / 1000000000), 'FM9999999990.000') as BOB_WGT from SUPERSEDE_BACKUPS sur ");
+            sb.AppendLine("select DISTINCT PROC_CD|| DECODE(PRICE_GRD,'2','现货',''),ALTERNATIVE_PRICE,GENUINE_PRICE,  CASE SUB_FULL when 'C' then '完全替代' when 'P' then '部分替代' else '' end IS_FULL,sur.*, SUB_DATE as   data_time, CD_NAME, ROUND((BOI_ORD_LEN * BOI_ORD_WID * BOI_ORD_THK * 7.85 / 1000000000), 3) as BOB_WGT from SUPERSEDE_BACKUPS sur ");
             
 
 
@@ -171,7 +171,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
             RequestEntity requestEntity = new RequestEntity();
             StringBuilder sb = new StringBuilder();
             DataTable allPlanData = new DataTable();
-            sb.AppendLine("select DISTINCT PROC_CD|| DECODE(PRICE_GRD,'2','现货',''),ALTERNATIVE_PRICE,GENUINE_PRICE,  CASE SUB_FULL when 'C' then '完全替代' when 'P' then '部分替代' else '' end IS_FULL,sur.*, SUB_DATE as   data_time, CD_NAME, TO_CHAR((BOI_ORD_LEN * BOI_ORD_WID * BOI_ORD_THK * 7.85 / 1000000000), 'FM9999999990.000') as BOB_WGT from SUPERSEDE_BACKUPS_copy2 sur ");
+            sb.AppendLine("select DISTINCT PROC_CD|| DECODE(PRICE_GRD,'2','现货',''),ALTERNATIVE_PRICE,GENUINE_PRICE,  CASE SUB_FULL when 'C' then '完全替代' when 'P' then '部分替代' else '' end IS_FULL,sur.*, SUB_DATE as   data_time, CD_NAME, ROUND((BOI_ORD_LEN * BOI_ORD_WID * BOI_ORD_THK * 7.85 / 1000000000), 3) as BOB_WGT from SUPERSEDE_BACKUPS_copy2 sur ");
             sb.AppendLine("left join (select * from ZP_CD where cd_mana_no='G0099') b on  sur.GP_WOO_RSN=b.CD WHERE 1=1 ");
 
 
@@ -499,7 +499,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
                 {
                     string str1 = "\"" + (ArgsSupersede.PLATE_NO + "01").Replace("\"", "") + "\"";
                     Process p1 = new Process();
-                    p1.StartInfo.FileName = @"D:\Program\SurplusMaterial\SinglePlateHandle.exe";
+                    p1.StartInfo.FileName = System.Configuration.ConfigurationManager.AppSettings["SinglePlateHandle"];
                     p1.StartInfo.Arguments = str1;
                     p1.Start();
                     while (!p1.HasExited)

@@ -273,7 +273,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
                     }
                     Process pro = new Process();
 
-                    pro.StartInfo.FileName = @"D:\Program\SurplusMaterial\SinglePlateHandle.exe";
+                    pro.StartInfo.FileName = System.Configuration.ConfigurationManager.AppSettings["SinglePlateHandle"];
                     pro.StartInfo.Arguments = plateNos;
                     pro.Start();
                     while (!pro.HasExited)
@@ -591,7 +591,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
                         }
                     }
                     Process pro = new Process();
-                    pro.StartInfo.FileName = @"D:\Program\SurplusMaterial\SinglePlateHandle.exe";
+                    pro.StartInfo.FileName = System.Configuration.ConfigurationManager.AppSettings["SinglePlateHandle"];
                     pro.StartInfo.Arguments = plateNos;
                     pro.Start();
                     while (!pro.HasExited)
