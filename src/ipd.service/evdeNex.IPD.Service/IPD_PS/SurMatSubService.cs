@@ -92,16 +92,14 @@ namespace dorrodor.IPD.Service.IPD_PS
             strSql.AppendLine("       , ''                 RM_EMP_CD1 ");
             strSql.AppendLine("        , Y.EMP_CD FM_EMP_CD1 ");
             strSql.AppendLine("  FROM TELMEREX.GP_ROLLINGW Y )           C ");
-            strSql.AppendLine("  , TELMEREX.BP_ORDER_ITEM O ");
             strSql.AppendLine("   , TELMEREX.FP_SLAB F ");
-            strSql.AppendLine("    , TELMEREX.QP_STD_HEAD Q ");
+            strSql.AppendLine("  , TELMEREX.BP_ORDER_ITEM O ");
+            strSql.AppendLine("    LEFT JOIN TELMEREX.QP_STD_HEAD Q ON O.STDSPEC = Q.STDSPEC AND O.STDSPEC_YY = Q.STDSPEC_YY ");
             strSql.AppendLine(" WHERE P.PLATE_NO = A.MAT_NO ");
             strSql.AppendLine("  AND P.SLAB_NO = C.SLAB_NO ");
             strSql.AppendLine("  AND P.SLAB_NO = F.SLAB_NO ");
             strSql.AppendLine("  AND P.ORG_ORD_NO = O.ORD_NO ");
             strSql.AppendLine("  AND P.ORG_ORD_ITEM = O.ORD_ITEM ");
-            strSql.AppendLine("  AND O.STDSPEC = Q.STDSPEC(+) ");
-            strSql.AppendLine("  AND O.STDSPEC_YY = Q.STDSPEC_YY(+) ");
             strSql.AppendLine("  AND(SELECT MAX(INS_EMP) FROM  TELMEREX.CP_REP_HIS  WHERE MAT_NO = P.PLATE_NO  AND INS_DATE = A.INS_DATE)  NOT IN( 'BKD','DI') ");
             strSql.AppendLine("  AND P.PROD_CD LIKE   '" + "PP" + "' || '%' ");
             if (!string.IsNullOrEmpty(starttime) && !string.IsNullOrEmpty(endtime))
@@ -228,16 +226,14 @@ namespace dorrodor.IPD.Service.IPD_PS
             strSql.AppendLine("       , ''                 RM_EMP_CD1 ");
             strSql.AppendLine("        , Y.EMP_CD FM_EMP_CD1 ");
             strSql.AppendLine("  FROM TELMEREX.GP_ROLLINGW Y )           C ");
-            strSql.AppendLine("  , TELMEREX.BP_ORDER_ITEM O ");
             strSql.AppendLine("   , TELMEREX.FP_SLAB F ");
-            strSql.AppendLine("    , TELMEREX.QP_STD_HEAD Q ");
+            strSql.AppendLine("  , TELMEREX.BP_ORDER_ITEM O ");
+            strSql.AppendLine("    LEFT JOIN TELMEREX.QP_STD_HEAD Q ON O.STDSPEC = Q.STDSPEC AND O.STDSPEC_YY = Q.STDSPEC_YY ");
             strSql.AppendLine(" WHERE P.PLATE_NO = A.MAT_NO ");
             strSql.AppendLine("  AND P.SLAB_NO = C.SLAB_NO ");
             strSql.AppendLine("  AND P.SLAB_NO = F.SLAB_NO ");
             strSql.AppendLine("  AND P.ORG_ORD_NO = O.ORD_NO ");
             strSql.AppendLine("  AND P.ORG_ORD_ITEM = O.ORD_ITEM ");
-            strSql.AppendLine("  AND O.STDSPEC = Q.STDSPEC(+) ");
-            strSql.AppendLine("  AND O.STDSPEC_YY = Q.STDSPEC_YY(+) ");
             strSql.AppendLine("  AND(SELECT MAX(INS_EMP) FROM  TELMEREX.CP_REP_HIS  WHERE MAT_NO = P.PLATE_NO  AND INS_DATE = A.INS_DATE)  NOT IN( 'BKD','DI') ");
             strSql.AppendLine("  AND P.PROD_CD LIKE   '" + "PP" + "' || '%' ");
             if (!string.IsNullOrEmpty(starttime) && !string.IsNullOrEmpty(endtime))
