@@ -60,6 +60,9 @@ namespace SOA.Persistent
         public DataTable Query(string sql, params object[] args)
         {
             var table = new DataTable();
+            // Oracle returns what it reads: no NOT NULL or key checks on a result (a column of a
+            // left-joined table is null where nothing joins, whatever its table declares).
+            new DataSet { EnforceConstraints = false }.Tables.Add(table);
             using (var reader = Command(sql, args).ExecuteReader())
                 table.Load(reader);
             foreach (DataColumn column in table.Columns)
