@@ -1,0 +1,81 @@
+using System;
+using System.Linq;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace IPD.Tests
+{
+    /// <summary>Slab substitution: the slab designs it produced, sending them on, starting a run.</summary>
+    public class SlabSubstitutionRunTests
+    {
+        private const string Ss = "ipd/AipdSS/";
+        private const string Slab = "T12SD00001";
+
+        /// <summary>One slab's design of today: the cut row, a block of it and one piece.</summary>
+        private static void Design(string hanRsl = null)
+        {
+            Api.Sql("DELETE FROM FP_SLAB_DES WHERE SLAB_NO = '" + Slab + "'");
+            string today = DateTime.Now.ToString("yyyyMMdd");
+            string rsl = hanRsl == null ? "NULL" : "'" + hanRsl + "'";
+            string cols = "INSERT INTO FP_SLAB_DES (SLAB_NO, SLAB_CUT_SEQ, BLOCK_SEQ, SEQ, ID, PLT, PROC_CD, WGT, CNT, SLAB_WGT, ORG_WGT, REM_WGT, INS_DATE, INS_TIME, HAN_RSL) VALUES ";
+            Api.Sql(cols + "('" + Slab + "', '01', '00', '00', 'T12ID1', 'C1', 'CAC', 15.7, 1, 15.7, 39.25, 23.55, '" + today + "', '101010', " + rsl + ")");
+            Api.Sql(cols + "('" + Slab + "', '01', '01', '00', 'T12ID2', 'C1', 'CAC', 15.7, 1, 15.7, 39.25, 23.55, '" + today + "', '101010', " + rsl + ")");
+            Api.Sql(cols + "('" + Slab + "', '01', '01', '01', 'T12ID3', 'C1', 'CAD', 3.77, 4, 15.7, 39.25, 23.55, '" + today + "', '101010', " + rsl + ")");
+        }
+
+        private static void Clean()
+        {
+            Api.Sql("DELETE FROM FP_SLAB_DES WHERE SLAB_NO = '" + Slab + "'");
+            Api.Sql("DELETE FROM FP_SLAB_DES_HIS WHERE SLAB_NO = '" + Slab + "'");
+            Api.Sql("DELETE FROM TBDIPDO WHERE DATA LIKE '%" + Slab + "%'");
+            Api.Sql("DELETE FROM ZP_CD WHERE CD_MANA_NO = 'CLJG' AND CD = 'T12'");
+        }
+
+        [Fact]
+        public void GetSlabDes_ReturnsTodaysOpenDesignRows()
+        {
+            Design();
+            JArray rows = (JArray)Api.Post(Ss + "getSlabDes", new { SLAB_NO = Slab })["data"];
+            Assert.Equal(new[] { "T12ID1", "T12ID2", "T12ID3" }, rows.Select(r => (string)r["ID"]).ToArray());
+            Clean();
+        }
+
+        [Fact]
+        public void GetSlabDesAll1_ReturnsTheSlabAsTree()
+        {
+            Design();
+            JObject root = (JObject)Assert.Single((JArray)Api.Post(Ss + "getSlabDesAll1", new { SLAB_NO = Slab })["data"]);
+            Assert.Equal(Slab + "_00_00_00", (string)root["KEY"]);
+            Assert.Equal(39.25m, (decimal)root["WGT"]);
+            JObject cut = (JObject)Assert.Single((JArray)root["children"]);
+            Assert.Equal(Slab + "_01_00_00", (string)cut["KEY"]);
+            JObject block = (JObject)Assert.Single((JArray)cut["children"]);
+            Assert.Equal(Slab + "_0101_00", (string)block["KEY"]);
+            JObject piece = (JObject)Assert.Single((JArray)block["children"]);
+            Assert.Equal("T12ID3", (string)piece["ID"]);
+            Assert.NotEmpty((JArray)Api.Post(Ss + "getSlabDesAll", new { SLAB_NO = Slab })["data"]);
+            Clean();
+        }
+
+        [Fact]
+        public void GetSlabDesHis_ReturnsHandledSlabWithItsResultCode()
+        {
+            Clean();
+            Api.Sql("INSERT INTO ZP_CD (CD_MANA_NO, CD, CD_NAME) VALUES ('CLJG', 'T12', 'T12H')");
+            Design("T12H");
+            Assert.Empty((JArray)Api.Post(Ss + "getSlabDesAll1", new { SLAB_NO = Slab })["data"]);
+            JObject root = (JObject)Assert.Single((JArray)Api.Post(Ss + "getSlabDesHis", new { SLAB_NO = Slab })["data"]);
+            Assert.Equal("T12", (string)root["HAN_RSL"]);
+            Clean();
+        }
+
+        [Fact]
+        public void GetSlabDesHis_NamesAnUnknownResultUnhandled()
+        {
+            Design("T12X");
+            JObject root = (JObject)Assert.Single((JArray)Api.Post(Ss + "getSlabDesHis", new { SLAB_NO = Slab })["data"]);
+            Assert.Equal("未处理", (string)root["HAN_RSL"]);
+            Clean();
+        }
+    }
+}
