@@ -70,6 +70,37 @@ namespace IPD.Tests
         }
 
         [Fact]
+        public void SendSlab_CopiesToHistoryWritesMessageAndMarksSent()
+        {
+            Clean();
+            Design();
+            JObject answer = Api.Post(Ss + "SendSlab", new[] { new { SLAB_NO = Slab, BLOCK_SEQ = "00", ID = "T12ID1", STATE = "Y" } });
+            Assert.Equal("1", Api.Code(answer));
+            Assert.Equal(3, Api.Count("SELECT * FROM FP_SLAB_DES_HIS WHERE SLAB_NO = '" + Slab + "'"));
+            Assert.Equal(1, Api.Count("SELECT * FROM TBDIPDO WHERE STATUS = 'N' AND DATA LIKE 'BKDMES011 T12ID1      C1" + Slab + "'"));
+            Assert.Equal(3, Api.Count("SELECT * FROM FP_SLAB_DES WHERE SLAB_NO = '" + Slab + "' AND HAN_RSL = 'N'"));
+            Assert.Empty((JArray)Api.Post(Ss + "getSlabDesAll1", new { SLAB_NO = Slab })["data"]);
+            Clean();
+        }
+
+        [Fact]
+        public void SendSlab_CancelRemovesTheDesign()
+        {
+            Design();
+            Assert.Equal("1", Api.Code(Api.Post(Ss + "SendSlab", new[] { new { SLAB_NO = Slab, BLOCK_SEQ = "00", STATE = "N" } })));
+            Assert.Equal(0, Api.Count("SELECT * FROM FP_SLAB_DES WHERE SLAB_NO = '" + Slab + "'"));
+        }
+
+        [Fact]
+        public void SendSlab_SkipsRowsBelowTheCut()
+        {
+            Design();
+            Assert.Equal("1", Api.Code(Api.Post(Ss + "SendSlab", new[] { new { SLAB_NO = Slab, BLOCK_SEQ = "01", STATE = "N" } })));
+            Assert.Equal(3, Api.Count("SELECT * FROM FP_SLAB_DES WHERE SLAB_NO = '" + Slab + "'"));
+            Clean();
+        }
+
+        [Fact]
         public void GetSlabDesHis_NamesAnUnknownResultUnhandled()
         {
             Design("T12X");

@@ -74,7 +74,7 @@ namespace dorrodor.IPD.Controller.IPD_SS
                             foreach (TB_SLAB_DES_Args dr in listdelAddModel)
                             {
                                 if (dr.BLOCK_SEQ != "00") continue;
-                                string strSql = string.Format("DELETE FP_SLAB_DES  WHERE SLAB_NO = '{0}'", EscapeSqlLiteral(dr.SLAB_NO));
+                                string strSql = string.Format("DELETE FROM FP_SLAB_DES  WHERE SLAB_NO = '{0}'", EscapeSqlLiteral(dr.SLAB_NO));
                                 cnn.Execute(strSql);
                             }
                         }
