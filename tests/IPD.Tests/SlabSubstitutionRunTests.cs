@@ -101,6 +101,30 @@ namespace IPD.Tests
         }
 
         [Fact]
+        public void ManualSlabC1_RunsTheSlabProgramForThePlant()
+        {
+            Assert.Equal("1", Api.Code(Api.Post(Ss + "ManualSlabC1", new { PLT = "C1" })));
+        }
+
+        [Fact]
+        public void ManualSlabC1_FailsWithNoPlant()
+        {
+            JObject answer = Api.Post(Ss + "ManualSlabC1", new { PLT = "" });
+            Assert.Equal("0", Api.Code(answer));
+            Assert.Equal("操作失败！", Api.Msg(answer));
+        }
+
+        [Fact]
+        public void ManualTriggering_SetsTheFlag()
+        {
+            Api.Sql("DELETE FROM TB_MANUAL_TRIGGER WHERE ID = 1");
+            Api.Sql("INSERT INTO TB_MANUAL_TRIGGER (ID, FLG) VALUES (1, '0')");
+            Assert.Equal("1", Api.Code(Api.Post(Ss + "ManualTriggering", new { })));
+            Assert.Equal(1, Api.Count("SELECT * FROM TB_MANUAL_TRIGGER WHERE ID = 1 AND FLG = '1'"));
+            Api.Sql("DELETE FROM TB_MANUAL_TRIGGER WHERE ID = 1");
+        }
+
+        [Fact]
         public void GetSlabDesHis_NamesAnUnknownResultUnhandled()
         {
             Design("T12X");

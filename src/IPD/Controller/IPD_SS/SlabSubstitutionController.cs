@@ -146,7 +146,7 @@ namespace dorrodor.IPD.Controller.IPD_SS
                 try
                 {
                     System.Diagnostics.Process noteProcess = new System.Diagnostics.Process();
-                    noteProcess.StartInfo.FileName = @"D:\Program\SlabSub\SlabHandle.exe";
+                    noteProcess.StartInfo.FileName = System.Configuration.ConfigurationManager.AppSettings["SlabHandle"];
                     noteProcess.StartInfo.Arguments = QuoteArgument(queryArgs.PLT);
                     noteProcess.Start();
                     while (!noteProcess.HasExited)
