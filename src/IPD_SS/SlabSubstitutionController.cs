@@ -22,9 +22,9 @@ namespace dorrodor.IPD.Controller.IPD_SS
             StringBuilder hql = new StringBuilder();
             IList<TB_APPOINT_ORDER_INFO> list = new List<TB_APPOINT_ORDER_INFO>();
             hql.AppendLine("SELECT  DISTINCT ");
-            hql.AppendLine("            BOI.ORD_NO, BOI.ORD_ITEM ,'' AS XY_FLG                                  ");
+            hql.AppendLine("            BOI.ORD_NO, BOI.ORD_ITEM                                                 ");
             hql.AppendLine("  ,NVL(C.SMS_TOT_WGT, 0)  SMS_TOT_WGT-- - 炼钢                         ");
-            hql.AppendLine(", NVL(C.CCM_TOT_WGT, 0)   CCM_TOT_WGT--连铸                            ");
+            hql.AppendLine(", NVL(C.CCM_TOT_WGT, 0)   CCM_TOT_WGT-- 连铸                            ");
             hql.AppendLine(",NVL(C.MILL_TOT_WGT, 0)                                                ");
             hql.AppendLine("                 - DECODE(BOI.IS_JC,                                   ");
             hql.AppendLine("                   'Y',                                                ");
@@ -36,7 +36,7 @@ namespace dorrodor.IPD.Controller.IPD_SS
             hql.AppendLine("                      AND ORD_NO = BOI.ORD_NO                          ");
             hql.AppendLine("                      AND ORD_ITEM = BOI.ORD_ITEM                      ");
             hql.AppendLine("                      AND INGOT_FL = 'A'),                             ");
-            hql.AppendLine("                      0)        ZGDD--轧钢等待                          ");
+            hql.AppendLine("                      0)        ZGDD-- 轧钢等待                          ");
 
             hql.AppendLine(",(SELECT NVL(SUM(E.WGT), 0)                                            ");
             hql.AppendLine("                    FROM TELMEREX.FP_SLAB F, TELMEREX.FP_SLAB_DES E          ");
@@ -47,7 +47,7 @@ namespace dorrodor.IPD.Controller.IPD_SS
             hql.AppendLine("                     AND E.REC_STS = '2'                               ");
             hql.AppendLine("                     AND F.SLAB_NO = E.SLAB_NO                         ");
             hql.AppendLine("                     AND F.ORD_FL = '1'                                ");
-            hql.AppendLine("                     AND E.PROC_CD = 'CAD')  CADPL--CAD                ");
+            hql.AppendLine("                     AND E.PROC_CD = 'CAD')  CADPL-- CAD                ");
 
             hql.AppendLine("  , QQD.THK_TOL_MIN ,QQD.THK_TOL_MAX ,BOI.REC_STS, BOI.PLN_ORD, BOI.PLN_ORD_ITEM, BOI.ORD_STS, BOI.HOLD_FL, BOI.HOLD_DATE, BOI.HOLD_TIME, BOI.HOLD_EMP_ID");
             hql.AppendLine(", BOI.CURRENCY, BOI.EXTRA_FL, BOI.DISCON_PRC, BOI.TOT_PRC, BOI.TRANS_PRC, BOI.EMP_ID, BOI.PROD_PRC, BOI.REG_DATE, BOI.REG_TIME, BOI.CONF_DATE                                    ");
@@ -96,7 +96,7 @@ namespace dorrodor.IPD.Controller.IPD_SS
             hql.AppendLine(",(CASE WHEN ( SELECT COUNT(*) FROM TELMEREX.BP_ODER_XY BOXY WHERE BOXY.ORDER_NO=BOI.ORD_NO AND BOXY.ORDER_ITEM=BOI.ORD_ITEM  )>0 THEN '1' ELSE '0' END  )     XY_FLG                           ");
             hql.AppendLine(",(CASE WHEN  instr( DECODE(QQT.MLT_PROC_LINE, '1', QQT.MLT_PROC_CD, QQT.MLT_PROC_CD2),'BH') > 0 THEN '1' ELSE '0' END  )  VAC_FLG\r\n");
             hql.AppendLine(",(CASE WHEN(SELECT COUNT(*) FROM TELMEREX.QP_QLTY_MATR_HA  QQMH WHERE QQMH.ORD_NO = BOI.ORD_NO AND QQMH.ORD_ITEM = BOI.ORD_ITEM AND QQMH.TEST_KND  IN('8', '9')) > 0 THEN '1' ELSE '0' END  )  Z_FLG  ");
-            hql.AppendLine(",CASE WHEN  BOI.CUST_DEL_TO_DATE > TO_CHAR(SYSDATE + 7, 'YYYYMMdd') THEN 0 ELSE 1 END DEL_FLG");
+            hql.AppendLine(",CASE WHEN  BOI.CUST_DEL_TO_DATE > '" + DateTime.Now.AddDays(7).ToString("yyyyMMdd") + "' THEN 0 ELSE 1 END DEL_FLG");
             hql.AppendLine(",   (SELECT COUNT(A.REQ_SEQ_NO)                                                                                                                                                                         ");
             hql.AppendLine(" FROM TELMEREX.EP_REQ_SLAB_D A, TELMEREX.EP_REQ_SLAB B                                                                                                                                                        ");
             hql.AppendLine(" WHERE                                                                                                                                                                                                  ");

@@ -33,6 +33,61 @@ namespace IPD.Tests
             Api.Sql("DELETE FROM QP_TELMEREX_CHMC WHERE STLGRD = 'T12GRD'");
         }
 
+        /// <summary>An open order of 20 x 2000 x 10000 (3.14 t a plate) with 100 t ordered and the remaining weight given.</summary>
+        private static void Order(decimal remWgt)
+        {
+            CleanOrder();
+            Api.Sql("INSERT INTO telmerex.BP_ORDER_ITEM (ORD_NO, ORD_ITEM, PROD_CD, REC_STS, ORD_STS, ORD_KND, ORD_THK, ORD_WID, ORD_LEN, STDSPEC, STDSPEC_YY, CUST_DEL_TO_DATE) "
+                + "VALUES ('T12ORD', '01', 'PP', '2', 'E', 'A', '20', '2000', '10000', 'T12STD', '2018', '20991231')");
+            Api.Sql("INSERT INTO telmerex.CP_PRC (ORD_NO, ORD_ITEM, ORD_WGT, ORD_REM_WGT, DEL_TOL_MAX, DEL_TOL_MIN) VALUES ('T12ORD', '01', 100, " + remWgt + ", 5, -5)");
+            Api.Sql("INSERT INTO telmerex.CP_PRC_DET (ORD_NO, ORD_ITEM, PRC, TOT_WGT) VALUES ('T12ORD', '01', 'BF', 12), ('T12ORD', '01', 'BC', 5)");
+        }
+
+        private static void CleanOrder()
+        {
+            foreach (string table in new[] { "BP_ORDER_ITEM", "CP_PRC", "CP_PRC_DET", "EP_REQ_SLAB_D" })
+                Api.Sql("DELETE FROM telmerex." + table + " WHERE ORD_NO = 'T12ORD'");
+            Api.Sql("DELETE FROM telmerex.EP_REQ_SLAB WHERE REQ_SEQ_NO = 'T12R1'");
+            Api.Sql("DELETE FROM telmerex.BP_ODER_XY WHERE ORDER_NO = 'T12ORD'");
+        }
+
+        private static JArray Orders()
+        {
+            return (JArray)Api.Post(Ss + "getBpOrderInfo", new { ORD_NO = "T12ORD" })["data"];
+        }
+
+        [Fact]
+        public void GetBpOrderInfo_ReturnsAnOpenOrderWithWhatItLacks()
+        {
+            Order(30);
+            Api.Sql("INSERT INTO telmerex.BP_ODER_XY (ORDER_NO, ORDER_ITEM) VALUES ('T12ORD', '01')");
+            JObject order = (JObject)Assert.Single(Orders());
+            Assert.Equal("01", (string)order["ORD_ITEM"]);
+            Assert.Equal("20", (string)order["DEL_TOL_MIN"]);
+            Assert.Equal("12", (string)order["CCM_TOT_WGT"]);
+            Assert.Equal("5", (string)order["SMS_TOT_WGT"]);
+            Assert.Equal("1", (string)order["XY_FLG"]);
+            CleanOrder();
+        }
+
+        [Fact]
+        public void GetBpOrderInfo_LeavesOutAnOrderLackingNothing()
+        {
+            Order(10);
+            Assert.Empty(Orders());
+            CleanOrder();
+        }
+
+        [Fact]
+        public void GetBpOrderInfo_CountsOpenSlabRequestsInTheLack()
+        {
+            Order(10);
+            Api.Sql("INSERT INTO telmerex.EP_REQ_SLAB (REQ_SEQ_NO, REC_STS) VALUES ('T12R1', '1')");
+            Api.Sql("INSERT INTO telmerex.EP_REQ_SLAB_D (REQ_SEQ_NO, ORD_NO, ORD_ITEM, BLOCK_SEQ, SEQ, WGT) VALUES ('T12R1', 'T12ORD', '01', '01', '01', 3.14)");
+            Assert.Equal("0", (string)((JObject)Assert.Single(Orders()))["XY_FLG"]);
+            CleanOrder();
+        }
+
         [Fact]
         public void GetTbSlabInfo_C2ReturnsOnlySlabsMeetingItsRules()
         {
