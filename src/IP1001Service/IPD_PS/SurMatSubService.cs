@@ -305,7 +305,7 @@ namespace dorrodor.IPD.Service.IPD_PS
 
                 {
 
-                    s.AppendLine($"select ManmMde_COUNT, SYS_COUNT, nvl(TO_CHAR(ManmMde_Yield , 'FM9999999990.00'), 0) ManmMde_Yield, nvl(TO_CHAR(SYS_Yield , 'FM9999999990.00'), 0) SYS_Yield, nvl(TO_CHAR(SYS_PERCENT , 'FM9999999990.00'), 0) SYS_PERCENT , SUB_DATE");
+                    s.AppendLine($"select ManmMde_COUNT, SYS_COUNT, nvl(ROUND(ManmMde_Yield , 2), 0) ManmMde_Yield, nvl(ROUND(SYS_Yield , 2), 0) SYS_Yield, nvl(ROUND(SYS_PERCENT , 2), 0) SYS_PERCENT , SUB_DATE");
 
                     s.AppendLine($"from TB_SUB_RESULT where 1=1 and plt='C3'");
 
@@ -367,7 +367,7 @@ namespace dorrodor.IPD.Service.IPD_PS
 
                 {
 
-                    s.AppendLine($"select ManmMde_COUNT, SYS_COUNT, nvl(TO_CHAR(ManmMde_Yield , 'FM9999999990.00'), 0) ManmMde_Yield, nvl(TO_CHAR(SYS_Yield , 'FM9999999990.00'), 0) SYS_Yield, nvl(TO_CHAR(SYS_PERCENT , 'FM9999999990.00'), 0) SYS_PERCENT , SUB_DATE");
+                    s.AppendLine($"select ManmMde_COUNT, SYS_COUNT, nvl(ROUND(ManmMde_Yield , 2), 0) ManmMde_Yield, nvl(ROUND(SYS_Yield , 2), 0) SYS_Yield, nvl(ROUND(SYS_PERCENT , 2), 0) SYS_PERCENT , SUB_DATE");
 
                     s.AppendLine($"from TB_SUB_RESULT where 1=1 and plt='C2'");
 
@@ -439,7 +439,7 @@ namespace dorrodor.IPD.Service.IPD_PS
 
                 {
 
-                    s.AppendLine($"select ManmMde_COUNT, SYS_COUNT, nvl(TO_CHAR(ManmMde_Yield , 'FM9999999990.00'), 0) ManmMde_Yield, nvl(TO_CHAR(SYS_Yield , 'FM9999999990.00'), 0) SYS_Yield, nvl(TO_CHAR(SYS_PERCENT, 'FM9999999990.00'), 0) SYS_PERCENT , SUB_DATE");
+                    s.AppendLine($"select ManmMde_COUNT, SYS_COUNT, nvl(ROUND(ManmMde_Yield , 2), 0) ManmMde_Yield, nvl(ROUND(SYS_Yield , 2), 0) SYS_Yield, nvl(ROUND(SYS_PERCENT, 2), 0) SYS_PERCENT , SUB_DATE");
 
                     s.AppendLine($"from TB_SUB_RESULT where 1=1 and plt='C1'");
 
