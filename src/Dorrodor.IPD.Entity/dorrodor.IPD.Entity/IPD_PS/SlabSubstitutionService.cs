@@ -31,7 +31,7 @@ namespace dorrodor.IPD.Service.IPD_PS
             try
             {
                 builder.AppendLine(" select TO_CHAR(TO_DATE(s.INS_DATE||s.INS_TIME ,'yyyy-MM-dd HH24:mi:ss'),'yyyy-MM-dd') SUB_DATE,count(*) SUB_NUM from ");
-                builder.AppendLine("(select rank() over(partition by slab_no order by rowid desc ) rank,t.* from fp_slab_des t) s");
+                builder.AppendLine("(select row_number() over(partition by slab_no order by INS_DATE||INS_TIME desc ) rank,t.* from fp_slab_des t) s");
                 builder.AppendLine("WHERE 1=1 and rank=1 ");
                 
 
@@ -77,7 +77,7 @@ namespace dorrodor.IPD.Service.IPD_PS
             DataTable dt = null;
             try
             {
-                builder.AppendLine(" select TO_CHAR(AVG(b.WGT/ a.WGT)*100,'FM9999999990.00') SUB_RATE,a.SUB_DATE from( ");
+                builder.AppendLine(" select ROUND(AVG(b.WGT/ a.WGT)*100, 2) SUB_RATE,a.SUB_DATE from( ");
                 builder.AppendLine(" select SLAB_NO, SUM(nvl(WGT, 0))  WGT, TO_CHAR(TO_DATE(s.INS_DATE || s.INS_TIME, 'yyyy-MM-dd HH24:mi:ss'), 'yyyy-MM-dd') SUB_DATE from FP_SLAB_DES s ");
                 builder.AppendLine(" where BLOCK_SEQ = '00' and SEQ = '00' AND HAN_RSL = 'S' and proc_cd !='CAC' ");
                 builder.AppendLine(" GROUP BY  TO_CHAR(TO_DATE(s.INS_DATE || s.INS_TIME, 'yyyy-MM-dd HH24:mi:ss'), 'yyyy-MM-dd') ,SLAB_NO ");
@@ -403,7 +403,7 @@ namespace dorrodor.IPD.Service.IPD_PS
             {
                 builder.AppendLine("SELECT distinct substr(TO_CHAR(TO_DATE(s.SUB_DATE ,'yyyy-MM-dd HH24:mi:ss'),'yyyy-MM-dd'),6,5) SUB_DATE");
                 //反馈数量
-                builder.AppendLine(", TO_CHAR(sum((case WHEN  HAN_RSL = 'S'  THEN CUTTING_WGT*1   else 0 end)),'FM9999999990.00') SUB_NUM");
+                builder.AppendLine(", ROUND(sum((case WHEN  HAN_RSL = 'S'  THEN CUTTING_WGT*1   else 0 end)), 2) SUB_NUM");
                 builder.AppendLine(",sum((case WHEN  HAN_RSL = 'S' THEN 1 else 0 end)) CNT");
                 
 
@@ -451,7 +451,7 @@ namespace dorrodor.IPD.Service.IPD_PS
             DataTable dt = null;
             try
             {
-                builder.AppendLine("SELECT distinct substr(TO_CHAR(TO_DATE(s.SUB_DATE ,'yyyy-MM-dd HH24:mi:ss'),'yyyy-MM-dd'),6,5) SUB_DATE,TO_CHAR(AVG(EFF_RATE),'FM9999999990.00') SUB_RATE ");
+                builder.AppendLine("SELECT distinct substr(TO_CHAR(TO_DATE(s.SUB_DATE ,'yyyy-MM-dd HH24:mi:ss'),'yyyy-MM-dd'),6,5) SUB_DATE,ROUND(AVG(EFF_RATE), 2) SUB_RATE ");
                 builder.AppendLine(" FROM  SUPERSEDE_HISTORY s");
                 builder.AppendLine(" WHERE 1=1 AND HAN_RSL='S'");
                 /***************添加查询条件******************/
@@ -483,6 +483,18 @@ namespace dorrodor.IPD.Service.IPD_PS
         }
 
         /// <summary>
+        /// 发送时间（1970-01-01 16:00 加 TIMESTAMP 毫秒）与用时秒数（END_TIME 减 START_TIME），在 C# 中计算
+        /// </summary>
+        private static void RunTiming(DataTable dt)
+        {
+            foreach (DataRow row in dt.Rows)
+            {
+                row[0] = new DateTime(1970, 1, 1, 16, 0, 0).AddMilliseconds(Convert.ToDouble(row[0])).ToString("yyyy-MM-dd HH:mm");
+                row[3] = Math.Round((DateTime.Parse(row[3].ToString()) - DateTime.Parse(row["START_FULL"].ToString())).TotalSeconds).ToString();
+            }
+        }
+
+        /// <summary>
         /// 看板历史反馈图
         /// </summary>
         /// <returns></returns>
@@ -493,11 +505,11 @@ namespace dorrodor.IPD.Service.IPD_PS
             try
             {
                 builder.AppendLine("SELECT " +
-                    " TO_CHAR(to_date('1970-01-01 16:00:00', 'yyyy-mm-dd hh24:mi:ss') + timestamp / 86400000, 'yyyy-mm-dd HH24:mi') send_date, " +
+                    " timestamp send_date, " +
                     "TO_CHAR(TO_DATE(START_TIME, 'yyyy-MM-dd HH24:mi:ss'), 'HH24:mi:ss') start_time, " +
                     " RESULTS_CNT, " +
-                    "ROUND(TO_NUMBER(TO_DATE(end_time, 'yyyy-MM-dd HH24:mi:ss') - TO_DATE(START_TIME, 'yyyy-MM-dd HH24:mi:ss')) * 24 * 60*60) scnt, " +
-                    "case type when '0' then '实时' when '1' then '批量' end type" +
+                    "end_time scnt, " +
+                    "case type when '0' then '实时' when '1' then '批量' end type, START_TIME START_FULL" +
                     " FROM TB_PROCESS_DATA where 1=1 and RESULTS_CNT<>0 and type = 0 ");
 
                 if (!string.IsNullOrEmpty(data.START_TIME))
@@ -510,10 +522,11 @@ namespace dorrodor.IPD.Service.IPD_PS
                     builder.AppendLine("AND TO_CHAR(TO_DATE(END_TIME, 'yyyy-MM-dd HH24:mi:ss'), 'yyyyMMdd') <=  TO_CHAR(TO_DATE('" + EscapeSql(data.END_TIME) + "','yyyy-MM-dd HH24:mi:ss'), 'yyyyMMdd')");
                 }
 
-                builder.AppendLine("    order by TO_CHAR(to_date('1970-01-01 16:00:00', 'yyyy-mm-dd hh24:mi:ss') + timestamp / 86400000, 'HH24:mi') ");
+                builder.AppendLine("    order by FLOOR(MOD(timestamp + 57600000, 86400000) / 60000) ");
                 using (SOA.Persistent.IDbContext session = SOA.Objects.ObjectContainer.GetObject<SOA.Persistent.IDbContext>("db"))
                 {
                     dt = session.Query(builder.ToString());
+                    RunTiming(dt);
                 }
             }
             catch (Exception e)
@@ -531,7 +544,7 @@ namespace dorrodor.IPD.Service.IPD_PS
             try
             {
                 builder.AppendLine("SELECT count(plate_no) cnt, ");
-                builder.AppendLine(" TO_CHAR(sum((case WHEN  HAN_RSL = 'S'  THEN CUTTING_WGT*1   else 0 end)),'FM9999999990.00') SUB_NUM ");
+                builder.AppendLine(" ROUND(sum((case WHEN  HAN_RSL = 'S'  THEN CUTTING_WGT*1   else 0 end)), 2) SUB_NUM ");
 
                 builder.AppendLine(" FROM  (SELECT DISTINCT plate_no,CUTTING_WGT,SUB_DATE,HAN_RSL,GP_PLT  from SUPERSEDE_HISTORY) s");
                 builder.AppendLine("WHERE 1=1 AND HAN_RSL='S'");
@@ -564,7 +577,7 @@ namespace dorrodor.IPD.Service.IPD_PS
             try
             {
                 builder.AppendLine("SELECT count(*) cnt, ");
-                builder.AppendLine("  TO_CHAR(sum((case WHEN  HAN_RSL = 'S'  THEN CUTTING_WGT*1   else 0 end)),'FM9999999990.00') SUB_NUM");
+                builder.AppendLine("  ROUND(sum((case WHEN  HAN_RSL = 'S'  THEN CUTTING_WGT*1   else 0 end)), 2) SUB_NUM");
 
                 builder.AppendLine(" FROM  (SELECT DISTINCT boi_ord_no,boi_ord_item,CUTTING_WGT,SUB_DATE,HAN_RSL ,GP_PLT from SUPERSEDE_HISTORY) s");
                 builder.AppendLine("WHERE 1=1 AND HAN_RSL='S'");
@@ -673,9 +686,9 @@ namespace dorrodor.IPD.Service.IPD_PS
             System.Text.StringBuilder builder = new System.Text.StringBuilder();
             DataTable dt = new DataTable();
             DateTime dateTime = DateTime.Now.AddDays(-6);
-            builder.AppendLine(" SELECT TO_CHAR((CASE WHEN SUM_WC1 != 0 THEN SUM_W2C1 / SUM_WC1*100 ELSE 0 END),'FM9999999990.00') c1,                                                                ");
-            builder.AppendLine(" TO_CHAR((CASE WHEN SUM_WC2 != 0 THEN SUM_W2C2 / SUM_WC2*100 ELSE 0 END),'FM9999999990.00') c2,                                                                        ");
-            builder.AppendLine(" TO_CHAR((CASE WHEN SUM_WC3 != 0 THEN SUM_W2C3 / SUM_WC3*100 ELSE 0 END),'FM9999999990.00') c3                                                                         ");
+            builder.AppendLine(" SELECT ROUND((CASE WHEN SUM_WC1 != 0 THEN SUM_W2C1 / SUM_WC1*100 ELSE 0 END), 2) c1,                                                                ");
+            builder.AppendLine(" ROUND((CASE WHEN SUM_WC2 != 0 THEN SUM_W2C2 / SUM_WC2*100 ELSE 0 END), 2) c2,                                                                        ");
+            builder.AppendLine(" ROUND((CASE WHEN SUM_WC3 != 0 THEN SUM_W2C3 / SUM_WC3*100 ELSE 0 END), 2) c3                                                                         ");
             builder.AppendLine(" ,TO_CHAR(TO_DATE(ins_date,'yyyy-MM-dd HH24:mi:ss'),'MM-dd') INS_DATE                                                                                                                           ");
             builder.AppendLine(" FROM(                                                                                                                                ");
             builder.AppendLine(" select                                                                                                                               ");
@@ -784,11 +797,11 @@ namespace dorrodor.IPD.Service.IPD_PS
             try
             {
                 builder.AppendLine("SELECT " +
-                    " TO_CHAR(to_date('1970-01-01 16:00:00', 'yyyy-mm-dd hh24:mi:ss') + timestamp / 86400000, 'yyyy-mm-dd HH24:mi') send_date, " +
+                    " timestamp send_date, " +
                     "TO_CHAR(TO_DATE(START_TIME, 'yyyy-MM-dd HH24:mi:ss'), 'HH24:mi:ss') start_time, " +
                     " RESULTS_CNT, " +
-                    "ROUND(TO_NUMBER(TO_DATE(end_time, 'yyyy-MM-dd HH24:mi:ss') - TO_DATE(START_TIME, 'yyyy-MM-dd HH24:mi:ss')) * 24 * 60*60) scnt, " +
-                    "case type when '0' then '实时' when '1' then '批量' end type" +
+                    "end_time scnt, " +
+                    "case type when '0' then '实时' when '1' then '批量' end type, START_TIME START_FULL" +
                     " FROM TB_PROCESS_DATA where 1=1 and RESULTS_CNT<>0 and type = 0 ");
 
                 if (!string.IsNullOrEmpty(data.START_TIME))
@@ -801,10 +814,11 @@ namespace dorrodor.IPD.Service.IPD_PS
                     builder.AppendLine("AND TO_CHAR(TO_DATE(END_TIME, 'yyyy-MM-dd HH24:mi:ss'), 'yyyyMMdd') <=  TO_CHAR(TO_DATE('" + EscapeSql(data.END_TIME) + "','yyyy-MM-dd HH24:mi:ss'), 'yyyyMMdd')");
                 }
 
-                builder.AppendLine("  order by to_date('1970-01-01 16:00:00', 'yyyy-mm-dd hh24:mi:ss') + timestamp / 86400000 desc");
+                builder.AppendLine("  order by timestamp / 86400000 desc");
                 using (SOA.Persistent.IDbContext session = SOA.Objects.ObjectContainer.GetObject<SOA.Persistent.IDbContext>("db"))
                 {
                     dt = session.Query(builder.ToString());
+                    RunTiming(dt);
                 }
             }
             catch (Exception e)
