@@ -223,7 +223,7 @@ namespace dorrodor.IPD.Controller.IPD_SS
             hql.AppendLine("             BOI.ord_no,BOI.ord_item,'' AS XY_FLG, BOI.ORD_STS,BOI.STDSPEC,BOI.STLGRD,BOI.ORD_THK,BOI.ORD_WID,BOI.ORD_LEN,ROUND(BOI.ORD_THK/1000*BOI.ORD_WID/1000*BOI.ORD_LEN/1000*7.85,3) AS ORD_WGT  ,BOI.SIZE_KND,BOI.DEL_TO_DATE,CPP.ORD_WGT as PROD_WGT   ");
             hql.AppendLine(",NVL(CPP.ORD_REM_WGT, 0)  DEL_TOL_MAX, NVL(CPP.ORD_REM_WGT, 0) - CPP.ORD_WGT * (CPP.DEL_TOL_MAX + ABS(CPP.DEL_TOL_MIN)) / 100   DEL_TOL_MIN                          ");
             hql.AppendLine("  ,NVL(C.SMS_TOT_WGT, 0)  SMS_TOT_WGT-- - 炼钢                                                                                                                       ");
-            hql.AppendLine(", NVL(C.CCM_TOT_WGT, 0)   CCM_TOT_WGT--连铸                                                                                                                          ");
+            hql.AppendLine(", NVL(C.CCM_TOT_WGT, 0)   CCM_TOT_WGT-- 连铸                                                                                                                         ");
             hql.AppendLine(",NVL(C.MILL_TOT_WGT, 0)                                                                                                                                              ");
             hql.AppendLine("                 - DECODE(BOI.IS_JC,                                                                                                                                 ");
             hql.AppendLine("                   'Y',                                                                                                                                              ");
@@ -235,7 +235,7 @@ namespace dorrodor.IPD.Controller.IPD_SS
             hql.AppendLine("                      AND ORD_NO = BOI.ORD_NO                                                                                                                        ");
             hql.AppendLine("                      AND ORD_ITEM = BOI.ORD_ITEM                                                                                                                    ");
             hql.AppendLine("                      AND INGOT_FL = 'A'),                                                                                                                           ");
-            hql.AppendLine("                      0)        ZGDD--轧钢等待                                                                                                                       ");
+            hql.AppendLine("                      0)        ZGDD-- 轧钢等待                                                                                                                      ");
 
             hql.AppendLine(",(SELECT NVL(SUM(E.WGT), 0)                                                                                                                                          ");
             hql.AppendLine("                    FROM TELMEREX.FP_SLAB F, TELMEREX.FP_SLAB_DES E                                                                                                        ");
@@ -246,7 +246,7 @@ namespace dorrodor.IPD.Controller.IPD_SS
             hql.AppendLine("                     AND E.REC_STS = '2'                                                                                                                             ");
             hql.AppendLine("                     AND F.SLAB_NO = E.SLAB_NO                                                                                                                       ");
             hql.AppendLine("                     AND F.ORD_FL = '1'                                                                                                                              ");
-            hql.AppendLine("                     AND E.PROC_CD = 'CAD')  CADPL--CAD                                                                                                              ");
+            hql.AppendLine("                     AND E.PROC_CD = 'CAD')  CADPL-- CAD                                                                                                             ");
 
 
             hql.AppendLine(",BOI.CFM_MILL_PLT,BOI.COLOR_STROKE,BOI.CUST_CD                                                                                                                       ");

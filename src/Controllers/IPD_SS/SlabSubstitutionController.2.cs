@@ -674,7 +674,7 @@ namespace dorrodor.IPD.Controller.IPD_SS
             sqlstr.AppendLine(" SELECT DISTINCT * FROM  TB_BTF_STLGRD WHERE 1=1 ");
             if (!string.IsNullOrEmpty(tB_SLAB.STEEL_GRD_DETAIL))
             {
-                sqlstr.AppendLine("AND STEEL_GRD_DETAIL like '%" + tB_SLAB.STEEL_GRD_DETAIL.Replace("'", "''") + "%'");
+                sqlstr.AppendLine("AND STDSPEC_STLGRD like '%" + tB_SLAB.STEEL_GRD_DETAIL.Replace("'", "''") + "%'");
             }
             try
             {

@@ -51,7 +51,7 @@ namespace dorrodor.IPD.Controller.IPD_SS
             sb.AppendLine("SELECT DISTINCT A.ORD_NO ,A.ORD_ITEM,A.XY_FLG,A.INS_DATE  ,b.SLAB_NO FROM  TB_APPOINT_ORDER A");
             //关联排程表，取SLAB_NO
             sb.AppendLine("LEFT  JOIN(");
-            sb.AppendLine("SELECT FSD.ORD_NO, FSD.ORD_ITEM, LISTAGG(FSD.SLAB_NO, ',') WITHIN  GROUP(ORDER BY FSD.SLAB_NO) AS SLAB_NO   FROM  FP_SLAB_DES FSD"); 
+            sb.AppendLine("SELECT FSD.ORD_NO, FSD.ORD_ITEM, wmsys.wm_concat(FSD.SLAB_NO) AS SLAB_NO   FROM  FP_SLAB_DES FSD"); 
             sb.AppendLine("WHERE FSD.BLOCK_SEQ <> 0 AND FSD.SEQ <> 0  AND                                                                                   ");
             sb.AppendLine("FSD.ORD_NO || '-' || FSD.ORD_ITEM                                                                                                ");
             sb.AppendLine("IN(                                                                                                                              ");
