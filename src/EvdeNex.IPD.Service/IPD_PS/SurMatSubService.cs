@@ -145,6 +145,10 @@ namespace dorrodor.IPD.Service.IPD_PS
                         {
                             sbSql.AppendLine(", SPLITTING_LEN='" + EscapeSqlLiteral(prTBSubRules.SPLITTING_LEN) + "'");
                         }
+                        if (!string.IsNullOrEmpty(prTBSubRules.SUB_RATE_SPEC))
+                        {
+                            sbSql.AppendLine(", SUB_RATE_SPEC='" + EscapeSqlLiteral(prTBSubRules.SUB_RATE_SPEC) + "'");
+                        }
                         sbSql.AppendLine("WHERE ID='" + EscapeSqlLiteral(prTBSubRules.ID) + "'");
                     }
 
@@ -203,6 +207,10 @@ namespace dorrodor.IPD.Service.IPD_PS
                         if (!string.IsNullOrEmpty(prTBSubRules.SPLITTING_LEN))
                         {
                             sbSql.AppendLine(", SPLITTING_LEN='" + EscapeSqlLiteral(prTBSubRules.SPLITTING_LEN) + "'");
+                        }
+                        if (!string.IsNullOrEmpty(prTBSubRules.SUB_RATE_SPEC))
+                        {
+                            sbSql.AppendLine(", SUB_RATE_SPEC='" + EscapeSqlLiteral(prTBSubRules.SUB_RATE_SPEC) + "'");
                         }
                         sbSql.AppendLine("WHERE ID='" + EscapeSqlLiteral(prTBSubRules.ID) + "'");
                     }
