@@ -1,4 +1,5 @@
 using System.Globalization;
+using System.Linq;
 using System.Net.Http;
 using System.Text;
 using System.Threading;
@@ -32,6 +33,13 @@ namespace IPD.Tests
             StringContent content = new StringContent(JsonConvert.SerializeObject(body), Encoding.UTF8, "application/json");
             HttpResponseMessage response = Client.PostAsync("http://localhost/" + route, content).Result;
             return JObject.Parse(response.Content.ReadAsStringAsync().Result);
+        }
+
+        public static JArray Data(JObject answer) { return (JArray)answer["data"]; }
+
+        public static JObject Row(JObject answer, string field, string value)
+        {
+            return Data(answer).Cast<JObject>().Single(r => (string)r[field] == value);
         }
 
         public static string Code(JObject answer) { return (string)answer["code"]; }

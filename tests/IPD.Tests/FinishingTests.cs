@@ -8,11 +8,6 @@ namespace IPD.Tests
     {
         private const string Mr = "ipd/ipdMr/finishing/";
 
-        private static JObject Row(JObject answer, string field, string value)
-        {
-            return ((JArray)answer["data"]).Cast<JObject>().Single(r => (string)r[field] == value);
-        }
-
         [Fact]
         public void SpecifPlaStackCooling_AddGetUpdDel()
         {
@@ -23,7 +18,7 @@ namespace IPD.Tests
             JArray rows = (JArray)Api.Post(Mr + "getSpecifPlaStackCooling", new { PLT = "F2", START_TIME = System.DateTime.Today })["data"];
             Assert.Equal("48", (string)Assert.Single(rows)["COILING_TIME"]);
 
-            JObject old = Row(Api.Post(Mr + "getSpecifPlaStackCooling", new { PLT = "F1" }), "PLT", "F1");
+            JObject old = Api.Row(Api.Post(Mr + "getSpecifPlaStackCooling", new { PLT = "F1" }), "PLT", "F1");
             Assert.Equal("1", Api.Code(Api.Post(Mr + "updSpecifPlaStackCooling", new object[] { old, new { PLT = "F1", PLATE_THK_MIN = "12", PLATE_THK_MAX = "22", COILING_TIME = "36" } })));
             Assert.Equal(1, Api.Count("SELECT * FROM SPECIF_PLA_STACK_COOLING WHERE PLT = 'F1' AND PLATE_THK_MIN = 12 AND COILING_TIME = 36"));
 
@@ -59,7 +54,7 @@ namespace IPD.Tests
             JArray rows = (JArray)Api.Post(Mr + "getFlawDetection", new { STEEL_GRADE = "FDT", INSP_GRA = "T2" })["data"];
             Assert.Equal("II级", (string)Assert.Single(rows)["ORDER_INSP_GRA"]);
 
-            JObject old = Row(Api.Post(Mr + "getFlawDetection", new { STEEL_GRADE = "FDT1" }), "STEEL_GRADE", "FDT1");
+            JObject old = Api.Row(Api.Post(Mr + "getFlawDetection", new { STEEL_GRADE = "FDT1" }), "STEEL_GRADE", "FDT1");
             Assert.Equal("1", Api.Code(Api.Post(Mr + "updFlawDetection", new object[] { old, new { STEEL_GRADE = "FDT3", ORDER_INSP_GRA = "I级", INSP_GRA = "T3" } })));
             Assert.Equal(1, Api.Count("SELECT * FROM INSP_GRA_SPECI WHERE STEEL_GRADE = 'FDT3' AND INSP_GRA = 'T3'"));
 
@@ -92,7 +87,7 @@ namespace IPD.Tests
             JArray rows = (JArray)Api.Post(Mr + "getGoodsPosManageSpeci", new { DOMAIN = "成品", WAGON_POS = "GPT" })["data"];
             Assert.Equal("GPT2", (string)Assert.Single(rows)["WAGON_POS"]);
 
-            JObject old = Row(Api.Post(Mr + "getGoodsPosManageSpeci", new { WAGON_POS = "GPT1" }), "WAGON_POS", "GPT1");
+            JObject old = Api.Row(Api.Post(Mr + "getGoodsPosManageSpeci", new { WAGON_POS = "GPT1" }), "WAGON_POS", "GPT1");
             Assert.Equal("1", Api.Code(Api.Post(Mr + "updGoodsPosManageSpeci", new object[] { old, new { PLT = "C1", DOMAIN = "精整区", WAGON_POS = "GPT3" } })));
             Assert.Equal(1, Api.Count("SELECT * FROM GOODS_POS_MANAGE_SPECI WHERE WAGON_POS = 'GPT3' AND UPD_DATE IS NOT NULL"));
 
@@ -126,7 +121,7 @@ namespace IPD.Tests
             JArray rows = (JArray)Api.Post(Mr + "getShearSpeci", new { STEEL_GRADE = "SST", REMARK = "加严" })["data"];
             Assert.Equal("50", (string)Assert.Single(rows)["SHEAR_QUANTI"]);
 
-            JObject old = Row(Api.Post(Mr + "getShearSpeci", new { STEEL_GRADE = "SST1" }), "STEEL_GRADE", "SST1");
+            JObject old = Api.Row(Api.Post(Mr + "getShearSpeci", new { STEEL_GRADE = "SST1" }), "STEEL_GRADE", "SST1");
             Assert.Equal("1", Api.Code(Api.Post(Mr + "updShearSpeci", new object[] { old, new { STEEL_GRADE = "SST1", SHEAR_CLASS = "切边", SHEAR_QUANTI = "35", REMARK = "常规", SHEAR_LINE = "L3" } })));
             Assert.Equal(1, Api.Count("SELECT * FROM SHEAR_SPECI WHERE STEEL_GRADE = 'SST1' AND SHEAR_QUANTI = '35' AND SHEAR_LINE = 'L3'"));
 

@@ -8,11 +8,6 @@ namespace IPD.Tests
     {
         private const string Mr = "ipd/ipdMr/hotRoll/";
 
-        private static JObject Row(JObject answer, string field, string value)
-        {
-            return ((JArray)answer["data"]).Cast<JObject>().Single(r => (string)r[field] == value);
-        }
-
         [Fact]
         public void LongTransRollingLimit_AddGetUpdDel()
         {
@@ -23,7 +18,7 @@ namespace IPD.Tests
             JArray rows = (JArray)Api.Post(Mr + "getLongTransRollingLimit", new { PLT = "Q2" })["data"];
             Assert.Equal("300", (string)Assert.Single(rows)["SLAB_THICK"]);
 
-            JObject old = Row(Api.Post(Mr + "getLongTransRollingLimit", new { PLT = "Q1" }), "PLT", "Q1");
+            JObject old = Api.Row(Api.Post(Mr + "getLongTransRollingLimit", new { PLT = "Q1" }), "PLT", "Q1");
             Assert.Equal("1", Api.Code(Api.Post(Mr + "updLongTransRollingLimit", new object[] { old, new { PLT = "Q1", SLAB_THICK = "260", SLAB_WIDTH_MIN = "1500", SLAB_WIDTH_MAX = "2000", THK_MAX_ALLOW = "45" } })));
             Assert.Equal(1, Api.Count("SELECT * FROM LONG_TRANS_ROLLING_LIMIT WHERE PLT = 'Q1' AND SLAB_THICK = 260 AND THK_MAX_ALLOW = 45"));
 
@@ -58,10 +53,10 @@ namespace IPD.Tests
             Assert.Equal("1", Api.Code(Api.Post(Mr + "addLocMgt", new { WAREH_MANAGE_CLASS = "HRLT2", SUB_KND = "部分替代", LOC = "L2", SUB_MODE = "N" })));
 
             JObject partial = Api.Post(Mr + "getLocMgt", new { SUB_KND = "部分替代", START_TIME = System.DateTime.Today });
-            Assert.Equal("L2", (string)Row(partial, "WAREH_MANAGE_CLASS", "HRLT2")["LOC"]);
+            Assert.Equal("L2", (string)Api.Row(partial, "WAREH_MANAGE_CLASS", "HRLT2")["LOC"]);
             Assert.DoesNotContain(((JArray)partial["data"]).Cast<JObject>(), r => (string)r["WAREH_MANAGE_CLASS"] == "HRLT1");
 
-            JObject old = Row(Api.Post(Mr + "getLocMgt", new { SUB_KND = "完全替代" }), "WAREH_MANAGE_CLASS", "HRLT1");
+            JObject old = Api.Row(Api.Post(Mr + "getLocMgt", new { SUB_KND = "完全替代" }), "WAREH_MANAGE_CLASS", "HRLT1");
             Assert.Equal("1", Api.Code(Api.Post(Mr + "updLocMgt", new object[] { old, new { WAREH_MANAGE_CLASS = "HRLT3", SUB_KND = "部分替代", LOC = "L3", SUB_MODE = "N" } })));
             Assert.Equal(1, Api.Count("SELECT * FROM REMA_PLA_SUBSI_LOC_MANAGE WHERE WAREH_MANAGE_CLASS = 'HRLT3' AND SUB_KND = 'P' AND LOC = 'L3'"));
 

@@ -9,13 +9,6 @@ namespace IPD.Tests
     {
         private const string Mr = "ipd/ipdMr/hotRoll/";
 
-        private static JArray Rows(JObject answer) { return (JArray)answer["data"]; }
-
-        private static JObject Row(JObject answer, string field, string value)
-        {
-            return Rows(answer).Cast<JObject>().Single(r => (string)r[field] == value);
-        }
-
         private static string Upd(string route, object old, object changed)
         {
             return Api.Code(Api.Post(Mr + route, new[] { old, changed }));
@@ -28,8 +21,8 @@ namespace IPD.Tests
             Assert.Equal("1", Api.Code(Api.Post(Mr + "addStandardHead", new { STDSPEC = "HRS2-A", STDSPEC_YY = "2006", STDSPEC_CHR_CD = "Y", GRAVITY = "7.85" })));
             Assert.Equal("1", Api.Code(Api.Post(Mr + "addStandardHead", new { STDSPEC = "HRS2-B", STDSPEC_YY = "2018", STDSPEC_CHR_CD = "N", GRAVITY = "7.9" })));
 
-            Assert.Equal(2, Rows(Api.Post(Mr + "getStandardHead", new { STDSPEC = "HRS2-" })).Count);
-            Assert.Equal("HRS2-B", (string)Assert.Single(Rows(Api.Post(Mr + "getStandardHead", new { STDSPEC = "HRS2-", STDSPEC_CHR_CD = "N" })))["STDSPEC"]);
+            Assert.Equal(2, Api.Data(Api.Post(Mr + "getStandardHead", new { STDSPEC = "HRS2-" })).Count);
+            Assert.Equal("HRS2-B", (string)Assert.Single(Api.Data(Api.Post(Mr + "getStandardHead", new { STDSPEC = "HRS2-", STDSPEC_CHR_CD = "N" })))["STDSPEC"]);
 
             Assert.Equal("1", Upd("updStandardHead", new { STDSPEC = "HRS2-A", STDSPEC_YY = "2006" }, new { STDSPEC = "HRS2-A", STDSPEC_YY = "2006", STDSPEC_NAME_CHN = "碳素结构钢", STDSPEC_CHR_CD = "N", GRAVITY = "7.86" }));
             // the production spelling reaches the same table
@@ -65,8 +58,8 @@ namespace IPD.Tests
             Assert.Equal("1", Api.Code(Api.Post(Mr + "addSlabDefinition", new { PLT = "S1", NO = "1", SLAB_THICK = "250", THK_MIN = "10", THK_MAX = "40", SHORT_SIDE_MIN_LEN = "1500", SHORT_SIDE_MAX_LEN = "2000", LEN_SIDE_MIN_LEN = "2500", LEN_SIDE_MAX_LEN = "3200" })));
             Assert.Equal("1", Api.Code(Api.Post(Mr + "addSlabDefinition", new { PLT = "S2", NO = "2", SLAB_THICK = "300", THK_MIN = "40", THK_MAX = "80", SHORT_SIDE_MIN_LEN = "1600", SHORT_SIDE_MAX_LEN = "2100", LEN_SIDE_MIN_LEN = "2600", LEN_SIDE_MAX_LEN = "3300" })));
 
-            Assert.Equal("2", (string)Assert.Single(Rows(Api.Post(Mr + "getSlabDefinition", new { PLT = "S", START_SLAB_THICK = "280" })))["NO"]);
-            JObject old = Row(Api.Post(Mr + "getSlabDefinition", new { PLT = "S" }), "PLT", "S1");
+            Assert.Equal("2", (string)Assert.Single(Api.Data(Api.Post(Mr + "getSlabDefinition", new { PLT = "S", START_SLAB_THICK = "280" })))["NO"]);
+            JObject old = Api.Row(Api.Post(Mr + "getSlabDefinition", new { PLT = "S" }), "PLT", "S1");
 
             Assert.Equal("1", Upd("updSlabDefinition", old, new { PLT = "S1", NO = "3", SLAB_THICK = "260", THK_MIN = "10", THK_MAX = "45", SHORT_SIDE_MIN_LEN = "1500", SHORT_SIDE_MAX_LEN = "2000", LEN_SIDE_MIN_LEN = "2500", LEN_SIDE_MAX_LEN = "3200" }));
             Assert.Equal(1, Api.Count("SELECT * FROM MILL_PLT_SLAB WHERE PLT = 'S1' AND NO = '3' AND SLAB_THICK = 260 AND THK_MAX = 45"));
@@ -100,8 +93,8 @@ namespace IPD.Tests
             Assert.Equal("1", Api.Code(Api.Post(Mr + "addSubThickLimit", new { PLT = "T1", STLGRD = "Q235B", SLAB_THICK = "250", THK_MIN = "10", THK_MAX = "40" })));
             Assert.Equal("1", Api.Code(Api.Post(Mr + "addSubThickLimit", new { PLT = "T2", STLGRD = "Q345B", SLAB_THICK = "300", THK_MIN = "40", THK_MAX = "80" })));
 
-            Assert.Equal("Q345B", (string)Assert.Single(Rows(Api.Post(Mr + "getSubThickLimit", new { PLT = "T2" })))["STLGRD"]);
-            JObject old = Row(Api.Post(Mr + "getSubThickLimit", new { PLT = "T1" }), "PLT", "T1");
+            Assert.Equal("Q345B", (string)Assert.Single(Api.Data(Api.Post(Mr + "getSubThickLimit", new { PLT = "T2" })))["STLGRD"]);
+            JObject old = Api.Row(Api.Post(Mr + "getSubThickLimit", new { PLT = "T1" }), "PLT", "T1");
 
             Assert.Equal("1", Upd("updSubThickLimit", old, new { PLT = "T1", STLGRD = "Q235C", SLAB_THICK = "260", THK_MIN = "12", THK_MAX = "42" }));
             Assert.Equal(1, Api.Count("SELECT * FROM SUBS_THICK_LIMIT WHERE PLT = 'T1' AND STLGRD = 'Q235C' AND SLAB_THICK = 260"));
@@ -138,9 +131,9 @@ namespace IPD.Tests
             Api.Sql("UPDATE SUB_TYPE_MGT SET INS_DATE = '20251201' WHERE PLT = 'U2'");
 
             JObject recent = Api.Post(Mr + "getSubTypeMgt", new { START_TIME = System.DateTime.Today });
-            JObject old = Row(recent, "PLT", "U1");
-            Assert.DoesNotContain(Rows(recent).Cast<JObject>(), r => (string)r["PLT"] == "U2");
-            Row(Api.Post(Mr + "getSubTypeMgt", new { END_TIME = System.DateTime.Today }), "PLT", "U2");
+            JObject old = Api.Row(recent, "PLT", "U1");
+            Assert.DoesNotContain(Api.Data(recent).Cast<JObject>(), r => (string)r["PLT"] == "U2");
+            Api.Row(Api.Post(Mr + "getSubTypeMgt", new { END_TIME = System.DateTime.Today }), "PLT", "U2");
 
             Assert.Equal("1", Upd("updSubTypeMgt", old, new { PLT = "U3", SUB_TYPE = "部分替代", IS_RUN = "N" }));
             Assert.Equal(1, Api.Count("SELECT * FROM SUB_TYPE_MGT WHERE PLT = 'U3' AND SUB_TYPE = '部分替代' AND IS_RUN = 'N'"));
@@ -167,8 +160,8 @@ namespace IPD.Tests
             Assert.Equal("1", Api.Code(Api.Post(Mr + "addAgreementOrders", new { ORDER_NO = "HRXY01", ORDER_ITEM = "01", ORD_XY5 = "A", ORD_XY6 = "1" })));
             Assert.Equal("1", Api.Code(Api.Post(Mr + "addAgreementOrders", new { ORDER_NO = "HRXY02", ORDER_ITEM = "02", ORD_XY5 = "B", ORD_XY6 = "2" })));
 
-            Assert.Equal(2, Rows(Api.Post(Mr + "getAgreementOrders", new { ORDER_NO = "HRXY" })).Count);
-            Assert.Equal("B", (string)Assert.Single(Rows(Api.Post(Mr + "getAgreementOrders", new { ORDER_NO = "HRXY02" })))["ORD_XY5"]);
+            Assert.Equal(2, Api.Data(Api.Post(Mr + "getAgreementOrders", new { ORDER_NO = "HRXY" })).Count);
+            Assert.Equal("B", (string)Assert.Single(Api.Data(Api.Post(Mr + "getAgreementOrders", new { ORDER_NO = "HRXY02" })))["ORD_XY5"]);
 
             var old = new { ORDER_NO = "HRXY01", ORDER_ITEM = "01", ORD_XY5 = "A", ORD_XY6 = "1" };
             var upd = new { ORDER_NO = "HRXY03", ORDER_ITEM = "03", ORD_XY5 = "C", ORD_XY6 = "3" };
@@ -205,8 +198,8 @@ namespace IPD.Tests
             Assert.Equal("1", Api.Code(Api.Post(Mr + "addHeadAndTailRuler", new { PLT = "R1", STLGRD = "Q235B", THK_MIN = "10", THK_MAX = "40", BASIC_LEN = "300", SIZE_FL = "1", SLAB_THK = "250" })));
             Assert.Equal("1", Api.Code(Api.Post(Mr + "addHeadAndTailRuler", new { PLT = "R2", STLGRD = "Q345B", THK_MIN = "40", THK_MAX = "80", BASIC_LEN = "350", SIZE_FL = "2", SLAB_THK = "300" })));
 
-            Assert.Equal("Q345B", (string)Assert.Single(Rows(Api.Post(Mr + "getHeadAndTailRuler", new { PLT = "R", SLAB_THK = "300" })))["STLGRD"]);
-            Assert.Equal(2, Rows(Api.Post(Mr + "getHeadAndTailRuler", new { PLT = "R" })).Count);
+            Assert.Equal("Q345B", (string)Assert.Single(Api.Data(Api.Post(Mr + "getHeadAndTailRuler", new { PLT = "R", SLAB_THK = "300" })))["STLGRD"]);
+            Assert.Equal(2, Api.Data(Api.Post(Mr + "getHeadAndTailRuler", new { PLT = "R" })).Count);
 
             var old = new { PLT = "R1", STLGRD = "Q235B", THK_MIN = "10", THK_MAX = "40", BASIC_LEN = "300", SIZE_FL = "1", SLAB_THK = "250" };
             var upd = new { PLT = "R1", STLGRD = "Q235C", THK_MIN = "12", THK_MAX = "40", BASIC_LEN = "320", SIZE_FL = "1", SLAB_THK = "250" };
@@ -242,8 +235,8 @@ namespace IPD.Tests
             Assert.Equal("1", Api.Code(Api.Post(Mr + "addReplaceableOnWaySteelPlate", new { START_LIBRARY = "OW1", END_LIBRARY = "K2", CUT_ABILITY = "Y", SUB_TYPE = "C" })));
             Assert.Equal("1", Api.Code(Api.Post(Mr + "addReplaceableOnWaySteelPlate", new { START_LIBRARY = "OW3", END_LIBRARY = "K4", CUT_ABILITY = "N", SUB_TYPE = "P" })));
 
-            Assert.Equal(2, Rows(Api.Post(Mr + "getReplaceableOnWaySteelPlate", new { START_LIBRARY = "OW" })).Count);
-            JObject old = (JObject)Assert.Single(Rows(Api.Post(Mr + "getReplaceableOnWaySteelPlate", new { START_LIBRARY = "OW1" })));
+            Assert.Equal(2, Api.Data(Api.Post(Mr + "getReplaceableOnWaySteelPlate", new { START_LIBRARY = "OW" })).Count);
+            JObject old = (JObject)Assert.Single(Api.Data(Api.Post(Mr + "getReplaceableOnWaySteelPlate", new { START_LIBRARY = "OW1" })));
             Assert.Equal("完全替代", (string)old["SUB_TYPE"]);
 
             Assert.Equal("1", Upd("updReplaceableOnWaySteelPlate", old, new { START_LIBRARY = "OW5", END_LIBRARY = "K6", SUB_TYPE = "部分替代" }));
@@ -277,10 +270,10 @@ namespace IPD.Tests
             Assert.Equal("1", Api.Code(Api.Post(Mr + "addWarehouseManagement", new { WAREH_MANAGE_CLASS = "HRW2", SUB_KND = "部分替代", BEF_DEL_DIFF = "3", AFT_DEL_DIFF = "7", PRIORITY = "2", RATE = "0.8" })));
 
             JObject partial = Api.Post(Mr + "getWarehouseManagement", new { SUB_KND = "部分替代" });
-            Assert.Equal("7", (string)Row(partial, "WAREH_MANAGE_CLASS", "HRW2")["AFT_DEL_DIFF"]);
-            Assert.DoesNotContain(Rows(partial).Cast<JObject>(), r => (string)r["WAREH_MANAGE_CLASS"] == "HRW1");
+            Assert.Equal("7", (string)Api.Row(partial, "WAREH_MANAGE_CLASS", "HRW2")["AFT_DEL_DIFF"]);
+            Assert.DoesNotContain(Api.Data(partial).Cast<JObject>(), r => (string)r["WAREH_MANAGE_CLASS"] == "HRW1");
 
-            JObject old = Row(Api.Post(Mr + "getWarehouseManagement", new { SUB_KND = "完全替代" }), "WAREH_MANAGE_CLASS", "HRW1");
+            JObject old = Api.Row(Api.Post(Mr + "getWarehouseManagement", new { SUB_KND = "完全替代" }), "WAREH_MANAGE_CLASS", "HRW1");
             Assert.Equal("1", Upd("updWarehouseManagement", old, new { WAREH_MANAGE_CLASS = "HRW3", SUB_KND = "部分替代", BEF_DEL_DIFF = "6", AFT_DEL_DIFF = "12", PRIORITY = "3", RATE = "0.7", SPECIAL_RATE = "0.5", PROC_CD = "A", EXP_DATE = "20261231" }));
             Assert.Equal(1, Api.Count("SELECT * FROM REMA_PLA_SUBSI_WAREH_MANAGE WHERE WAREH_MANAGE_CLASS = 'HRW3' AND SUB_KND = 'P' AND RATE = 0.7 AND PROC_CD = 'A'"));
 
@@ -309,8 +302,8 @@ namespace IPD.Tests
             Assert.Equal("1", Api.Code(Api.Post(Mr + "addSlabDesign", new { PLT = "D1", APLY_ITEM = "HRSD1", PRC_LINE = "1", APLY_FL = "Y", MINI = "1500", MAXI = "2000" })));
             Assert.Equal("1", Api.Code(Api.Post(Mr + "addSlabDesign", new { PLT = "D2", APLY_ITEM = "HRSD2", PRC_LINE = "2", APLY_FL = "N", MINI = "200", MAXI = "300" })));
 
-            Assert.Equal(2, Rows(Api.Post(Mr + "getSlabDesign", new { PLT = "D", START_TIME = System.DateTime.Today })).Count);
-            JObject old = (JObject)Assert.Single(Rows(Api.Post(Mr + "getSlabDesign", new { APLY_ITEM = "板坯设计宽度" })));
+            Assert.Equal(2, Api.Data(Api.Post(Mr + "getSlabDesign", new { PLT = "D", START_TIME = System.DateTime.Today })).Count);
+            JObject old = (JObject)Assert.Single(Api.Data(Api.Post(Mr + "getSlabDesign", new { APLY_ITEM = "板坯设计宽度" })));
             Assert.Equal("D1", (string)old["PLT"]);
 
             Assert.Equal("1", Upd("updSlabDesign", old, new { PLT = "D1", APLY_ITEM = "HRSD1", PRC_LINE = "3", APLY_FL = "N", MINI = "1400", MAXI = "2100" }));
@@ -347,8 +340,8 @@ namespace IPD.Tests
             Assert.Equal("1", Api.Code(Api.Post(Mr + "addRollLenStd", l1)));
             Assert.Equal("1", Api.Code(Api.Post(Mr + "addRollLenStd", new { PLT = "L2", PRC_LINE = "2", THK_MIN = "40", THK_MAX = "80", ASROLL_LEN_MIN = "18000", ASROLL_LEN_MAX = "36000", STLGRD = "Q345B", ASROLL_WID_MIN = "1600", ASROLL_WID_MAX = "2600" })));
 
-            Assert.Equal(2, Rows(Api.Post(Mr + "getRollLenStd", new { PLT = "L" })).Count);
-            Assert.Equal("L2", (string)Assert.Single(Rows(Api.Post(Mr + "getRollLenStd", new { PLT = "L", STLGRD = "Q345" })))["PLT"]);
+            Assert.Equal(2, Api.Data(Api.Post(Mr + "getRollLenStd", new { PLT = "L" })).Count);
+            Assert.Equal("L2", (string)Assert.Single(Api.Data(Api.Post(Mr + "getRollLenStd", new { PLT = "L", STLGRD = "Q345" })))["PLT"]);
 
             var upd = new { PLT = "L1", PRC_LINE = "1", THK_MIN = "12", THK_MAX = "42", ASROLL_LEN_MIN = "21000", ASROLL_LEN_MAX = "41000", STLGRD = "Q235C", ASROLL_WID_MIN = "1500", ASROLL_WID_MAX = "2500" };
             Assert.Equal("1", Upd("updRollLenStd", l1, upd));
@@ -384,8 +377,8 @@ namespace IPD.Tests
             Assert.Equal("1", Api.Code(Api.Post(Mr + "addThkToler", new { PLT = "K1", INTER_RANGE = "5", LOWER_LIMIT_EXCEEDING = "0.3", THK_MAX = "40", THK_MIN = "10", INS_DATE = "20251201", INS_TIME = "080000" })));
             Assert.Equal("1", Api.Code(Api.Post(Mr + "addThkToler", new { PLT = "K2", INTER_RANGE = "8", LOWER_LIMIT_EXCEEDING = "0.5", THK_MAX = "80", THK_MIN = "40", INS_DATE = "20240601", INS_TIME = "080000" })));
 
-            Assert.Equal(2, Rows(Api.Post(Mr + "getThkToler", new { })).Count(r => ((string)r["PLT"]).StartsWith("K")));
-            JArray of2024 = Rows(Api.Post(Mr + "getThkToler", new { START_TIME = new System.DateTime(2024, 1, 1), END_TIME = new System.DateTime(2024, 12, 31) }));
+            Assert.Equal(2, Api.Data(Api.Post(Mr + "getThkToler", new { })).Count(r => ((string)r["PLT"]).StartsWith("K")));
+            JArray of2024 = Api.Data(Api.Post(Mr + "getThkToler", new { START_TIME = new System.DateTime(2024, 1, 1), END_TIME = new System.DateTime(2024, 12, 31) }));
             JObject old = (JObject)Assert.Single(of2024, r => ((string)r["PLT"]).StartsWith("K"));
             Assert.Equal("K2", (string)old["PLT"]);
 
@@ -414,9 +407,9 @@ namespace IPD.Tests
             Assert.Equal("1", Api.Code(Api.Post(Mr + "addSpreFactMax", new { PLT = "F1", THK_MIN = "10", THK_MAX = "40", SPRE_FACT_MAX = "1.5" })));
             Assert.Equal("1", Api.Code(Api.Post(Mr + "addSpreFactMax", new { PLT = "F2", THK_MIN = "40", THK_MAX = "80", SPRE_FACT_MAX = "2.2" })));
 
-            Assert.Equal(2, Rows(Api.Post(Mr + "getSpreFactMax", new { PLT = "F" })).Count);
-            Assert.Equal("F2", (string)Assert.Single(Rows(Api.Post(Mr + "getSpreFactMax", new { PLT = "F", START_SPRE_FACT_MAX = "2" })))["PLT"]);
-            JObject old = Row(Api.Post(Mr + "getSpreFactMax", new { PLT = "F1" }), "PLT", "F1");
+            Assert.Equal(2, Api.Data(Api.Post(Mr + "getSpreFactMax", new { PLT = "F" })).Count);
+            Assert.Equal("F2", (string)Assert.Single(Api.Data(Api.Post(Mr + "getSpreFactMax", new { PLT = "F", START_SPRE_FACT_MAX = "2" })))["PLT"]);
+            JObject old = Api.Row(Api.Post(Mr + "getSpreFactMax", new { PLT = "F1" }), "PLT", "F1");
 
             Assert.Equal("1", Upd("updSpreFactMax", old, new { PLT = "F1", THK_MIN = "12", THK_MAX = "42", SPRE_FACT_MAX = "1.6" }));
             Assert.Equal(1, Api.Count("SELECT * FROM SPRE_FACT_MAX_GRID WHERE PLT = 'F1' AND THK_MIN = 12 AND SPRE_FACT_MAX = 1.6"));

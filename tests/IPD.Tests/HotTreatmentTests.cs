@@ -8,11 +8,6 @@ namespace IPD.Tests
     {
         private const string Mr = "ipd/ipdMr/hotTreatment/";
 
-        private static JObject Row(JObject answer, string field, string value)
-        {
-            return ((JArray)answer["data"]).Cast<JObject>().Single(r => (string)r[field] == value);
-        }
-
         [Fact]
         public void HotCoolingSpeed_AddGetUpdDel()
         {
@@ -23,7 +18,7 @@ namespace IPD.Tests
             JArray rows = (JArray)Api.Post(Mr + "getHotCoolingSpeed", new { FUR_NUM = "HTS", START_TEMP_UPPER = "60" })["data"];
             Assert.Equal("40.5", (string)Assert.Single(rows)["TEMP_DOWN"]);
 
-            JObject old = Row(Api.Post(Mr + "getHotCoolingSpeed", new { FUR_NUM = "HTS1" }), "FUR_NUM", "HTS1");
+            JObject old = Api.Row(Api.Post(Mr + "getHotCoolingSpeed", new { FUR_NUM = "HTS1" }), "FUR_NUM", "HTS1");
             Assert.Equal("1", Api.Code(Api.Post(Mr + "updHotCoolingSpeed", new object[] { old, new { FUR_NUM = "HTS3", TEMP_UPPER = "55", TEMP_DOWN = "35" } })));
             Assert.Equal(1, Api.Count("SELECT * FROM HEAT_TREAT_HEAT_SPEED_CONFI WHERE FUR_NUM = 'HTS3' AND TEMP_UPPER = 55 AND TEMP_DOWN = 35"));
 
@@ -56,7 +51,7 @@ namespace IPD.Tests
             JArray rows = (JArray)Api.Post(Mr + "getHeatTreatEntryTime", new { STEEL_GRADE = "HTE", START_THK = "30" })["data"];
             Assert.Equal("90", (string)Assert.Single(rows)["TIME"]);
 
-            JObject old = Row(Api.Post(Mr + "getHeatTreatEntryTime", new { STEEL_GRADE = "HTE1" }), "STEEL_GRADE", "HTE1");
+            JObject old = Api.Row(Api.Post(Mr + "getHeatTreatEntryTime", new { STEEL_GRADE = "HTE1" }), "STEEL_GRADE", "HTE1");
             Assert.Equal("1", Api.Code(Api.Post(Mr + "updHeatTreatEntryTime", new object[] { old, new { HEAT_TREAT_CLASS = "正火", STEEL_GRADE = "HTE3", THK = "25", TIME = "70" } })));
             Assert.Equal(1, Api.Count("SELECT * FROM HEAT_TREAT_ENTRY_TIME WHERE STEEL_GRADE = 'HTE3' AND THK = 25 AND TIME = 70"));
 
@@ -85,7 +80,7 @@ namespace IPD.Tests
             JArray rows = (JArray)Api.Post(Mr + "getReserveAreaWarn", new { AREA_CODE = "RAT", END_WARNING = "150" })["data"];
             Assert.Equal("RAT1", (string)Assert.Single(rows)["AREA_CODE"]);
 
-            JObject old = Row(Api.Post(Mr + "getReserveAreaWarn", new { AREA_CODE = "RAT1" }), "AREA_CODE", "RAT1");
+            JObject old = Api.Row(Api.Post(Mr + "getReserveAreaWarn", new { AREA_CODE = "RAT1" }), "AREA_CODE", "RAT1");
             Assert.Equal("1", Api.Code(Api.Post(Mr + "updReserveAreaWarn", new object[] { old, new { HEAT_TREAT_CLASS = "正火", AREA_CODE = "RAT3", WARNING = "120", RESERVE_AREA = "R1", FINISH_PRE_AREA = "F1" } })));
             Assert.Equal(1, Api.Count("SELECT * FROM HEAT_TREAT_PREP_WARN_SPECI WHERE AREA_CODE = 'RAT3' AND WARNING = 120"));
 
@@ -118,7 +113,7 @@ namespace IPD.Tests
             JArray rows = (JArray)Api.Post(Mr + "getPlateIntoFurnace", new { FUR_NUM = "HPF", START_FUR_LEN = "70" })["data"];
             Assert.Equal("保温", (string)Assert.Single(rows)["FUNCTION"]);
 
-            JObject old = Row(Api.Post(Mr + "getPlateIntoFurnace", new { FUR_NUM = "HPF1" }), "FUR_NUM", "HPF1");
+            JObject old = Api.Row(Api.Post(Mr + "getPlateIntoFurnace", new { FUR_NUM = "HPF1" }), "FUR_NUM", "HPF1");
             Assert.Equal("1", Api.Code(Api.Post(Mr + "updPlateIntoFurnace", new object[] { old, new { FUR_NUM = "HPF1", CATEGORY = "常化", FUNCTION = "加热", THK_MIN = "12", THK_MAX = "60", WIDTH_MIN = "1500", WIDTH_MAX = "3000", LENGTH_MIN = "5000", LENGTH_MAX = "20000", FUR_LEN = "65", SINGLE_WEI_MAX = "22", TEMP_REGION_MIN = "850", TEMP_REGION_MAX = "950" } })));
             Assert.Equal(1, Api.Count("SELECT * FROM HEAT_TREAT_PLA_ENTRY_SPECI WHERE FUR_NUM = 'HPF1' AND THK_MIN = 12 AND FUR_LEN = 65"));
 
@@ -151,7 +146,7 @@ namespace IPD.Tests
             JArray rows = (JArray)Api.Post(Mr + "getDeliveryDateWarn", new { STEEL_GRADE = "HDW", CURR_PROCESS = "精整" })["data"];
             Assert.Equal("7", (string)Assert.Single(rows)["DELI_PERI_WARNING"]);
 
-            JObject old = Row(Api.Post(Mr + "getDeliveryDateWarn", new { STEEL_GRADE = "HDW1" }), "STEEL_GRADE", "HDW1");
+            JObject old = Api.Row(Api.Post(Mr + "getDeliveryDateWarn", new { STEEL_GRADE = "HDW1" }), "STEEL_GRADE", "HDW1");
             Assert.Equal("1", Api.Code(Api.Post(Mr + "updDeliveryDateWarn", new object[] { old, new { CURR_PROCESS = "热处理", STEEL_GRADE = "HDW3", DELI_PERI_WARNING = "5" } })));
             Assert.Equal(1, Api.Count("SELECT * FROM FRONT_PROC_DELI_PERI_WARNING WHERE STEEL_GRADE = 'HDW3' AND DELI_PERI_WARNING = 5"));
 

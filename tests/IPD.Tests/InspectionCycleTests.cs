@@ -8,11 +8,6 @@ namespace IPD.Tests
     {
         private const string Mr = "ipd/ipdMr/inspectionCycle/";
 
-        private static JObject Row(JObject answer, string field, string value)
-        {
-            return ((JArray)answer["data"]).Cast<JObject>().Single(r => (string)r[field] == value);
-        }
-
         [Fact]
         public void TestEquProcessCap_AddGetUpdDel()
         {
@@ -23,7 +18,7 @@ namespace IPD.Tests
             JArray rows = (JArray)Api.Post(Mr + "getTestEquProcessCap", new { EQU_MODEL = "ICP", TEST_TYPE = "冲击" })["data"];
             Assert.Equal("48", (string)Assert.Single(rows)["STANDARD_PROCESS_CYCLE"]);
 
-            JObject old = Row(Api.Post(Mr + "getTestEquProcessCap", new { EQU_MODEL = "ICP1" }), "EQU_MODEL", "ICP1");
+            JObject old = Api.Row(Api.Post(Mr + "getTestEquProcessCap", new { EQU_MODEL = "ICP1" }), "EQU_MODEL", "ICP1");
             Assert.Equal("1", Api.Code(Api.Post(Mr + "updTestEquProcessCap", new object[] { old, new { EQU_MODEL = "ICP3", TEST_TYPE = "拉伸", STEEL_GRADE = "Q345B", THICK_MIN = "12", THICK_MAX = "22", STANDARD_PROCESS_CYCLE = "36" } })));
             Assert.Equal(1, Api.Count("SELECT * FROM TEST_EQU_PROCESS_CAP WHERE EQU_MODEL = 'ICP3' AND THICK_MIN = 12 AND STANDARD_PROCESS_CYCLE = '36'"));
 
@@ -57,7 +52,7 @@ namespace IPD.Tests
             JArray rows = (JArray)Api.Post(Mr + "getTestEquType", new { EQU_MODEL = "ICT", TEST_DETAIL_CATE_NAME = "冲击" })["data"];
             Assert.Equal("ICT2", (string)Assert.Single(rows)["EQU_MODEL"]);
 
-            JObject old = Row(Api.Post(Mr + "getTestEquType", new { EQU_MODEL = "ICT1" }), "EQU_MODEL", "ICT1");
+            JObject old = Api.Row(Api.Post(Mr + "getTestEquType", new { EQU_MODEL = "ICT1" }), "EQU_MODEL", "ICT1");
             Assert.Equal("1", Api.Code(Api.Post(Mr + "updTestEquType", new object[] { old, new { EQU_MODEL = "ICT3", EQU_MODEL_NAME = "拉伸机二", DEAL_TYPE = "D1", DEAL_TYPE_NAME = "力学", TEST_DETAIL_CATE = "T1", TEST_DETAIL_CATE_NAME = "拉伸" } })));
             Assert.Equal(1, Api.Count("SELECT * FROM TEST_EQU_TYPE WHERE EQU_MODEL = 'ICT3' AND EQU_MODEL_NAME = '拉伸机二'"));
 
@@ -93,7 +88,7 @@ namespace IPD.Tests
             JArray rows = (JArray)Api.Post(Mr + "getConfiTestEqu", new { EQU_MODEL = "ICC", START_EQU_NUM = "3" })["data"];
             Assert.Equal("ICC2", (string)Assert.Single(rows)["EQU_MODEL"]);
 
-            JObject old = Row(Api.Post(Mr + "getConfiTestEqu", new { EQU_MODEL = "ICC1" }), "EQU_MODEL", "ICC1");
+            JObject old = Api.Row(Api.Post(Mr + "getConfiTestEqu", new { EQU_MODEL = "ICC1" }), "EQU_MODEL", "ICC1");
             Assert.Equal("1", Api.Code(Api.Post(Mr + "updConfiTestEqu", new object[] { old, new { EQU_MODEL = "ICC1", DEAL_TYPE = "D1", EQU_NUM = "3", TEST_DETAIL_CATE = "T3" } })));
             Assert.Equal(1, Api.Count("SELECT * FROM CONFI_TEST_EQU WHERE EQU_MODEL = 'ICC1' AND EQU_NUM = 3 AND TEST_DETAIL_CATE = 'T3'"));
 
@@ -126,7 +121,7 @@ namespace IPD.Tests
             JArray rows = (JArray)Api.Post(Mr + "getTestEquWarnTime", new { STEEL_GRADE = "ICW", START_WARN_TIME = "10" })["data"];
             Assert.Equal("ICW2", (string)Assert.Single(rows)["STEEL_GRADE"]);
 
-            JObject old = Row(Api.Post(Mr + "getTestEquWarnTime", new { STEEL_GRADE = "ICW1" }), "STEEL_GRADE", "ICW1");
+            JObject old = Api.Row(Api.Post(Mr + "getTestEquWarnTime", new { STEEL_GRADE = "ICW1" }), "STEEL_GRADE", "ICW1");
             Assert.Equal("1", Api.Code(Api.Post(Mr + "updTestEquWarnTime", new object[] { old, new { STEEL_GRADE = "ICW1", IMPACT_TIME = "2.5", OUTTURN_SHEET_TIME = "1", STRETCH_TIME = "3", WARN_TIME = "6.5" } })));
             Assert.Equal(1, Api.Count("SELECT * FROM TEST_EQU_WARN_TIME WHERE STEEL_GRADE = 'ICW1' AND IMPACT_TIME = 2.5 AND WARN_TIME = 6.5"));
 

@@ -9,11 +9,9 @@ namespace IPD.Tests
     {
         private const string Mr = "ipd/ipdMr/";
 
-        private static JArray Data(JObject answer) { return (JArray)answer["data"]; }
-
         private static string[] Col(JObject answer, string field)
         {
-            return Data(answer).Select(r => (string)r[field]).OrderBy(v => v).ToArray();
+            return Api.Data(answer).Select(r => (string)r[field]).OrderBy(v => v).ToArray();
         }
 
         [Fact]
@@ -26,7 +24,7 @@ namespace IPD.Tests
             Assert.Equal("1", Api.Code(Api.Post(Mr + "AddTbPlateSpeOne", new { PLATE_NO = "SPT03", PLATE_CON = "单" })));
 
             Assert.Equal(new[] { "SPT01", "SPT02", "SPT03" }, Col(Api.Post(Mr + "GetTbPlateSpe", new { PLATE_NO = "SPT" }), "PLATE_NO"));
-            JObject spot = (JObject)Assert.Single(Data(Api.Post(Mr + "GetTbPlateSpe", new { PLATE_NO = "SPT", PROC_CD = "现货" })));
+            JObject spot = (JObject)Assert.Single(Api.Data(Api.Post(Mr + "GetTbPlateSpe", new { PLATE_NO = "SPT", PROC_CD = "现货" })));
             Assert.Equal("DAA现货", (string)spot["PROC_CD_NOW"]);
             Assert.Equal(1, Api.Count("SELECT * FROM TB_PLATE_SPE WHERE PLATE_NO = 'SPT01' AND PROC_CD = 'DAA'"));
 
@@ -58,7 +56,7 @@ namespace IPD.Tests
             Assert.Equal("1", Api.Code(Api.Post(Mr + "addTbUstFl", new { FL_KND = "MT", FL_CD = "SUF2", FL_LEV = "II", FL_CON = "表面" })));
 
             Assert.Equal(new[] { "SUF1", "SUF2" }, Col(Api.Post(Mr + "getTbUstFl", new { FL_CD = "SUF" }), "FL_CD"));
-            JObject ut = (JObject)Assert.Single(Data(Api.Post(Mr + "getTbUstFl", new { FL_CD = "SUF", FL_KND = "UT" })));
+            JObject ut = (JObject)Assert.Single(Api.Data(Api.Post(Mr + "getTbUstFl", new { FL_CD = "SUF", FL_KND = "UT" })));
 
             Assert.Equal("1", Api.Code(Api.Post(Mr + "updTbUstFl", new object[] { ut, new { FL_KND = "UT", FL_CD = "SUF1", FL_LEV = "III", FL_CON = "改" } })));
             Assert.Equal(1, Api.Count("SELECT * FROM TB_UST_FL WHERE FL_CD = 'SUF1' AND FL_LEV = 'III' AND FL_CON = '改'"));
@@ -75,7 +73,7 @@ namespace IPD.Tests
             Assert.Equal("1", Api.Code(Api.Post(Mr + "AddTbYieldControl", new { PLT = "Y1", STLGRD = "SYC1", REMLEN = "2000", REMLEN_MIN = "1000", YIELD = "92.5" })));
             Assert.Equal("1", Api.Code(Api.Post(Mr + "AddTbYieldControl", new { PLT = "Y2", STLGRD = "SYC2", REMLEN = "3000", REMLEN_MIN = "1500", YIELD = "90" })));
 
-            JObject y1 = (JObject)Assert.Single(Data(Api.Post(Mr + "getTbYieldControl", new { PLT = "Y1" })));
+            JObject y1 = (JObject)Assert.Single(Api.Data(Api.Post(Mr + "getTbYieldControl", new { PLT = "Y1" })));
             Assert.Equal("92.5", (string)y1["YIELD"]);
 
             Assert.Equal("1", Api.Code(Api.Post(Mr + "UpdateTbYieldControl", new object[] { y1, new { ID = (string)y1["ID"], PLT = "Y1", STLGRD = "SYC1", REMLEN = "2500", REMLEN_MIN = "1200", YIELD = "93" } })));
@@ -100,7 +98,7 @@ namespace IPD.Tests
             Assert.Equal("1", Api.Code(Api.Post(Mr + "AddTbSlabOrdSpeOne", new { ORD_NO = "SSO3", ORD_ITEM = "003", ORD_CON = "单" })));
 
             Assert.Equal(new[] { "SSO1", "SSO2", "SSO3" }, Col(Api.Post(Mr + "getTbSlabOrdSpe", new { ORD_NO = "SSO" }), "ORD_NO"));
-            JObject order = (JObject)Assert.Single(Data(Api.Post(Mr + "getTbSlabOrdSpe", new { ORD_NO = "SSO1" })));
+            JObject order = (JObject)Assert.Single(Api.Data(Api.Post(Mr + "getTbSlabOrdSpe", new { ORD_NO = "SSO1" })));
             Assert.Equal("E", (string)order["ORD_STS"]);
             Assert.Equal("30", (string)order["SMS_TOT_WGT"]);
             Assert.Equal("20", (string)order["CCM_TOT_WGT"]);
@@ -126,8 +124,8 @@ namespace IPD.Tests
             Assert.Equal("1", Api.Code(Api.Post(Mr + "AddTbPltSpeOne", new { SLAB_NO = "SPS3", PLT = "C3", REMARK = "单" })));
 
             Assert.Equal(new[] { "SPS1", "SPS2", "SPS3" }, Col(Api.Post(Mr + "getTbPltSpe", new { SLAB_NO = "SPS" }), "SLAB_NO"));
-            Assert.Equal("未替代", (string)Assert.Single(Data(Api.Post(Mr + "getTbPltSpe", new { SLAB_NO = "SPS1" })))["ORD_FL"]);
-            Assert.Equal("已替代", (string)Assert.Single(Data(Api.Post(Mr + "getTbPltSpe", new { SLAB_NO = "SPS2" })))["ORD_FL"]);
+            Assert.Equal("未替代", (string)Assert.Single(Api.Data(Api.Post(Mr + "getTbPltSpe", new { SLAB_NO = "SPS1" })))["ORD_FL"]);
+            Assert.Equal("已替代", (string)Assert.Single(Api.Data(Api.Post(Mr + "getTbPltSpe", new { SLAB_NO = "SPS2" })))["ORD_FL"]);
 
             // The update's SQL is "set 1=1": it changes nothing and answers "1".
             Assert.Equal("1", Api.Code(Api.Post(Mr + "UpdateTbPltSpe", new[] { new { SLAB_NO = "SPS2", REMARK = "尾垛" }, new { SLAB_NO = "SPS2", REMARK = "尾垛" } })));
@@ -146,7 +144,7 @@ namespace IPD.Tests
             Assert.Equal("1", Api.Code(Api.Post(Mr + "AddTbYardSpeOne", new { LOC = "SYS3", PLT = "C3", REMARK = "单" })));
 
             Assert.Equal(new[] { "SYS1", "SYS2", "SYS3" }, Col(Api.Post(Mr + "getTbYardSpe", new { LOC = "SYS" }), "LOC"));
-            Assert.Equal("库内", (string)Assert.Single(Data(Api.Post(Mr + "getTbYardSpe", new { LOC = "SYS2" })))["REMARK"]);
+            Assert.Equal("库内", (string)Assert.Single(Api.Data(Api.Post(Mr + "getTbYardSpe", new { LOC = "SYS2" })))["REMARK"]);
 
             // The update's SQL is "set 1=1": it changes nothing and answers "1".
             Assert.Equal("1", Api.Code(Api.Post(Mr + "UpdateTbYardSpe", new[] { new { LOC = "SYS2", REMARK = "库内" }, new { LOC = "SYS2", REMARK = "库内" } })));
@@ -272,7 +270,7 @@ namespace IPD.Tests
             Assert.Equal("1", Api.Code(Api.Post(Mr + "AddTbOrdNospeOne", new { ORD_CUST_CD = "SON3", STDSPEC = "ASTM", IS_FULL = "Y", IS_PART = "Y" })));
 
             Assert.Equal(new[] { "SON1", "SON2", "SON3" }, Col(Api.Post(Mr + "getTbOrdNospe", new { ORD_CUST_CD = "SON" }), "ORD_CUST_CD"));
-            JObject son1 = (JObject)Assert.Single(Data(Api.Post(Mr + "getTbOrdNospe", new { ORD_CUST_CD = "SON", STDSPEC = "GB" })));
+            JObject son1 = (JObject)Assert.Single(Api.Data(Api.Post(Mr + "getTbOrdNospe", new { ORD_CUST_CD = "SON", STDSPEC = "GB" })));
 
             Assert.Equal("1", Api.Code(Api.Post(Mr + "UpdateTbOrdNospeOne", new object[] { son1, new { PK = (string)son1["PK"], ORD_CUST_CD = "SON1", STDSPEC = "GB", ORD_CAUSE = "改", ORD_CON = "改", IS_FULL = "N", IS_PART = "Y" } })));
             Assert.Equal(1, Api.Count("SELECT * FROM TB_ORD_NOSPE WHERE ORD_CUST_CD = 'SON1' AND ORD_CAUSE = '改' AND IS_FULL = 'N'"));
