@@ -1124,7 +1124,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
             StringBuilder column = new StringBuilder();
             DataTable data = new DataTable();
             
-            column.AppendLine(" SELECT  to_date('1970-01-01 08:00:00','yyyy-mm-dd hh24:mi:ss')+t.timestamp/86400000 send_date,PLATE_NO,SMP_NO,SUB_LACK_CON,t.* FROM PDI_QAE t  ");
+            column.AppendLine(" SELECT  t.timestamp send_date,PLATE_NO,SMP_NO,SUB_LACK_CON,t.* FROM PDI_QAE t  ");
             column.AppendLine(" where 1=1 ");
 
             if (!string.IsNullOrEmpty(QAGP.PLATE_NO))
@@ -1164,6 +1164,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
                 using (IDbContext db = ObjectContainer.GetObject<IDbContext>("db"))
                 {
                     data = db.Query(column.ToString());
+                    SlabSubstitutionService.RunTiming(data, new DateTime(1970, 1, 1, 8, 0, 0), null, null);
                     requestEntity.data = data;
                     if (data.Rows.Count > 0)
                     {

@@ -180,6 +180,20 @@ namespace IPD.Tests
         }
 
         [Fact]
+        public void GetTB_PROCESS_DATA_ListsRunsWithSendTimeAndSeconds()
+        {
+            Api.Sql("DELETE FROM TB_PROCESS_DATA WHERE PLATE_NO LIKE 'SMT%'");
+            // TIMESTAMP: milliseconds after 1970-01-01 16:00:00 (1015142400000 = 2002-03-04 00:00:00)
+            Api.Sql("INSERT INTO TB_PROCESS_DATA (TIMESTAMP, PLATE_CNT, ORD_CNT, RESULTS_CNT, START_TIME, END_TIME, TYPE, PLATE_NO, ORD_NO, ORD_ITEM) VALUES "
+                + "('1015142400000', 4, 2, 3, '2002-03-04 08:00:00', '2002-03-04 08:01:30', '0', 'SMT0000091', 'SMT91', '001'), "
+                + "('1015146030000', 5, 1, 1, '2002-03-04 23:59:50', '2002-03-05 00:00:40', '1', 'SMT0000092', 'SMT92', '001')");
+            JArray runs = Data(Api.Post(Ps + "GetTB_PROCESS_DATA", new { START_TIME = "2002-03-04", END_TIME = "2002-03-05" }));
+            Assert.Equal(new[] { "03-04 01:00 50 批量", "03-04 00:00 90 实时" }, runs.Select(r => r["SEND_DATE"] + " " + (int)r["MINCUT"] + " " + r["TYPE"]));
+            Assert.Equal(new[] { "SEND_DATE", "START_TIME", "END_TIME", "PLATE_CNT", "ORD_CNT", "RESULTS_CNT", "MINCUT", "TYPE", "PLATE_NO", "ORD_NO", "ORD_ITEM" }, ((JObject)runs[0]).Properties().Select(c => c.Name));
+            Api.Sql("DELETE FROM TB_PROCESS_DATA WHERE PLATE_NO LIKE 'SMT%'");
+        }
+
+        [Fact]
         public void HistoryStatistics_SumTheSuccessfulResultsPerDay()
         {
             Clean();

@@ -184,7 +184,7 @@ namespace IPD.Tests
             Api.Sql("INSERT INTO CONFIRMSMPNO (SMP_NO, PLATE_NO, ORD_NO, ORD_ITEM, DATA, CERT_TYPE, IS_BING) VALUES ('M01', 'T14M01', 'T14O07', '01', 'T14DATA1', 'S', '0')");
 
             Assert.Equal("并号", (string)Assert.Single(Data(Api.Post(Ps + "GetPDI_SMP_NO", new { PLATE_NO = "T14M01" })))["TYPES"]);
-            Assert.Single(Data(Api.Post(Ps + "GetPDI_QAE", new { PLATE_NO = "T14M01", START_TIME = new DateTime(2026, 12, 10), END_TIME = new DateTime(2026, 12, 10, 13, 0, 0) })));
+            Assert.Equal(new DateTime(2026, 12, 10, 12, 0, 0), (DateTime)Assert.Single(Data(Api.Post(Ps + "GetPDI_QAE", new { PLATE_NO = "T14M01", START_TIME = new DateTime(2026, 12, 10), END_TIME = new DateTime(2026, 12, 10, 13, 0, 0) })))["SEND_DATE"]);
             Assert.Empty(Data(Api.Post(Ps + "GetPDI_QAE", new { PLATE_NO = "T14M01", START_TIME = new DateTime(2026, 12, 10, 12, 0, 1) })));
             Assert.Single(Data(Api.Post(Ps + "GetCONFIRMSMPNO", new { PLATE_NO = "T14M01", CERT_TYPE = "船板" })));
 

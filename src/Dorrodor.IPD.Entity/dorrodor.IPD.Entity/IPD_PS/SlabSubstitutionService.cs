@@ -483,15 +483,22 @@ namespace dorrodor.IPD.Service.IPD_PS
         }
 
         /// <summary>
-        /// 发送时间（1970-01-01 16:00 加 TIMESTAMP 毫秒）与用时秒数（END_TIME 减 START_TIME），在 C# 中计算
+        /// 发送时间（epoch 加 send_date 列的 TIMESTAMP 毫秒；format 为 null 时是日期，否则是该格式的文字）与用时秒数
+        /// （seconds 列的 END_TIME 减 START_FULL 列的 START_TIME；seconds 为 null 时不算），在 C# 中计算。
+        /// 值放入同名、同位置的新列（TIMESTAMP 在数据库里是数字，原列放不下文字），START_FULL 列随后去掉
         /// </summary>
-        private static void RunTiming(DataTable dt)
+        internal static void RunTiming(DataTable dt, DateTime epoch, string format, string seconds)
         {
-            foreach (DataRow row in dt.Rows)
+            void Replace(string name, Type type, Func<DataRow, object> value)
             {
-                row[0] = new DateTime(1970, 1, 1, 16, 0, 0).AddMilliseconds(Convert.ToDouble(row[0])).ToString("yyyy-MM-dd HH:mm");
-                row[3] = Math.Round((DateTime.Parse(row[3].ToString()) - DateTime.Parse(row["START_FULL"].ToString())).TotalSeconds).ToString();
+                DataColumn old = dt.Columns[name], col = dt.Columns.Add(null, type);
+                foreach (DataRow row in dt.Rows) row[col] = row[old] is DBNull ? DBNull.Value : value(row);
+                int at = old.Ordinal; dt.Columns.Remove(old); col.ColumnName = old.ColumnName; col.SetOrdinal(at);
             }
+            Replace("send_date", format == null ? typeof(DateTime) : typeof(string), row => { DateTime at = epoch.AddMilliseconds(Convert.ToDouble(row["send_date"])); return format == null ? (object)at : at.ToString(format); });
+            if (seconds == null) return;
+            Replace(seconds, typeof(double), row => Math.Round((DateTime.Parse(row[seconds].ToString()) - DateTime.Parse(row["START_FULL"].ToString())).TotalSeconds));
+            dt.Columns.Remove("START_FULL");
         }
 
         /// <summary>
@@ -526,7 +533,7 @@ namespace dorrodor.IPD.Service.IPD_PS
                 using (SOA.Persistent.IDbContext session = SOA.Objects.ObjectContainer.GetObject<SOA.Persistent.IDbContext>("db"))
                 {
                     dt = session.Query(builder.ToString());
-                    RunTiming(dt);
+                    RunTiming(dt, new DateTime(1970, 1, 1, 16, 0, 0), "yyyy-MM-dd HH:mm", "scnt");
                 }
             }
             catch (Exception e)
@@ -818,7 +825,7 @@ namespace dorrodor.IPD.Service.IPD_PS
                 using (SOA.Persistent.IDbContext session = SOA.Objects.ObjectContainer.GetObject<SOA.Persistent.IDbContext>("db"))
                 {
                     dt = session.Query(builder.ToString());
-                    RunTiming(dt);
+                    RunTiming(dt, new DateTime(1970, 1, 1, 16, 0, 0), "yyyy-MM-dd HH:mm", "scnt");
                 }
             }
             catch (Exception e)

@@ -369,7 +369,7 @@ namespace dorrodor.IPD.Service.IPD_PS
             DataTable liDs = new DataTable();
             try
             {
-                sbSql.AppendLine("SELECT  TO_CHAR(to_date('1970-01-01 16:00:00', 'yyyy-mm-dd hh24:mi:ss') + timestamp / 86400000, 'mm-dd HH24:mi') send_date, TO_CHAR(TO_DATE(START_TIME, 'yyyy-MM-dd HH24:mi:ss'), 'mm-dd HH24:mi') start_time, TO_CHAR(TO_DATE(end_time, 'yyyy-MM-dd HH24:mi:ss'), 'mm-dd HH24:mi') end_time, plate_cnt, ord_cnt, RESULTS_CNT, ROUND(TO_NUMBER(TO_DATE(end_time, 'yyyy-MM-dd HH24:mi:ss') - TO_DATE(START_TIME, 'yyyy-MM-dd HH24:mi:ss')) * 24 * 60*60) mincut,case type when '0' then '实时' when '1' then '批量' end type,plate_no,ord_no,ord_item FROM TB_PROCESS_DATA where 1=1 ");
+                sbSql.AppendLine("SELECT  timestamp send_date, TO_CHAR(TO_DATE(START_TIME, 'yyyy-MM-dd HH24:mi:ss'), 'mm-dd HH24:mi') start_time, TO_CHAR(TO_DATE(end_time, 'yyyy-MM-dd HH24:mi:ss'), 'mm-dd HH24:mi') end_time, plate_cnt, ord_cnt, RESULTS_CNT, end_time mincut,case type when '0' then '实时' when '1' then '批量' end type,plate_no,ord_no,ord_item, START_TIME START_FULL FROM TB_PROCESS_DATA where 1=1 ");
                 if (!string.IsNullOrEmpty(data.START_TIME))
                 {
                     sbSql.AppendLine(" AND TO_CHAR(TO_DATE(START_TIME, 'yyyy-MM-dd HH24:mi:ss'), 'yyyyMMdd') >= TO_CHAR(TO_DATE('" + data.START_TIME.Replace("'", "''") + "','yyyy-MM-dd HH24:mi:ss'), 'yyyyMMdd')");
@@ -386,6 +386,7 @@ namespace dorrodor.IPD.Service.IPD_PS
                 using (IDbContext db = ObjectContainer.GetObject<IDbContext>("db"))
                 {
                     liDs = db.Query(sbSql.ToString());
+                    SlabSubstitutionService.RunTiming(liDs, new DateTime(1970, 1, 1, 16, 0, 0), "MM-dd HH:mm", "mincut");
                 }
             }
             catch (Exception ex)
