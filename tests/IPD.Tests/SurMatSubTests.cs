@@ -43,8 +43,6 @@ namespace IPD.Tests
                 return db.Query(sql).Rows[0][0].ToString();
         }
 
-        private static JArray Data(JObject answer) { return (JArray)answer["data"]; }
-
         private static int Results(string plateLike) { return Api.Count($"SELECT * FROM SUPERSEDE WHERE PLATE_NO LIKE '{plateLike}'"); }
 
         [Fact]
@@ -54,7 +52,7 @@ namespace IPD.Tests
             Plate("SMT0000001", 20, 2000, 8000);
             Plate("SMT0000002", 20, 2000, 8000, prodGrd: "2");
 
-            JArray plates = Data(Api.Post(Ps + "getSurplusMaterials?strWHerePlate=%20AND%20GP.PLATE_NO%20LIKE%20%27SMT%25%27", null));
+            JArray plates = Api.Data(Api.Post(Ps + "getSurplusMaterials?strWHerePlate=%20AND%20GP.PLATE_NO%20LIKE%20%27SMT%25%27", null));
             Assert.Equal("SMT0000001", (string)Assert.Single(plates)["PLATE_NO"]);
             Assert.Equal("1", Api.Code(Api.Post(Ps + "AddSurTest", null)));
             Clean();
@@ -106,9 +104,9 @@ namespace IPD.Tests
             Api.Sql("INSERT INTO SUPERSEDE_ORDER (PLATE_NO, ORD_NO, ORD_ITEM, ORD_THK, ORD_WID, ORD_LEN, X, Y) VALUES ('SMT0000001', 'SMT0000101', '001', '20', '1900', '7500', '0', '0')");
             Api.Sql("INSERT INTO SUPERSEDE_BACKUPS (ID, PLATE_NO, PROC_CD, SUB_FULL, SUB_RATE, BOI_ORD_THK, BOI_ORD_WID, BOI_ORD_LEN) VALUES ('1', 'SMT0000001', 'XAC', 'P', 89.06, '20', '1900', '7500')");
 
-            Assert.Equal(1, (int)Data(Api.Post(Ps + "GetCnt", new { PLATE_NO = "SMT" }))[0]["CNT"]);
-            Assert.Equal("SMT0000101", (string)Assert.Single(Data(Api.Post(Ps + "GetSupersedeOrder", new { PLATE_NO = "SMT" })))["ORD_NO"]);
-            JObject backup = (JObject)Assert.Single(Data(Api.Post(Ps + "getSupersede", new { PLATE_NO = "SMT", IS_FULL = "部分替代" })));
+            Assert.Equal(1, (int)Api.Data(Api.Post(Ps + "GetCnt", new { PLATE_NO = "SMT" }))[0]["CNT"]);
+            Assert.Equal("SMT0000101", (string)Assert.Single(Api.Data(Api.Post(Ps + "GetSupersedeOrder", new { PLATE_NO = "SMT" })))["ORD_NO"]);
+            JObject backup = (JObject)Assert.Single(Api.Data(Api.Post(Ps + "getSupersede", new { PLATE_NO = "SMT", IS_FULL = "部分替代" })));
             Assert.Equal(2.237, (double)backup["BOB_WGT"]);
             Assert.Equal("1", Api.Code(Api.Post(Ps + "GetSUPERSEDE_BACKUPS_copy2", new { PLATE_NO = "SMT" })));
 
@@ -145,7 +143,7 @@ namespace IPD.Tests
             Api.Sql("INSERT INTO SUPERSEDE_HISTORY (ID, PLATE_NO, PROC_CD, SUB_FULL, SUB_DATE, CON_DATE, STATE) VALUES ('9101', 'SMT0000001', 'XAC', 'P', '2026-01-05 08:00:00', '2026/1/5 9:00:00', '1')");
             Api.Sql("INSERT INTO SUPERSEDE_HISTORY (ID, PLATE_NO, PROC_CD, SUB_FULL, SUB_DATE, CON_DATE, STATE) VALUES ('9102', 'SMT0000002', 'XAC', 'C', '2026-01-05 08:00:00', '2026/1/5 9:00:00', '1')");
 
-            JObject row = (JObject)Assert.Single(Data(Api.Post(Ps + "getSupersedeConfiram", new { PLATE_NO = "SMT", IS_FULL = "部分替代" })));
+            JObject row = (JObject)Assert.Single(Api.Data(Api.Post(Ps + "getSupersedeConfiram", new { PLATE_NO = "SMT", IS_FULL = "部分替代" })));
             Assert.Equal("SMT0000001", (string)row["PLATE_NO"]);
             Assert.Equal("未处理", (string)row["HAN_STATE"]);
             Assert.Equal("01-05 09:00", (string)row["CON_TIME"]);
@@ -159,20 +157,20 @@ namespace IPD.Tests
             var order = new { ORD_NO = "SMT0000201", ORD_ITEM = "001", PROD_CD = "PP", REC_STS = "2", ORD_STS = "E", ORD_KND = "A", ORD_THK = "31", ORD_WID = "2110", ORD_LEN = "9010" };
             Assert.Equal("1", Api.Code(Api.Post(Ps + "addOrder", order)));
 
-            Assert.Equal("SMT0000201", (string)Assert.Single(Data(Api.Post(Ps + "getOrder", new { THK = "31", WID = "2110", LEN = "9010" })))["ORD_NO"]);
-            Assert.Empty(Data(Api.Post(Ps + "getOrder", new { THK = "32", WID = "2110", LEN = "9010" })));
+            Assert.Equal("SMT0000201", (string)Assert.Single(Api.Data(Api.Post(Ps + "getOrder", new { THK = "31", WID = "2110", LEN = "9010" })))["ORD_NO"]);
+            Assert.Empty(Api.Data(Api.Post(Ps + "getOrder", new { THK = "32", WID = "2110", LEN = "9010" })));
             Clean();
         }
 
         [Fact]
         public void UpdateTBPSConf_WritesAChangeAndSaysWhenNothingChanged()
         {
-            JObject conf = (JObject)Data(Api.Post(Ps + "GetTBPSConf", null))[0];
+            JObject conf = (JObject)Api.Data(Api.Post(Ps + "GetTBPSConf", null))[0];
             string profit = (string)conf["MINIMUM_PROFIT"];
             conf["MINIMUM_PROFIT"] = "123";
 
             Assert.Equal("1", Api.Code(Api.Post(Ps + "UpdateTBPSConf", conf)));
-            Assert.Equal("123", (string)Data(Api.Post(Ps + "GetTBPSConf", null))[0]["MINIMUM_PROFIT"]);
+            Assert.Equal("123", (string)Api.Data(Api.Post(Ps + "GetTBPSConf", null))[0]["MINIMUM_PROFIT"]);
             JObject same = Api.Post(Ps + "UpdateTBPSConf", conf);
             Assert.Equal("2", Api.Code(same));
             Assert.Equal("数据未变更无需确认", Api.Msg(same));
@@ -187,7 +185,7 @@ namespace IPD.Tests
             Api.Sql("INSERT INTO TB_PROCESS_DATA (TIMESTAMP, PLATE_CNT, ORD_CNT, RESULTS_CNT, START_TIME, END_TIME, TYPE, PLATE_NO, ORD_NO, ORD_ITEM) VALUES "
                 + "('1015142400000', 4, 2, 3, '2002-03-04 08:00:00', '2002-03-04 08:01:30', '0', 'SMT0000091', 'SMT91', '001'), "
                 + "('1015146030000', 5, 1, 1, '2002-03-04 23:59:50', '2002-03-05 00:00:40', '1', 'SMT0000092', 'SMT92', '001')");
-            JArray runs = Data(Api.Post(Ps + "GetTB_PROCESS_DATA", new { START_TIME = "2002-03-04", END_TIME = "2002-03-05" }));
+            JArray runs = Api.Data(Api.Post(Ps + "GetTB_PROCESS_DATA", new { START_TIME = "2002-03-04", END_TIME = "2002-03-05" }));
             Assert.Equal(new[] { "03-04 01:00 50 批量", "03-04 00:00 90 实时" }, runs.Select(r => r["SEND_DATE"] + " " + (int)r["MINCUT"] + " " + r["TYPE"]));
             Assert.Equal(new[] { "SEND_DATE", "START_TIME", "END_TIME", "PLATE_CNT", "ORD_CNT", "RESULTS_CNT", "MINCUT", "TYPE", "PLATE_NO", "ORD_NO", "ORD_ITEM" }, ((JObject)runs[0]).Properties().Select(c => c.Name));
             Api.Sql("DELETE FROM TB_PROCESS_DATA WHERE PLATE_NO LIKE 'SMT%'");
@@ -202,11 +200,11 @@ namespace IPD.Tests
             Api.Sql("INSERT INTO SUPERSEDE_HISTORY (ID, PLATE_NO, SUB_DATE, HAN_RSL, HAN_USER, EFF_RATE, SUB_NUM, GP_PLT, IS_END, PROFIT, CUTTING_WGT) VALUES ('9203', 'SMT0000003', '2020-01-05 10:00:00', 'F', 'Auto', 10, 5, 'C3', '否', 1, 1)");
             var day = new { START_TIME = new DateTime(2020, 1, 5), END_TIME = new DateTime(2020, 1, 5) };
 
-            Assert.Equal(3.0, (double)Data(Api.Post(Ps + "GetHisDataTol", day))[0]["SUB_NUM"]);
-            Assert.Equal(87.5, (double)Data(Api.Post(Ps + "GetHisDataRate", day))[0]["SUB_RATE"]);
-            JObject total = (JObject)Assert.Single(Data(Api.Post(Ps + "GetHisDataTotal", day)));
+            Assert.Equal(3.0, (double)Api.Data(Api.Post(Ps + "GetHisDataTol", day))[0]["SUB_NUM"]);
+            Assert.Equal(87.5, (double)Api.Data(Api.Post(Ps + "GetHisDataRate", day))[0]["SUB_RATE"]);
+            JObject total = (JObject)Assert.Single(Api.Data(Api.Post(Ps + "GetHisDataTotal", day)));
             Assert.Equal(new[] { 1.0, 1.0, 0.0, 1.0 }, new[] { "C1", "C2", "C3", "IS_END" }.Select(c => (double)total[c]));
-            JArray wgt = Data(Api.Post(Ps + "GetHisDataWGT", day));
+            JArray wgt = Api.Data(Api.Post(Ps + "GetHisDataWGT", day));
             Assert.Equal("合计", (string)wgt[1]["SUB_DATE"]);
             Assert.Equal(new[] { 4.0, 2.5, 1.5, 150.75 }, new[] { "SUB_NUM", "C1", "C2", "PROFIT" }.Select(c => (double)wgt[0][c]));
             Clean();
@@ -227,10 +225,10 @@ namespace IPD.Tests
             Api.Sql("INSERT INTO telmerex.BP_ORDER_ITEM (ORD_NO, ORD_ITEM, STDSPEC, ORD_KND) VALUES ('SMT0000311', '001', 'GB/T SMT', 'A')");
             Api.Sql("INSERT INTO telmerex.BP_ORDER_ITEM (ORD_NO, ORD_ITEM, STDSPEC, ORD_KND) VALUES ('SMT0000312', '001', 'GB/T SMT', 'A')");
 
-            JObject row = (JObject)Assert.Single(Data(Api.Post(Ps + "GetREP_HIS", new { PLATE_NO = "SMT0000301" })));
+            JObject row = (JObject)Assert.Single(Api.Data(Api.Post(Ps + "GetREP_HIS", new { PLATE_NO = "SMT0000301" })));
             Assert.Equal("SMT0000312", (string)row["ORD_NO"]);
             Assert.Equal("终结订单", (string)row["TYPE"]);
-            Assert.Equal("SMT0000301", (string)Assert.Single(Data(Api.Post(Ps + "GetCP_REP_HIS", new { PLATE_NO = "SMT0000301" })))["PLATE_NO"]);
+            Assert.Equal("SMT0000301", (string)Assert.Single(Api.Data(Api.Post(Ps + "GetCP_REP_HIS", new { PLATE_NO = "SMT0000301" })))["PLATE_NO"]);
 
             Api.Sql("DELETE FROM telmerex.GP_PLATE WHERE PLATE_NO = 'SMT0000301'");
             Api.Sql("DELETE FROM telmerex.CP_REP_HIS WHERE MAT_NO = 'SMT0000301'");
@@ -248,7 +246,7 @@ namespace IPD.Tests
             Assert.Equal("1", Api.Code(Api.Post(Ps + "AddTbPLATEManual", new[] { new { PLATE_NO = "SMT0000001", ORD_NO = "SMT0000101", ORD_ITEM = "1", IS_CUTTING = "N", PLT = "SM" } })));
             Assert.Equal("1", Api.Code(Api.Post(Ps + "AddTbPLATEManualOne", new { PLATE_NO = "SMT0000002", ORD_NO = "SMT0000101", ORD_ITEM = "001", IS_CUTTING = "N", PLT = "SM" })));
 
-            JArray rows = Data(Api.Post(Ps + "getTbPLATEManual", new { PLT = "SM" }));
+            JArray rows = Api.Data(Api.Post(Ps + "getTbPLATEManual", new { PLT = "SM" }));
             Assert.Equal(2, rows.Count);
             Assert.Equal("8000", (string)rows.Cast<JObject>().Single(r => (string)r["PLATE_NO"] == "SMT0000001")["LEN"]);
 

@@ -16,11 +16,9 @@ namespace IPD.Tests
     {
         private const string Ps = "ipd/ipdPs/";
 
-        private static JArray Data(JObject answer) { return (JArray)answer["data"]; }
-
         private static bool Has(JObject answer, string field, string value)
         {
-            return Data(answer).Cast<JObject>().Any(r => (string)r[field] == value);
+            return Api.Data(answer).Cast<JObject>().Any(r => (string)r[field] == value);
         }
 
         // A QAB plate the run takes, and an order with its progress row that the run takes.
@@ -103,8 +101,8 @@ namespace IPD.Tests
             Clean();
             Api.Sql("INSERT INTO SUPERSEDE (PLATE_NO, APLY_STDSPEC, STLGRD, THK, WID, LEN, ORD_NO, ORD_ITEM, SUB_RATE) VALUES ('T14S01', 'GB/T3274', 'Q235B', 20, 2000, 10000, 'T14O03', '01', '100%')");
             JObject answer = Api.Post(Ps + "getSupersede", new { PLATE_NO = "T14S", START_THK = "10", END_THK = "30" });
-            Assert.Equal("T14O03", (string)Assert.Single(Data(answer))["ORD_NO"]);
-            Assert.Empty(Data(Api.Post(Ps + "getSupersede", new { PLATE_NO = "T14S", START_THK = "25" })));
+            Assert.Equal("T14O03", (string)Assert.Single(Api.Data(answer))["ORD_NO"]);
+            Assert.Empty(Api.Data(Api.Post(Ps + "getSupersede", new { PLATE_NO = "T14S", START_THK = "25" })));
             Clean();
         }
 
@@ -132,7 +130,7 @@ namespace IPD.Tests
             Clean();
             Api.Sql("INSERT INTO SUPERSEDE_CONFIRAM (PLATE_NO, PROC_CD, ORD_NO, ORD_ITEM, STATE) VALUES ('T14F01', 'QAB', 'T14O05', '01', 'Y')");
             JObject answer = Api.Post(Ps + "getSupersedeConfiram", new { PLATE_NO = "T14F", ORD_NO = "T14O05" });
-            Assert.Equal("Y", (string)Assert.Single(Data(answer))["STATE"]);
+            Assert.Equal("Y", (string)Assert.Single(Api.Data(answer))["STATE"]);
             Clean();
         }
 
@@ -148,7 +146,7 @@ namespace IPD.Tests
             Progress("T14O06");
 
             Assert.True(Has(Api.Post(Ps + "getOrder", new { THK = "21", WID = "2100", LEN = "11000" }), "ORD_NO", "T14O06"));
-            Assert.Empty(Data(Api.Post(Ps + "getOrder", new { THK = "21", WID = "2100", LEN = "11001" })));
+            Assert.Empty(Api.Data(Api.Post(Ps + "getOrder", new { THK = "21", WID = "2100", LEN = "11001" })));
             Assert.True(Has(Api.Post(Ps + "getChemistry", new { }), "HEAT_NO", "HT14H01"));
             Assert.True(Has(Api.Post(Ps + "getOrderChemistry", new { }), "ORD_NO", "T14O06"));
             Clean();
@@ -161,14 +159,14 @@ namespace IPD.Tests
             Api.Sql("INSERT INTO TB_INVENTORY_ANALYSIS (PLATE_NO, INVENTORY_TYPE, INS_DATE, PROD_DATE, PLT) VALUES ('T14I01', '2', '" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "', '" + DateTime.Now.AddMonths(-4).ToString("yyyyMMdd") + "', 'C1')");
             Api.Sql("INSERT INTO TREND_ANALYSIS (PLATE_NO, STLGRD, SUPERSED_TIME, PLATE_SIZE) VALUES ('T14T01', 'Q235B', '20261210120000', '20*2000*10000')");
 
-            JObject row = (JObject)Assert.Single(Data(Api.Post(Ps + "GetTB_INVENTORY_ANALYSIS", new { PLATE_NO = "T14I01", INVENTORY_TYPE = "判废" })));
+            JObject row = (JObject)Assert.Single(Api.Data(Api.Post(Ps + "GetTB_INVENTORY_ANALYSIS", new { PLATE_NO = "T14I01", INVENTORY_TYPE = "判废" })));
             Assert.Equal("3~6个月", (string)row["TYPE"]);
             using (FileStream file = File.OpenRead(Path.Combine(@"D:\Test\nginx\html\assets", "库存分析.xlsx")))
             {
                 var sheet = new XSSFWorkbook(file).GetSheetAt(0);
                 Assert.Contains(sheet.GetRow(1).Cells, c => c.StringCellValue == "T14I01");
             }
-            Assert.Empty(Data(Api.Post(Ps + "GetTB_INVENTORY_ANALYSIS", new { PLATE_NO = "T14I01", INVENTORY_TYPE = "判现" })));
+            Assert.Empty(Api.Data(Api.Post(Ps + "GetTB_INVENTORY_ANALYSIS", new { PLATE_NO = "T14I01", INVENTORY_TYPE = "判现" })));
 
             Assert.True(Has(Api.Post(Ps + "getTrendAnalysis", new { }), "PLATE_NO", "T14T01"));
             Clean();
@@ -183,10 +181,10 @@ namespace IPD.Tests
             Api.Sql("INSERT INTO PDI_QAE (TIMESTAMP, PLATE_NO, SMP_NO) VALUES ('1796875200000', 'T14M01', 'M01')");
             Api.Sql("INSERT INTO CONFIRMSMPNO (SMP_NO, PLATE_NO, ORD_NO, ORD_ITEM, DATA, CERT_TYPE, IS_BING) VALUES ('M01', 'T14M01', 'T14O07', '01', 'T14DATA1', 'S', '0')");
 
-            Assert.Equal("并号", (string)Assert.Single(Data(Api.Post(Ps + "GetPDI_SMP_NO", new { PLATE_NO = "T14M01" })))["TYPES"]);
-            Assert.Equal(new DateTime(2026, 12, 10, 12, 0, 0), (DateTime)Assert.Single(Data(Api.Post(Ps + "GetPDI_QAE", new { PLATE_NO = "T14M01", START_TIME = new DateTime(2026, 12, 10), END_TIME = new DateTime(2026, 12, 10, 13, 0, 0) })))["SEND_DATE"]);
-            Assert.Empty(Data(Api.Post(Ps + "GetPDI_QAE", new { PLATE_NO = "T14M01", START_TIME = new DateTime(2026, 12, 10, 12, 0, 1) })));
-            Assert.Single(Data(Api.Post(Ps + "GetCONFIRMSMPNO", new { PLATE_NO = "T14M01", CERT_TYPE = "船板" })));
+            Assert.Equal("并号", (string)Assert.Single(Api.Data(Api.Post(Ps + "GetPDI_SMP_NO", new { PLATE_NO = "T14M01" })))["TYPES"]);
+            Assert.Equal(new DateTime(2026, 12, 10, 12, 0, 0), (DateTime)Assert.Single(Api.Data(Api.Post(Ps + "GetPDI_QAE", new { PLATE_NO = "T14M01", START_TIME = new DateTime(2026, 12, 10), END_TIME = new DateTime(2026, 12, 10, 13, 0, 0) })))["SEND_DATE"]);
+            Assert.Empty(Api.Data(Api.Post(Ps + "GetPDI_QAE", new { PLATE_NO = "T14M01", START_TIME = new DateTime(2026, 12, 10, 12, 0, 1) })));
+            Assert.Single(Api.Data(Api.Post(Ps + "GetCONFIRMSMPNO", new { PLATE_NO = "T14M01", CERT_TYPE = "船板" })));
 
             Assert.Equal("1", Api.Code(Api.Post(Ps + "ADDPDO_CONFIRMSMPNO", new[] { new { SMP_NO = "M01", PLATE_NO = "T14M01", ORD_NO = "T14O07", ORD_ITEM = "01", DATA = "T14DATA1" } })));
             Assert.Equal(1, Api.Count("SELECT * FROM TBDIPDO WHERE DATA = 'T14DATA1' AND QUEUEID = 'BKDMES000' AND STATUS = 'N'"));
@@ -199,7 +197,7 @@ namespace IPD.Tests
         {
             Clean();
             Api.Sql("INSERT INTO REMA_LOC_WG (PLATE_NO, ORD_NO, ORD_ITEM, LOC, DATA, QUEUEID) VALUES ('T14W01', 'T14O08', '01', 'L1', 'T14DATA2', 'BKDWG0001')");
-            Assert.Equal("L1", (string)Assert.Single(Data(Api.Post(Ps + "GetConfirmWG", new { PLATE_NO = "T14W01" })))["LOC"]);
+            Assert.Equal("L1", (string)Assert.Single(Api.Data(Api.Post(Ps + "GetConfirmWG", new { PLATE_NO = "T14W01" })))["LOC"]);
 
             Assert.Equal("1", Api.Code(Api.Post(Ps + "ADDPDO_REMA_LOC_WG", new[] { new { PLATE_NO = "T14W01", ORD_NO = "T14O08", ORD_ITEM = "01", DATA = "T14DATA2", QUEUEID = "BKDWG0001" } })));
             Assert.Equal(1, Api.Count("SELECT * FROM TBDIPDO WHERE DATA = 'T14DATA2' AND QUEUEID = 'BKDWG0001'"));
@@ -212,15 +210,15 @@ namespace IPD.Tests
         {
             Clean();
             Api.Sql("INSERT INTO YCTD_WH_NO (STANDARD_NO, TD_STANDARD_NO, INS_DATE, TD_FL, THK_TOL_MIN, THK_TOL_MAX) VALUES ('T14STD', 'T14TD', '20261210120000', 'Y', -0.3, 0.5)");
-            Assert.Equal("Y", (string)Assert.Single(Data(Api.Post(Ps + "GetYCTD_WH_NO", new { STANDARD_NO = "T14STD" })))["TD_FL"]);
+            Assert.Equal("Y", (string)Assert.Single(Api.Data(Api.Post(Ps + "GetYCTD_WH_NO", new { STANDARD_NO = "T14STD" })))["TD_FL"]);
 
             var tolerance = new[] { new { STANDARD_NO = "T14STD", TD_STANDARD_NO = "T14TD", THK_TOL_MIN = "-0.3", THK_TOL_MAX = "0.5" } };
             Assert.Equal("1", Api.Code(Api.Post(Ps + "Del_YCTD_WH_NO", tolerance)));
-            Assert.Equal("不维护", (string)Assert.Single(Data(Api.Post(Ps + "GetYCTD_WH_NO", new { STANDARD_NO = "T14STD" })))["TD_FL"]);
+            Assert.Equal("不维护", (string)Assert.Single(Api.Data(Api.Post(Ps + "GetYCTD_WH_NO", new { STANDARD_NO = "T14STD" })))["TD_FL"]);
             Assert.Equal(0, Api.Count("SELECT * FROM YCTD_WH_NO WHERE STANDARD_NO = 'T14STD'"));
 
             Assert.Equal("1", Api.Code(Api.Post(Ps + "Del_YCTD_WH_NO2", tolerance)));
-            Assert.Empty(Data(Api.Post(Ps + "GetYCTD_WH_NO", new { STANDARD_NO = "T14STD" })));
+            Assert.Empty(Api.Data(Api.Post(Ps + "GetYCTD_WH_NO", new { STANDARD_NO = "T14STD" })));
             Clean();
         }
 
