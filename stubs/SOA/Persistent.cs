@@ -1,6 +1,6 @@
 // Stands in for the maker's SOA framework (SOA.Persistent): the attributes and the database
 // context the project calls, written from its callers, over MySqlConnector and MariaDB
-// running in sql_mode=ORACLE in place of Oracle.
+// running in sql_mode=ORACLE,EMPTY_STRING_IS_NULL in place of Oracle.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -46,7 +46,7 @@ namespace SOA.Persistent
         {
             connection = new MySqlConnection(connectionString);
             connection.Open();
-            Command("SET SESSION sql_mode = 'ORACLE'", new object[0]).ExecuteNonQuery();
+            Command("SET SESSION sql_mode = 'ORACLE,EMPTY_STRING_IS_NULL'", new object[0]).ExecuteNonQuery();
         }
 
         private MySqlCommand Command(string sql, object[] args)

@@ -353,6 +353,18 @@ namespace IPD.Tests
         }
 
         [Fact]
+        public void RollLenStd_TimeWindowFindsOnlyTheRowInsertedInIt()
+        {
+            Api.Sql("DELETE FROM EP_ASROLL_LEN_STD WHERE PLT IN ('L5', 'L6')");
+            Api.Post(Mr + "addRollLenStd", new { PLT = "L5", PRC_LINE = "1", THK_MIN = "10", THK_MAX = "40", STLGRD = "Q235B", ASROLL_WID_MIN = "1500", ASROLL_WID_MAX = "2500" });
+            Api.Post(Mr + "addRollLenStd", new { PLT = "L6", PRC_LINE = "2", THK_MIN = "40", THK_MAX = "80", STLGRD = "Q345B", ASROLL_WID_MIN = "1600", ASROLL_WID_MAX = "2600" });
+            Api.Sql("UPDATE EP_ASROLL_LEN_STD SET INS_DATE = '20250101', INS_TIME = '080000' WHERE PLT = 'L6'");
+            JObject found = Api.Post(Mr + "getRollLenStd", new { PLT = "L", START_TIME = "2024-12-31T00:00:00", END_TIME = "2025-06-30T00:00:00" });
+            Assert.Equal("L6", (string)Assert.Single(Api.Data(found))["PLT"]);
+            Api.Sql("DELETE FROM EP_ASROLL_LEN_STD WHERE PLT IN ('L5', 'L6')");
+        }
+
+        [Fact]
         public void RollLenStd_RefusesInvalidDuplicateAndCollision()
         {
             Api.Sql("DELETE FROM EP_ASROLL_LEN_STD WHERE PLT IN ('L3', 'L4')");

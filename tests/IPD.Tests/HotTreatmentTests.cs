@@ -71,6 +71,16 @@ namespace IPD.Tests
         }
 
         [Fact]
+        public void HeatTreatEntryTime_EmptyThicknessIsNullAndOutsideARange()
+        {
+            Api.Sql("DELETE FROM HEAT_TREAT_ENTRY_TIME WHERE STEEL_GRADE = 'HTEN'");
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "addHeatTreatEntryTime", new { HEAT_TREAT_CLASS = "正火", STEEL_GRADE = "HTEN", THK = "", TIME = "60" })));
+            Assert.Null((string)Api.Row(Api.Post(Mr + "getHeatTreatEntryTime", new { STEEL_GRADE = "HTEN" }), "STEEL_GRADE", "HTEN")["THK"]);
+            Assert.Empty(Api.Data(Api.Post(Mr + "getHeatTreatEntryTime", new { STEEL_GRADE = "HTEN", END_THK = "100" })));
+            Api.Sql("DELETE FROM HEAT_TREAT_ENTRY_TIME WHERE STEEL_GRADE = 'HTEN'");
+        }
+
+        [Fact]
         public void ReserveAreaWarn_AddGetUpdDel()
         {
             Api.Sql("DELETE FROM HEAT_TREAT_PREP_WARN_SPECI WHERE AREA_CODE LIKE 'RAT%'");

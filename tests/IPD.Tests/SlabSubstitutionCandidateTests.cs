@@ -29,7 +29,7 @@ namespace IPD.Tests
         private static void CleanSlabs()
         {
             Api.Sql("DELETE FROM telmerex.FP_SLAB WHERE SLAB_NO LIKE 'T12SL%'");
-            Api.Sql("DELETE FROM telmerex.CP_SLAB_DELI_DET WHERE SLAB_NO LIKE 'T12SL%'");
+            Api.Sql("DELETE FROM telmerex.CP_SLAB_DELI_DET WHERE SLAB_NO LIKE 'T12S%'");
             Api.Sql("DELETE FROM QP_TELMEREX_CHMC WHERE STLGRD = 'T12GRD'");
         }
 
@@ -104,6 +104,21 @@ namespace IPD.Tests
             Assert.Equal(1800m, (decimal)slab["WID"]);
             Assert.Equal("1", (string)slab["XY_FLG"]);
             Assert.Equal("1001old,1002协议放行 ", (string)slab["EST_COMMENT"]);
+            CleanSlabs();
+        }
+
+        [Fact]
+        public void GetTbSlabInfo_ASlabWithoutCommentsGetsNoneOfThePreviousSlabs()
+        {
+            CleanSlabs();
+            Slab("T12SL00001", 150);
+            Slab("T12SL00002", 150);
+            Api.Sql("UPDATE telmerex.FP_SLAB SET PLAN_MILL_PLT = 'C3', MOTHER_SLAB = CONCAT('T12SM', SUBSTR(SLAB_NO, 6)) WHERE SLAB_NO LIKE 'T12SL%'");
+            Deli("T12SL00001", "1001", "unlock", "20261201");
+            Deli("T12SM00001", "1003", "mother", "20261202");
+            JObject[] slabs = ((JArray)Api.Post(Ss + "getTbSlabInfo", new { PLT = "C3" })["data"]).Cast<JObject>()
+                .Where(r => ((string)r["SLAB_NO"]).StartsWith("T12SL")).OrderBy(r => (string)r["SLAB_NO"]).ToArray();
+            Assert.Equal(new[] { "1001unlock 1003mother", " " }, slabs.Select(r => (string)r["EST_COMMENT"]));
             CleanSlabs();
         }
 

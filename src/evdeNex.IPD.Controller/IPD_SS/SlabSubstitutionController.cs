@@ -43,7 +43,7 @@ namespace dorrodor.IPD.Controller.IPD_SS
                 "         WHERE SLAB_NO = A.SLAB_NO                                            ");
 
             strBuilder.AppendLine(
-                "           AND EST_CD IS NOT NULL)  || ' ' ||                                 ");
+                "           AND EST_CD IS NOT NULL GROUP BY SLAB_NO)  || ' ' ||                ");
             strBuilder.AppendLine(
                 "     (CASE WHEN A.MOTHER_SLAB IS NOT NULL AND LENGTH(A.MOTHER_SLAB) = 10 THEN ");
 
@@ -57,7 +57,7 @@ namespace dorrodor.IPD.Controller.IPD_SS
                 "         WHERE SLAB_NO = A.MOTHER_SLAB                                        ");
 
             strBuilder.AppendLine(
-                "           AND EST_CD IS NOT NULL)                                            ");
+                "           AND EST_CD IS NOT NULL GROUP BY SLAB_NO)                           ");
 
             strBuilder.AppendLine(
                 "     ELSE  ''                                                                 ");
@@ -131,7 +131,7 @@ namespace dorrodor.IPD.Controller.IPD_SS
                 "         WHERE SLAB_NO = A.SLAB_NO                                            ");
 
             stringBuilder1.AppendLine(
-                "           AND EST_CD IS NOT NULL)  || ' ' ||                                 ");
+                "           AND EST_CD IS NOT NULL GROUP BY SLAB_NO)  || ' ' ||                ");
             stringBuilder1.AppendLine(
                 "     (CASE WHEN A.MOTHER_SLAB IS NOT NULL AND LENGTH(A.MOTHER_SLAB) = 10 THEN ");
 
@@ -145,7 +145,7 @@ namespace dorrodor.IPD.Controller.IPD_SS
                 "         WHERE SLAB_NO = A.MOTHER_SLAB                                        ");
 
             stringBuilder1.AppendLine(
-                "           AND EST_CD IS NOT NULL)                                            ");
+                "           AND EST_CD IS NOT NULL GROUP BY SLAB_NO)                           ");
 
             stringBuilder1.AppendLine(
                 "     ELSE  ''                                                                 ");
@@ -219,7 +219,7 @@ namespace dorrodor.IPD.Controller.IPD_SS
                 "         WHERE SLAB_NO = A.SLAB_NO                                            ");
 
             strBuilderC.AppendLine(
-                "           AND EST_CD IS NOT NULL)  || ' ' ||                                 ");
+                "           AND EST_CD IS NOT NULL GROUP BY SLAB_NO)  || ' ' ||                ");
             strBuilderC.AppendLine(
                 "     (CASE WHEN A.MOTHER_SLAB IS NOT NULL AND LENGTH(A.MOTHER_SLAB) = 10 THEN ");
 
@@ -233,7 +233,7 @@ namespace dorrodor.IPD.Controller.IPD_SS
                 "         WHERE SLAB_NO = A.MOTHER_SLAB                                        ");
 
             strBuilderC.AppendLine(
-                "           AND EST_CD IS NOT NULL)                                            ");
+                "           AND EST_CD IS NOT NULL GROUP BY SLAB_NO)                           ");
 
             strBuilderC.AppendLine(
                 "     ELSE  ''                                                                 ");
