@@ -201,5 +201,71 @@ namespace IPD.Tests
             Assert.Equal("数据已存在，请确认后重试！", Api.Msg(Api.Post(Cap + "updCastWorkTime", new[] { a, b })));
             Api.Sql("DELETE FROM CAST_WORK_TIME WHERE PLT = 'W2'");
         }
+
+        [Fact]
+        public void RearEquCapacity_AddGetUpdDel()
+        {
+            Api.Sql("DELETE FROM REAR_EQU_CAPACITY WHERE PLT_STEEL LIKE 'RQ%'");
+            Assert.Equal("1", Api.Code(Api.Post(Cap + "addRearEquCapacity", new { DEAL_PRC = "矫直", PRC_CAP = "120", THICK = "20", PLT_STEEL = "RQ1" })));
+            Assert.Equal("1", Api.Code(Api.Post(Cap + "addRearEquCapacity", new { DEAL_PRC = "剪切", PRC_CAP = "80.5", THICK = "60", PLT_STEEL = "RQ2" })));
+            Assert.Equal(2, Data(Cap + "getRearEquCapacity", new { PLT_STEEL = "RQ" }).Count);
+            JObject old = (JObject)Assert.Single(Data(Cap + "getRearEquCapacity", new { PLT_STEEL = "RQ", START_THICK = "30" }));
+            Assert.Equal("RQ2", (string)old["PLT_STEEL"]);
+
+            Assert.Equal("1", Api.Code(Api.Post(Cap + "updRearEquCapacity", new object[] { old, new { DEAL_PRC = "剪切", PRC_CAP = "90", THICK = "65", PLT_STEEL = "RQ3" } })));
+            Assert.Equal(1, Api.Count("SELECT * FROM REAR_EQU_CAPACITY WHERE PLT_STEEL = 'RQ3' AND PRC_CAP = 90 AND UPD_DATE IS NOT NULL"));
+            Assert.Equal("1", Api.Code(Api.Post(Cap + "delRearEquCapacity", new { PK = (string)old["PK"] })));
+            Assert.Equal(0, Api.Count("SELECT * FROM REAR_EQU_CAPACITY WHERE PLT_STEEL = 'RQ3'"));
+            Api.Sql("DELETE FROM REAR_EQU_CAPACITY WHERE PLT_STEEL LIKE 'RQ%'");
+        }
+
+        [Fact]
+        public void RearEquCapacity_RefusesInvalidDuplicateAndCollision()
+        {
+            Api.Sql("DELETE FROM REAR_EQU_CAPACITY WHERE PLT_STEEL LIKE 'RR%'");
+            JObject notNumber = Api.Post(Cap + "addRearEquCapacity", new { DEAL_PRC = "矫直", PRC_CAP = "12a", THICK = "20", PLT_STEEL = "RR1" });
+            Assert.Equal("0", Api.Code(notNumber));
+            Assert.Equal("工序能力是长度不可超过10的数字！", Api.Msg(notNumber));
+            var a = new { DEAL_PRC = "矫直", PRC_CAP = "120", THICK = "20", PLT_STEEL = "RR1" };
+            var b = new { DEAL_PRC = "矫直", PRC_CAP = "120", THICK = "20", PLT_STEEL = "RR2" };
+            Api.Post(Cap + "addRearEquCapacity", a);
+            Api.Post(Cap + "addRearEquCapacity", b);
+            Assert.Equal("数据已存在，请确认后重试！", Api.Msg(Api.Post(Cap + "addRearEquCapacity", a)));
+            Assert.Equal("数据已存在，请确认后重试！", Api.Msg(Api.Post(Cap + "updRearEquCapacity", new[] { a, b })));
+            Api.Sql("DELETE FROM REAR_EQU_CAPACITY WHERE PLT_STEEL LIKE 'RR%'");
+        }
+
+        [Fact]
+        public void RollingWorkTime_AddGetUpdDel()
+        {
+            Api.Sql("DELETE FROM ROLLING_WORK_TIME WHERE PLT = 'R1'");
+            Assert.Equal("1", Api.Code(Api.Post(Cap + "addRollingWorkTime", new { PLT = "R1", PRC_LINE = "1", SLAB_THK_MAX = "250", SLAB_THK_MIN = "150", MILL_TGT_THK_MAX = "40", MILL_TGT_THK_MIN = "10", STEEL_GRADE = "Q345B", ROLLING_TIME = "180" })));
+            Assert.Equal("1", Api.Code(Api.Post(Cap + "addRollingWorkTime", new { PLT = "R1", PRC_LINE = "2", SLAB_THK_MAX = "320", SLAB_THK_MIN = "250", MILL_TGT_THK_MAX = "100", MILL_TGT_THK_MIN = "40", STEEL_GRADE = "Q390C", ROLLING_TIME = "300" })));
+            Assert.Equal(2, Data(Cap + "getRollingWorkTime", new { PLT = "R1" }).Count);
+            JObject old = (JObject)Assert.Single(Data(Cap + "getRollingWorkTime", new { PLT = "R1", START_ROLLING_TIME = "200" }));
+            Assert.Equal("Q390C", (string)old["STEEL_GRADE"]);
+
+            Assert.Equal("1", Api.Code(Api.Post(Cap + "updRollingWorkTime", new object[] { old, new { PLT = "R1", PRC_LINE = "3", SLAB_THK_MAX = "330", SLAB_THK_MIN = "250", MILL_TGT_THK_MAX = "100", MILL_TGT_THK_MIN = "40", STEEL_GRADE = "Q390C", ROLLING_TIME = "310" } })));
+            Assert.Equal(1, Api.Count("SELECT * FROM ROLLING_WORK_TIME WHERE PLT = 'R1' AND PRC_LINE = '3' AND ROLLING_TIME = 310"));
+            Assert.Equal("1", Api.Code(Api.Post(Cap + "delRollingWorkTime", new { PK = (string)old["PK"] })));
+            Assert.Equal(0, Api.Count("SELECT * FROM ROLLING_WORK_TIME WHERE PLT = 'R1' AND PRC_LINE = '3'"));
+            Api.Sql("DELETE FROM ROLLING_WORK_TIME WHERE PLT = 'R1'");
+        }
+
+        [Fact]
+        public void RollingWorkTime_RefusesInvalidDuplicateAndCollision()
+        {
+            Api.Sql("DELETE FROM ROLLING_WORK_TIME WHERE PLT = 'R2'");
+            JObject tooLong = Api.Post(Cap + "addRollingWorkTime", new { PLT = "R2", PRC_LINE = "12", ROLLING_TIME = "180" });
+            Assert.Equal("0", Api.Code(tooLong));
+            Assert.Equal("机号长度不可超过1！", Api.Msg(tooLong));
+            var a = new { PLT = "R2", PRC_LINE = "1", SLAB_THK_MAX = "250", SLAB_THK_MIN = "150", MILL_TGT_THK_MAX = "40", MILL_TGT_THK_MIN = "10", STEEL_GRADE = "Q345B", ROLLING_TIME = "180" };
+            var b = new { PLT = "R2", PRC_LINE = "2", SLAB_THK_MAX = "250", SLAB_THK_MIN = "150", MILL_TGT_THK_MAX = "40", MILL_TGT_THK_MIN = "10", STEEL_GRADE = "Q345B", ROLLING_TIME = "180" };
+            Api.Post(Cap + "addRollingWorkTime", a);
+            Api.Post(Cap + "addRollingWorkTime", b);
+            Assert.Equal("数据已存在，请确认后重试！", Api.Msg(Api.Post(Cap + "addRollingWorkTime", a)));
+            Assert.Equal("数据已存在，请确认后重试！", Api.Msg(Api.Post(Cap + "updRollingWorkTime", new[] { a, b })));
+            Api.Sql("DELETE FROM ROLLING_WORK_TIME WHERE PLT = 'R2'");
+        }
     }
 }
