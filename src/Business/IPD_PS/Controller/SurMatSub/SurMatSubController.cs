@@ -28,7 +28,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
         public RequestEntity GetSupersedeConfiram(SupersedeConfiramQueryArgs queryArgs)
         {
             var count = 0;
-            foreach (PropertyInfo info in queryArgs.GetType().GetProperties())
+            foreach (PropertyInfo info in (queryArgs == null ? new PropertyInfo[0] : queryArgs.GetType().GetProperties()))
             {
                 var ss = queryArgs.GetType().GetProperty(info.Name).GetValue(queryArgs, null);
                 if (ss != null)
@@ -224,7 +224,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
                         }
                     }
 
-                    if (!string.IsNullOrWhiteSpace(queryArgs.ORD_FL))
+                    if (null != queryArgs && !string.IsNullOrWhiteSpace(queryArgs.ORD_FL))
                     {
                         // 过滤条件为指定列的值
 
@@ -239,7 +239,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
                         }
                     }
 
-                    if (!string.IsNullOrWhiteSpace(queryArgs.PROC_CD_NOW))
+                    if (null != queryArgs && !string.IsNullOrWhiteSpace(queryArgs.PROC_CD_NOW))
                     {
                         // 过滤条件为指定列的值
 
