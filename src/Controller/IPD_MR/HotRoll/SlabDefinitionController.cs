@@ -31,6 +31,14 @@ namespace dorrodor.IPD.Controller.IPD_MR.HotRoll
         }
 
         /// <summary>
+        /// 可空字段的主键条件
+        /// </summary>
+        private static string KeyCondition(string column, string value)
+        {
+            return string.IsNullOrEmpty(value) ? " AND " + column + " IS NULL" : " AND " + column + " = '" + EscapeSql(value) + "'";
+        }
+
+        /// <summary>
         /// 参数校验
         /// </summary>
         /// <param name="cncs"></param>
@@ -97,10 +105,10 @@ namespace dorrodor.IPD.Controller.IPD_MR.HotRoll
         {
             StringBuilder sb = new StringBuilder();
             sb.AppendLine(" AND PLT = '" + EscapeSql(primaryKeyEntity.PLT) + "'");
-            sb.AppendLine(" AND NO = '" + EscapeSql(primaryKeyEntity.NO) + "'");
-            sb.AppendLine(" AND SLAB_THICK = '" + EscapeSql(primaryKeyEntity.SLAB_THICK) + "'");
-            sb.AppendLine(" AND THK_MIN = '" + EscapeSql(primaryKeyEntity.THK_MIN) + "'");
-            sb.AppendLine(" AND THK_MAX = '" + EscapeSql(primaryKeyEntity.THK_MAX) + "'");
+            sb.AppendLine(KeyCondition("NO", primaryKeyEntity.NO));
+            sb.AppendLine(KeyCondition("SLAB_THICK", primaryKeyEntity.SLAB_THICK));
+            sb.AppendLine(KeyCondition("THK_MIN", primaryKeyEntity.THK_MIN));
+            sb.AppendLine(KeyCondition("THK_MAX", primaryKeyEntity.THK_MAX));
             sb.AppendLine(" AND SHORT_SIDE_MIN_LEN = '" + EscapeSql(primaryKeyEntity.SHORT_SIDE_MIN_LEN) + "'");
             sb.AppendLine(" AND SHORT_SIDE_MAX_LEN = '" + EscapeSql(primaryKeyEntity.SHORT_SIDE_MAX_LEN) + "'");
             sb.AppendLine(" AND LEN_SIDE_MIN_LEN = '" + EscapeSql(primaryKeyEntity.LEN_SIDE_MIN_LEN) + "'");
