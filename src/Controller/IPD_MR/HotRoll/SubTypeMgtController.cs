@@ -366,6 +366,12 @@ namespace dorrodor.IPD.Controller.IPD_MR.HotRoll
                         _requestEntity.code = "0";
                         return _requestEntity;
                     }
+                    if (string.IsNullOrWhiteSpace(this.GetPrimaryKeyString(requestData[0])))
+                    {
+                        _requestEntity.msg = "主键数据不可为空，请确认后重试！";
+                        _requestEntity.code = "0";
+                        return _requestEntity;
+                    }
                     if (db.Execute("UPDATE BP_ODER_XY SET " +
                         string.Format("  ORDER_NO = '{0}' , ORDER_ITEM = '{1}' , ORD_XY5 = '{2}' , ORD_XY6 = '{3}'  WHERE 1 = 1 ",
                         EscapeSql(requestData[1].ORDER_NO) , EscapeSql(requestData[1].ORDER_ITEM) , EscapeSql(requestData[1].ORD_XY5) , EscapeSql(requestData[1].ORD_XY6)  ) +
@@ -407,8 +413,15 @@ namespace dorrodor.IPD.Controller.IPD_MR.HotRoll
 
             try
             {
+                string primaryKeyString = this.GetPrimaryKeyString(delModel);
+                if (string.IsNullOrWhiteSpace(primaryKeyString))
+                {
+                    _requestEntity.msg = "主键数据不可为空，请确认后重试！";
+                    _requestEntity.code = "0";
+                    return _requestEntity;
+                }
                 sqlString.AppendLine("DELETE FROM BP_ODER_XY WHERE 1=1 ");
-                sqlString.AppendLine(this.GetPrimaryKeyString(delModel));
+                sqlString.AppendLine(primaryKeyString);
 
                 using (IDbContext db = ObjectContainer.GetObject<IDbContext>("db"))
                 {
