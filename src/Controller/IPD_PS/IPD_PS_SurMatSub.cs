@@ -336,7 +336,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
                                     && CheckNUM(ConverDataToString(prP_PLATE.UST_FL).Substring(2, 1))
                                     && CheckNUM(ConverDataToString(prP_PLATE.UST_FL).Substring(3, 1)))
                                 {
-                                    if (ConverDataToDecimal(ConverDataToString(prorder.UST_FL).Substring(2, 1)) >= ConverDataToDecimal(ConverDataToString(prP_PLATE.UST_FL).Substring(2, 1)) || ConverDataToDecimal(ConverDataToString(prorder.UST_FL).Substring(3, 1)) >= ConverDataToDecimal(ConverDataToString(prP_PLATE.UST_FL).Substring(3, 1)))
+                                    if (ConverDataToDecimal(ConverDataToString(prorder.UST_FL).Substring(2, 1)) >= ConverDataToDecimal(ConverDataToString(prP_PLATE.UST_FL).Substring(2, 1)) && ConverDataToDecimal(ConverDataToString(prorder.UST_FL).Substring(3, 1)) >= ConverDataToDecimal(ConverDataToString(prP_PLATE.UST_FL).Substring(3, 1)))
                                     {
                                         return true;
                                     }
@@ -363,7 +363,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
                                     && CheckNUM(ConverDataToString(prP_PLATE.UST_FL).Substring(2, 1))
                                     && CheckNUM(ConverDataToString(prP_PLATE.UST_FL).Substring(3, 1)))
                                 {
-                                    if (ConverDataToDecimal(ConverDataToString(prorder.UST_FL).Substring(2, 1)) >= ConverDataToDecimal(ConverDataToString(prP_PLATE.UST_FL).Substring(2, 1)) || ConverDataToDecimal(ConverDataToString(prorder.UST_FL).Substring(3, 1)) >= ConverDataToDecimal(ConverDataToString(prP_PLATE.UST_FL).Substring(3, 1)))
+                                    if (ConverDataToDecimal(ConverDataToString(prorder.UST_FL).Substring(2, 1)) >= ConverDataToDecimal(ConverDataToString(prP_PLATE.UST_FL).Substring(2, 1)) && ConverDataToDecimal(ConverDataToString(prorder.UST_FL).Substring(3, 1)) >= ConverDataToDecimal(ConverDataToString(prP_PLATE.UST_FL).Substring(3, 1)))
                                     {
                                         return true;
                                     }
@@ -391,6 +391,16 @@ namespace dorrodor.IPD.Controller.IPD_PS
                                 return false;
                             }
                         }
+                    }
+                    if (ConverDataToString(prorder.UST_FL).Length == 4)
+                    {
+                        var strSurFaN = new COM_DATA();
+                        strSurFaN.PLATE_NO = prP_PLATE.PLATE_NO;
+                        strSurFaN.ORD_NO = prorder.ORD_NO;
+                        strSurFaN.ORD_ITEM = prorder.ORD_ITEM;
+                        strSurFaN.Flaw = "1"; //内部探伤
+                        gCOM_DATA.Add(strSurFaN);
+                        return false;
                     }
                 }
                 else
@@ -438,7 +448,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
             {
                 if (!string.IsNullOrEmpty(prP_PLATE.HTM_RLT_METH1))
                 {
-                    if (string.IsNullOrEmpty(prorder.HTM_METH1) != string.IsNullOrEmpty(prP_PLATE.HTM_RLT_METH1))
+                    if (prorder.HTM_METH1 != prP_PLATE.HTM_RLT_METH1)
                     {
                         var dr = new COM_DATA();
                         dr.PLATE_NO = prP_PLATE.PLATE_NO;
@@ -459,7 +469,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
             {
                 if (!string.IsNullOrEmpty(prP_PLATE.HTM_RLT_METH2))
                 {
-                    if (string.IsNullOrEmpty(prorder.HTM_METH2) != string.IsNullOrEmpty(prP_PLATE.HTM_RLT_METH2))
+                    if (prorder.HTM_METH2 != prP_PLATE.HTM_RLT_METH2)
                     {
                         var dr = new COM_DATA();
                         dr.PLATE_NO = prP_PLATE.PLATE_NO;
@@ -480,7 +490,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
             {
                 if (!string.IsNullOrEmpty(prP_PLATE.HTM_RLT_METH3))
                 {
-                    if (string.IsNullOrEmpty(prorder.HTM_METH3) != string.IsNullOrEmpty(prP_PLATE.HTM_RLT_METH3))
+                    if (prorder.HTM_METH3 != prP_PLATE.HTM_RLT_METH3)
                     {
                         var dr = new COM_DATA();
                         dr.PLATE_NO = prP_PLATE.PLATE_NO;
