@@ -36,6 +36,10 @@ namespace dorrodor.IPD.Controller.IPD_SS
                     QAGP.START_TIME = DateTime.Now.AddDays(-6);
                     QAGP.END_TIME = DateTime.Now;
                 }
+                else if (QAGP.START_TIME == DateTime.MinValue)
+                {
+                    QAGP.START_TIME = QAGP.END_TIME.AddDays(-6);
+                }
 
                 IList<TB_SUB_RESULT> dtCheck1 = new List<TB_SUB_RESULT>();
                 IList<TB_SUB_RESULT> dtCheck2 = new List<TB_SUB_RESULT>();
@@ -192,7 +196,7 @@ namespace dorrodor.IPD.Controller.IPD_SS
                             ConverDataToDecimal(model1.SYS_COUNT_C2) +
                             ConverDataToDecimal(model1.SYS_COUNT_C3);
                         //使用率
-                        model1.SYS_PERCENT_ALL = Math.Round((ConverDataToDecimal(model1.SYS_COUNT_ALL) / (ConverDataToDecimal(model1.MANMMDE_COUNT_ALL) + ConverDataToDecimal(model1.SYS_COUNT_ALL))), 3) * 100;
+                        model1.SYS_PERCENT_ALL = ((ConverDataToDecimal(model1.MANMMDE_COUNT_ALL) + ConverDataToDecimal(model1.SYS_COUNT_ALL)) > 0) ? Math.Round((ConverDataToDecimal(model1.SYS_COUNT_ALL) / (ConverDataToDecimal(model1.MANMMDE_COUNT_ALL) + ConverDataToDecimal(model1.SYS_COUNT_ALL))), 3) * 100 : 0;
 
                         if (temp2.Where(p => p != 0).Count() == 0)
                         {
