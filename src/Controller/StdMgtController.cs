@@ -51,6 +51,13 @@ namespace dorrodor.IPD.Service.Controller
                 {
                     drs = db.Query($"SELECT APLY_ITEM FROM ZP_APLY_ITEM WHERE APLY_ITEM_NAME =  '{Esc(queryArgs.APLY_ITEM)}'");
                     var results = drs.Rows.Cast<DataRow>().Select(dr => dr[0]);
+                    if (!results.Any())
+                    {
+                        requestEntity.data = new List<ProductionLineRequest>();
+                        requestEntity.msg = "未找到查询所需数据！";
+                        requestEntity.code = "1";
+                        return requestEntity;
+                    }
                     queryArgs.APLY_ITEM = (string)results.First();
                 }
             }
