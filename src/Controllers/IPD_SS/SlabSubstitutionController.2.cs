@@ -184,6 +184,7 @@ namespace dorrodor.IPD.Controller.IPD_SS
                         catch
                         {
                             logger.Error("该条记录删除失败 ");
+                            throw;
                         }
                     }
                     reqmodel.msg = "操作成功！";
@@ -397,6 +398,7 @@ namespace dorrodor.IPD.Controller.IPD_SS
                         catch
                         {
                             logger.Error("该条记录删除失败 ");
+                            throw;
                         }
                     }
                     reqmodel.msg = "操作成功！";
@@ -561,6 +563,7 @@ namespace dorrodor.IPD.Controller.IPD_SS
                         catch
                         {
                             logger.Error("该条记录删除失败 ");
+                            throw;
                         }
                     }
                     reqmodel.msg = "操作成功！";
@@ -778,6 +781,7 @@ namespace dorrodor.IPD.Controller.IPD_SS
                         catch
                         {
                             logger.Error("该条记录删除失败 ");
+                            throw;
                         }
                     }
                     reqmodel.msg = "操作成功！";
