@@ -187,7 +187,7 @@ namespace dorrodor.IPD.Controller.IPD_SS
                                 reslist2.Add(slab);
                                 #region 多一级嵌套
                                 slab.children = new List<FP_SLAB_DES_ALL>();
-                                foreach (var item in reslist.Where(x => x.SLAB_NO == strSlab && x.SLAB_CUT_SEQ != "0").OrderBy(x => x.SLAB_CUT_SEQ).ToList())
+                                foreach (var item in reslist.Where(x => x.SLAB_NO == strSlab && x.SLAB_CUT_SEQ != "0").GroupBy(x => x.SLAB_CUT_SEQ).Select(g => g.First()).OrderBy(x => x.SLAB_CUT_SEQ).ToList())
                                 {
                                     {
                                         FP_SLAB_DES_ALL slabchild = new FP_SLAB_DES_ALL();
@@ -197,7 +197,7 @@ namespace dorrodor.IPD.Controller.IPD_SS
                                         slab.children.Add(slabchild);
                                         #region 三级赋值
                                         slabchild.children = new List<FP_SLAB_DES_ALL>();
-                                        foreach (var itemsmall in reslist.Where(x => x.SLAB_NO == strSlab && x.SLAB_CUT_SEQ == item.SLAB_CUT_SEQ  && x.BLOCK_SEQ != "0").OrderBy(x => x.BLOCK_SEQ).ToList())
+                                        foreach (var itemsmall in reslist.Where(x => x.SLAB_NO == strSlab && x.SLAB_CUT_SEQ == item.SLAB_CUT_SEQ  && x.BLOCK_SEQ != "0").GroupBy(x => x.BLOCK_SEQ).Select(g => g.First()).OrderBy(x => x.BLOCK_SEQ).ToList())
                                         {
                                             FP_SLAB_DES_ALL slabsmall = new FP_SLAB_DES_ALL();
                                             slabsmall = CopyToModel<FP_SLAB_DES, FP_SLAB_DES_ALL>(reslist.Where(x => x.SLAB_NO == strSlab && x.SLAB_CUT_SEQ == item.SLAB_CUT_SEQ && x.BLOCK_SEQ == itemsmall.BLOCK_SEQ).FirstOrDefault());
