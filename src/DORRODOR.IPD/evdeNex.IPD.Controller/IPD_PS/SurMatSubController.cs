@@ -138,7 +138,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
 			sup.SUR_FIR_TIM = "首次降级时间";//N-time of first degradation 
 			sup.GP_WOO_RSN = prP_PLATE.WOO_RSN;//P
 			sup.SUR_COM = "责任单位";//N-responsible unit 
-			sup.SUB_NUM ="1";//N-number of substitutes
+			sup.SUB_NUM = Convert.ToString(prTempData.SUB_NUM);//N-number of substitutes
 			sup.SUB_DIR = "H";//N-direction of substitutes
 										 																	 
 			sup.SUB_LOS_WGT = "0";//N-substitute smart weight
