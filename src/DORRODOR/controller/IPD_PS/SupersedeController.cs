@@ -100,7 +100,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
                         when 'platenull' then '钢板不在余材中'
                         else type end type
                         from TB_BATCH_TEST where status='0'
-                        and PLATE_NO in ('";
+                        and (PLATE_NO in ('";
                     if (dtcpRep_his.Rows.Count > 0)
                     {
                         
@@ -122,7 +122,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
                             }
                             count++;
                         }
-                        sql += "')";
+                        sql += "'))";
                         using (var dbContext = ObjectContainer.GetObject<IDbContext>("db"))
                         {
                             dtcp = dbContext.Query(sql.ToString());
