@@ -234,7 +234,7 @@ namespace dorrodor.IPD.Controller.IPD_SS
                                     #endregion
                                     #region 取代下的切割
                                     slabAll.children = new List<FP_SLAB_DES_ALL>();
-                                    foreach (var seq in fP_SLAB_DESs.Where(a => a.SLAB_NO == slab_no && a.INS_DATE == ins_date && a.INS_TIME == ins_time && a.SLAB_CUT_SEQ == "01" && a.SEQ != "FF").ToList().OrderBy(a => a.SLAB_CUT_SEQ))
+                                    foreach (var seq in fP_SLAB_DESs.Where(a => a.SLAB_NO == slab_no && a.INS_DATE == ins_date && a.INS_TIME == ins_time && a.SLAB_CUT_SEQ == "01" && a.SEQ != "FF").GroupBy(a => a.SLAB_CUT_SEQ).Select(g => g.First()).ToList().OrderBy(a => a.SLAB_CUT_SEQ))
                                     {
                                         FP_SLAB_DES_ALL slabAll1 = new FP_SLAB_DES_ALL();
                                         slabAll1 = CopyToModel<FP_SLAB_DES, FP_SLAB_DES_ALL>(fP_SLAB_DESs.Where(a => a.SLAB_NO == slab_no && a.INS_DATE == ins_date && a.INS_TIME == ins_time && a.SLAB_CUT_SEQ == seq.SLAB_CUT_SEQ && a.SEQ != "FF").FirstOrDefault());
@@ -244,7 +244,7 @@ namespace dorrodor.IPD.Controller.IPD_SS
                                         slabAll.children.Add(slabAll1);
                                         #region 切割下的block
                                         slabAll1.children = new List<FP_SLAB_DES_ALL>();
-                                        foreach (var block in fP_SLAB_DESs.Where(a => a.SLAB_NO == slab_no && a.INS_DATE == ins_date && a.INS_TIME == ins_time && a.SLAB_CUT_SEQ == seq.SLAB_CUT_SEQ && a.SEQ != "FF").ToList().OrderBy(a => a.BLOCK_SEQ))
+                                        foreach (var block in fP_SLAB_DESs.Where(a => a.SLAB_NO == slab_no && a.INS_DATE == ins_date && a.INS_TIME == ins_time && a.SLAB_CUT_SEQ == seq.SLAB_CUT_SEQ && a.SEQ != "FF").GroupBy(a => a.BLOCK_SEQ).Select(g => g.First()).ToList().OrderBy(a => a.BLOCK_SEQ))
                                         {
                                             FP_SLAB_DES_ALL slabAll2 = new FP_SLAB_DES_ALL();
                                             slabAll2 = CopyToModel<FP_SLAB_DES, FP_SLAB_DES_ALL>(fP_SLAB_DESs.Where(a => a.SLAB_NO == slab_no && a.INS_DATE == ins_date && a.INS_TIME == ins_time && a.SLAB_CUT_SEQ == seq.SLAB_CUT_SEQ && a.BLOCK_SEQ == block.BLOCK_SEQ && a.SEQ != "FF").FirstOrDefault());
