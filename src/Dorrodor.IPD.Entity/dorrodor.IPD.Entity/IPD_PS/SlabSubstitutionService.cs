@@ -244,7 +244,7 @@ namespace dorrodor.IPD.Service.IPD_PS
                 }
                
 
-                builder.AppendLine("  order by TO_DATE((SUB_DATE), 'yyyy-MM-dd') ");
+                builder.AppendLine("  order by SUB_RATE ");
 
                 using (SOA.Persistent.IDbContext session = SOA.Objects.ObjectContainer.GetObject<SOA.Persistent.IDbContext>("db"))
                 {
@@ -562,7 +562,7 @@ namespace dorrodor.IPD.Service.IPD_PS
                 }
                 
 
-                builder.AppendLine("  order by TO_DATE((SUB_DATE), 'yyyy-MM-dd') ");
+                builder.AppendLine("  order by cnt ");
 
                 using (SOA.Persistent.IDbContext session = SOA.Objects.ObjectContainer.GetObject<SOA.Persistent.IDbContext>("db"))
                 {
@@ -606,7 +606,7 @@ namespace dorrodor.IPD.Service.IPD_PS
                 }
                
 
-                builder.AppendLine("  order by TO_DATE((SUB_DATE), 'yyyy-MM-dd') ");
+                builder.AppendLine("  order by cnt ");
 
                 using (SOA.Persistent.IDbContext session = SOA.Objects.ObjectContainer.GetObject<SOA.Persistent.IDbContext>("db"))
                 {
