@@ -381,7 +381,7 @@ namespace dorrodor.IPD.Controller.IPD_MR.EquipmentMgt
                     }
                     Process p = new Process();
                     p.StartInfo.FileName = System.Configuration.ConfigurationManager.AppSettings["BatchTextHandle"];
-                    p.StartInfo.Arguments = addstr;// 请求参数
+                    p.StartInfo.Arguments = QuoteArgument(addstr);// 请求参数
                     p.Start();
 
                     while (!p.HasExited)
@@ -409,6 +409,22 @@ namespace dorrodor.IPD.Controller.IPD_MR.EquipmentMgt
                 }
                 return requestEntity;
             }
+        }
+
+        private static string QuoteArgument(string value)
+        {
+            if (string.IsNullOrEmpty(value)) return value;
+            var sb = new StringBuilder("\"");
+            int backslashes = 0;
+            foreach (char c in value)
+            {
+                if (c == '\\') { backslashes++; continue; }
+                sb.Append('\\', c == '"' ? backslashes * 2 + 1 : backslashes);
+                backslashes = 0;
+                sb.Append(c);
+            }
+            sb.Append('\\', backslashes * 2);
+            return sb.Append('"').ToString();
         }
 
         [HttpPost]
@@ -505,22 +521,25 @@ namespace dorrodor.IPD.Controller.IPD_MR.EquipmentMgt
             {
                 using (IDbContext db = ObjectContainer.GetObject<IDbContext>("db"))
                 {
+                    bool failed = false;
                     foreach (TB_PLATE_SPE item in delModel)
                     {
                         try
                         {
+                            sql.Length = 0;
                             sql.AppendLine("DELETE FROM TB_PLATE_SPE WHERE 1=1 ");
                             sql.AppendLine(string.Format("AND PLATE_NO = '{0}' ", EscapeSql(item.PLATE_NO)));
                             db.Execute(sql.ToString());
                             sql.Length = 0;
                         }
-                        catch
+                        catch (Exception ex)
                         {
-                            logger.Error("该条记录删除失败: " + delModel.ToString());
+                            failed = true;
+                            logger.Error("该条记录删除失败: " + item?.PLATE_NO, ex);
                         }
                     }
-                    requestEntity.msg = "操作成功";
-                    requestEntity.code = "1";
+                    requestEntity.msg = failed ? "操作失败！" : "操作成功";
+                    requestEntity.code = failed ? "0" : "1";
                 }
             }
             catch (Exception ex)
@@ -553,6 +572,7 @@ namespace dorrodor.IPD.Controller.IPD_MR.EquipmentMgt
                     catch
                     {
                         logger.Error("该条记录修改失败: " + model.ToString());
+                        throw;
                     }
                     requestEntity.msg = "操作成功";
                     requestEntity.code = "1";
