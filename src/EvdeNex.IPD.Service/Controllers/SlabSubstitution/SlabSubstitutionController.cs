@@ -106,6 +106,7 @@ namespace dorrodor.IPD.Controller.IPD_SS
 
                 using (var db = ObjectContainer.GetObject<IDbContext>("db"))
                 {
+                    var isSuc = true;
                     foreach (var lineTemp in delModel)
                     {
 
@@ -113,6 +114,7 @@ namespace dorrodor.IPD.Controller.IPD_SS
                         try
                         {
                             //  每做一次、删除之后；清空一次sb
+                            sb.Length = 0;
                             sb.AppendLine("DELETE FROM TB_SLAB_MANUAL WHERE 1=1 ");
                             sb.AppendLine(string.Format(" AND SLAB_NO='{0}' AND ORD_NO = '{1}' AND ORD_ITEM = '{2}'  ", EscapeSqlLiteral(lineTemp.SLAB_NO), EscapeSqlLiteral(lineTemp.ORD_NO), EscapeSqlLiteral(lineTemp.ORD_ITEM)));
                             db.Execute(sb.ToString());
@@ -122,11 +124,12 @@ namespace dorrodor.IPD.Controller.IPD_SS
                         catch
                         {
                             logger.Error("该条记录删除失败: " + delModel.ToString());
+                            isSuc = false;
                         }
                     }
 
-                    msg.msg = "操作成功";
-                    msg.code = "1";
+                    msg.msg = isSuc ? "操作成功" : "操作失败！";
+                    msg.code = isSuc ? "1" : "0";
 
                 }
             }
@@ -153,6 +156,7 @@ namespace dorrodor.IPD.Controller.IPD_SS
             {
                 using (var db = ObjectContainer.GetObject<IDbContext>("db"))
                 {
+                    var isSuc = true;
                     try
                     {
 
@@ -166,10 +170,11 @@ namespace dorrodor.IPD.Controller.IPD_SS
                     catch
                     {
                         logger.Error("该条记录修改失败: " + model.ToString());
+                        isSuc = false;
                     }
 
-                    msg.msg = "操作成功";
-                    msg.code = "1";
+                    msg.msg = isSuc ? "操作成功" : "操作失败！";
+                    msg.code = isSuc ? "1" : "0";
                 }
             }
             catch (Exception ex)
