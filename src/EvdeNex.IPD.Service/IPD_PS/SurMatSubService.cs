@@ -120,6 +120,7 @@ namespace dorrodor.IPD.Service.IPD_PS
             catch (Exception ex)
             {
                 logger.Error("UpdateParaConf 报错", ex);
+                throw;
             }
 
         }
