@@ -185,7 +185,7 @@ namespace dorrodor.IPD.Controller.IPD_SS
                                 one.SLAB_LEN = FPSD.Where(r => r.SLAB_NO == strSlab).OrderByDescending(s => s.SEQ).FirstOrDefault().REM_LEN;
                                 one.SLAB_WGT = FPSD.Where(r => r.SLAB_NO == strSlab).OrderByDescending(s => s.SEQ).FirstOrDefault().REM_WGT;
                                 one.CNT = FPSD.Where(r => r.SLAB_NO == strSlab).Count();
-                                one.YIELD = Math.Round(FPSD.Where(r => r.SLAB_NO == strSlab).Select(r => r.PROD_CD == "S25105101030000000001" ? r.PROD_CD == "A09401102010000000002" ? 0 : r.PROD_CD == "A09401102070000000002" ? 0 : r.WGT : 0).Sum() / (one.WGT - one.SLAB_WGT) * 100, 2);
+                                one.YIELD = Math.Round(FPSD.Where(r => r.SLAB_NO == strSlab).Select(r => r.PROD_CD == "S25105101030000000001" ? 0 : r.PROD_CD == "A09401102010000000002" ? 0 : r.PROD_CD == "A09401102070000000002" ? 0 : r.WGT).Sum() / (one.WGT - one.SLAB_WGT) * 100, 2);
                                 one.UTILIZATION = Math.Round((one.WGT - one.SLAB_WGT) / one.WGT * 100, 2);
                                 one.KEY = one.SLAB_NO + "_00_00_00";
                                 result.Add(one);
