@@ -213,9 +213,9 @@ namespace dorrodor.IPD.Service.IPD_PS
 
 
 
-                                    decimal? val1 = lis_c1_stat.Where(it => it.SLAB_NO == iSlabDate.MAT_NO.Substring(0, 10)).OrderByDescending(it => it.SUB_DATE).FirstOrDefault().GRP_CNT;
+                                    decimal? val1 = lis_c1_stat.Where(it => it.SLAB_NO == iSlabDate.MAT_NO).OrderByDescending(it => it.SUB_DATE).FirstOrDefault().GRP_CNT;
 
-                                    decimal? val2 = lis_c1_stat.Where(it => it.SLAB_NO == iSlabDate.MAT_NO.Substring(0,10)).OrderByDescending(it => it.SUB_DATE).FirstOrDefault().GRP_CNT_JZ;
+                                    decimal? val2 = lis_c1_stat.Where(it => it.SLAB_NO == iSlabDate.MAT_NO).OrderByDescending(it => it.SUB_DATE).FirstOrDefault().GRP_CNT_JZ;
 
                                     if ((val1 == null || val1.Value == 0) && (val2 == null || val2.Value == 0))
 
@@ -253,15 +253,15 @@ namespace dorrodor.IPD.Service.IPD_PS
 
                         }
 
-                        list.Where(it => it.SUB_DATE == iDate.INS_DATE).FirstOrDefault().MANMMDE_COUNT = Dkqty;
+                        list.Where(it => it.SUB_DATE?.Replace("-", "") == iDate.INS_DATE).FirstOrDefault().MANMMDE_COUNT = Dkqty;
 
 
 
-                        var lis_date_item = list.Where(it => it.SUB_DATE == iDate.INS_DATE).FirstOrDefault();
+                        var lis_date_item = list.Where(it => it.SUB_DATE?.Replace("-", "") == iDate.INS_DATE).FirstOrDefault();
 
-                        var val = list.Where(it => it.SUB_DATE == iDate.INS_DATE).FirstOrDefault().SYS_COUNT + Dkqty;
+                        var val = list.Where(it => it.SUB_DATE?.Replace("-", "") == iDate.INS_DATE).FirstOrDefault().SYS_COUNT + Dkqty;
 
-                        lis_date_item.SYS_PERCENT = Math.Round(Convert.ToDecimal(list.Where(it => it.SUB_DATE == iDate.INS_DATE).FirstOrDefault().SYS_COUNT / val), 4) * 100;
+                        lis_date_item.SYS_PERCENT = Math.Round(Convert.ToDecimal(list.Where(it => it.SUB_DATE?.Replace("-", "") == iDate.INS_DATE).FirstOrDefault().SYS_COUNT / val), 4) * 100;
 
                     }
 
