@@ -93,7 +93,7 @@ namespace dorrodor.IPD.Service.IPD_PS
             stb.AppendLine("AND EP_SLAB_B.REC_STS = '1'");
             stb.AppendLine("LEFT JOIN TELMEREX.EP_REQ_SLAB_D EP_SLAB_D");
             stb.AppendLine("ON EP_SLAB_D.ORD_NO = QQD.ORD_NO ");
-            stb.AppendLine("AND EP_SLAB_D.REQ_SEQ_NO= EP_SLAB_D.REQ_SEQ_NO");
+            stb.AppendLine("AND EP_SLAB_D.REQ_SEQ_NO= EP_SLAB_B.REQ_SEQ_NO");
             stb.AppendLine("AND EP_SLAB_D.ORD_ITEM = QQD.ORD_ITEM ");
             stb.AppendLine("AND EP_SLAB_D.BLOCK_SEQ >= '01'");
             stb.AppendLine("AND EP_SLAB_D.SEQ >= '01'");
@@ -107,7 +107,7 @@ namespace dorrodor.IPD.Service.IPD_PS
             stb.AppendLine(" AND A.BLOCK_SEQ >= '01'                                         ");
             stb.AppendLine("   AND A.SEQ >= '01'                                             ");
             stb.AppendLine("   And B.REQ_SEQ_NO = A.REQ_SEQ_NO                               ");
-            stb.AppendLine("   AND B.REC_STS = '1') + NVL(CPP.ORD_REM_WGT, 0) -  CPP.ORD_WGT * (CPP.DEL_TOL_MAX + ABS(CPP.DEL_TOL_MIN)) / 100)/(((BOI.ORD_WID / 1000) * (BOI.ORD_LEN / 1000) * (BOI.ORD_THK / 1000)) * 7.85)>=0.95  ");
+            stb.AppendLine("   AND B.REC_STS = '1') + (NVL(CPP.ORD_REM_WGT, 0) -  CPP.ORD_WGT * (CPP.DEL_TOL_MAX + ABS(CPP.DEL_TOL_MIN)) / 100)/(((BOI.ORD_WID / 1000) * (BOI.ORD_LEN / 1000) * (BOI.ORD_THK / 1000)) * 7.85))>=0.95  ");
             stb.AppendLine("AND boi.PROD_CD = 'PP'                                                                                                          ");
             stb.AppendLine("AND boi.REC_STS = '2'                                                                                                           ");
             stb.AppendLine("and boi.ORD_STS IN('E', 'D')                                                                                                    ");
