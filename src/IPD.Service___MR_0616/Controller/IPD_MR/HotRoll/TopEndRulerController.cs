@@ -339,6 +339,7 @@ namespace dorrodor.IPD.Controller.IPD_MR.HotRoll
                         sbNewSql.AppendLine(@"UPDATE EP_STD_CROP_LEN SET  ");
                         sbNewSql.AppendLine($@"  PLT = '{EscapeSql(requestData[1].PLT)}' , STLGRD = '{EscapeSql(requestData[1].STLGRD)}' , THK_MIN = '{EscapeSql(requestData[1].THK_MIN)}' , THK_MAX = '{EscapeSql(requestData[1].THK_MAX)}' , ASROLL_LEN_MIN = '{EscapeSql(requestData[1].ASROLL_LEN_MIN)}' , ASROLL_LEN_MAX = '{EscapeSql(requestData[1].ASROLL_LEN_MAX)}' , BASIC_LEN = '{EscapeSql(requestData[1].BASIC_LEN)}' , UNIT_LEN = '{EscapeSql(requestData[1].UNIT_LEN)}' , UNIT_RATIO = '{EscapeSql(requestData[1].UNIT_RATIO)}' , SIZE_FL = '{EscapeSql(requestData[1].SIZE_FL)}' , ASROLL_WID_MIN = '{EscapeSql(requestData[1].ASROLL_WID_MIN)}' , ASROLL_WID_MAX = '{EscapeSql(requestData[1].ASROLL_WID_MAX)}' , WID_RATIO_MIN = '{EscapeSql(requestData[1].WID_RATIO_MIN)}' , WID_RATIO_MAX = '{EscapeSql(requestData[1].WID_RATIO_MAX)}' , SLAB_THK = '{EscapeSql(requestData[1].SLAB_THK)}' , UPD_DATE = '{EscapeSql(requestData[1].UPD_DATE)}',UPD_TIME='{EscapeSql(requestData[1].UPD_TIME)}',UPD_EMP = '{EscapeSql(requestData[1].UPD_EMP)}' ");
                         sbNewSql.AppendLine(@"WHERE 1 = 1  ");
+                        var baseLen = sbNewSql.Length;
                         if (!string.IsNullOrWhiteSpace(requestData[0].PLT))
                             sbNewSql.AppendLine(" AND PLT = '" + EscapeSql(requestData[0].PLT) + "'");
                         if (!string.IsNullOrWhiteSpace(requestData[0].STLGRD))
@@ -369,7 +370,7 @@ namespace dorrodor.IPD.Controller.IPD_MR.HotRoll
                             sbNewSql.AppendLine(" AND WID_RATIO_MAX = '" + EscapeSql(requestData[0].WID_RATIO_MAX) + "'");
                         if (!string.IsNullOrWhiteSpace(requestData[0].SLAB_THK))
                             sbNewSql.AppendLine(" AND SLAB_THK = '" + EscapeSql(requestData[0].SLAB_THK) + "'");
-                        if (db.Execute(sbNewSql.ToString()) > 0)
+                        if (sbNewSql.Length > baseLen && db.Execute(sbNewSql.ToString()) > 0)
                         {
                             requestEntity.msg = "操作成功";
                             requestEntity.code = "1";
@@ -407,6 +408,7 @@ namespace dorrodor.IPD.Controller.IPD_MR.HotRoll
             try
             {
                 sbSql.AppendLine(@"DELETE FROM EP_STD_CROP_LEN WHERE 1=1 ");
+                var baseLen = sbSql.Length;
                 if (!string.IsNullOrWhiteSpace(delModel.PLT))
                     sbSql.AppendLine(" AND PLT = '" + EscapeSql(delModel.PLT) + "'");
                 if (!string.IsNullOrWhiteSpace(delModel.STLGRD))
@@ -439,9 +441,17 @@ namespace dorrodor.IPD.Controller.IPD_MR.HotRoll
                     sbSql.AppendLine(" AND SLAB_THK = '" + EscapeSql(delModel.SLAB_THK) + "'");
                 using (var db = ObjectContainer.GetObject<IDbContext>("db"))
                 {
-                    db.Execute(sbSql.ToString());
-                    requestEntity.msg = "操作成功";
-                    requestEntity.code = "1";
+                    if (sbSql.Length > baseLen)
+                    {
+                        db.Execute(sbSql.ToString());
+                        requestEntity.msg = "操作成功";
+                        requestEntity.code = "1";
+                    }
+                    else
+                    {
+                        requestEntity.msg = "删除条件不可为空！";
+                        requestEntity.code = "0";
+                    }
                 }
             }
             catch
