@@ -74,9 +74,9 @@ namespace dorrodor.IPD.Controller.IPD_MR.HotTreatment
         {
             StringBuilder whereCondition = new StringBuilder();
             whereCondition.AppendLine(" AND HEAT_TREAT_CLASS = '" + EscapeSql(primaryKeyEntity.HEAT_TREAT_CLASS) + "'");
-            whereCondition.AppendLine(" AND STEEL_GRADE = '" + EscapeSql(primaryKeyEntity.STEEL_GRADE) + "'");
-            whereCondition.AppendLine(" AND THK = '" + EscapeSql(primaryKeyEntity.THK) + "'");
-            whereCondition.AppendLine(" AND TIME = '" + EscapeSql(primaryKeyEntity.TIME) + "'");
+            whereCondition.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.STEEL_GRADE) ? " AND STEEL_GRADE IS NULL" : " AND STEEL_GRADE = '" + EscapeSql(primaryKeyEntity.STEEL_GRADE) + "'");
+            whereCondition.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.THK) ? " AND THK IS NULL" : " AND THK = '" + EscapeSql(primaryKeyEntity.THK) + "'");
+            whereCondition.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.TIME) ? " AND TIME IS NULL" : " AND TIME = '" + EscapeSql(primaryKeyEntity.TIME) + "'");
             return whereCondition.ToString();
         }
         #endregion
