@@ -537,10 +537,9 @@ namespace dorrodor.IPD.Controller.IPD_SS
                     {
                         foreach (DataRow dr in source.Rows)
                         {
-                            Random rd = new Random();
                             string[] arrdata = new string[2];
                             arrdata[0] = dr[1].ToString();
-                            arrdata[1] = (CommonUtils.ObjToInt(dr[3]) + rd.Next(-2, 2)).ToString();
+                            arrdata[1] = CommonUtils.ObjToInt(dr[3]).ToString();
                             arrlist.Add(arrdata);
                         }
                     }
