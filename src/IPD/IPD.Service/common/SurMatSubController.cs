@@ -410,7 +410,7 @@ p.LEN == order.ORD_LEN && Convert.ToDecimal(p.THK) == Convert.ToDecimal(order.OR
                                 itemSURT.USE_FLG = "1";
                             }
                             //将与该订单号相同的数据的替代总数减去替代数
-                            foreach (TEMP_DATA itemSURT in gTEMP_DATA.Where(p => p.ORD_NO == TD.ORD_NO && p.ORD_ITEM == TD.ORD_ITEM).ToList())
+                            foreach (TEMP_DATA itemSURT in gTEMP_DATA.Where(p => p.ORD_NO == itemMax.ORD_NO && p.ORD_ITEM == itemMax.ORD_ITEM).ToList())
                             {
                                 itemSURT.DEF_NUM = itemSURT.DEF_NUM - itemSURT.SUB_NUM;
                             }
