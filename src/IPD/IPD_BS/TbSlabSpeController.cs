@@ -176,6 +176,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
                     catch
                     {
                         logger.Error("该条记录修改失败: " + model.ToString());
+                        throw;
                     }
                     result.msg = ("操作成功");
                     result.code = ("1");
@@ -220,6 +221,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
                         catch
                         {
                             logger.Error("该条记录删除失败: " + delModel.ToString());
+                            throw;
                         }
                     }
                     result.msg = ("操作成功");
@@ -615,8 +617,8 @@ namespace dorrodor.IPD.Controller.IPD_PS
                 ordNoItemResult = db.Query<TB_PLT_SPE>(sb.ToString());
             }
 
-            ordNoItems = string.Join("','", ordNoItemResult.Select(p => EscapeSql(p.SLAB_NO)));
-            ordNoItems = string.Format(@"Select slab_no,ord_fl from telmerex.fp_slab where slab_no in ('{0}')", ordNoItems);
+            ordNoItems = string.Join(" or slab_no in ", ordNoItemResult.Select((p, i) => new { p, i }).GroupBy(x => x.i / 1000).Select(g => "('" + string.Join("','", g.Select(x => EscapeSql(x.p.SLAB_NO))) + "')").DefaultIfEmpty("('')"));
+            ordNoItems = string.Format(@"Select slab_no,ord_fl from telmerex.fp_slab where slab_no in {0}", ordNoItems);
             using (IDbContext db = ObjectContainer.GetObject<IDbContext>("db_sur"))
             {
                 orderInfoResult = db.Query<TB_SlabOrdFl>(ordNoItems.ToString());
