@@ -74,7 +74,7 @@ namespace dorrodor.IPD.Service.IPD_PS
 
             strSql.AppendLine("LEFT JOIN TELMEREX.EP_REQ_SLAB_D EP_SLAB_D");
             strSql.AppendLine("ON EP_SLAB_D.ORD_NO = QQD.ORD_NO ");
-            strSql.AppendLine("AND EP_SLAB_D.REQ_SEQ_NO= EP_SLAB_D.REQ_SEQ_NO");
+            strSql.AppendLine("AND EP_SLAB_D.REQ_SEQ_NO= EP_SLAB_B.REQ_SEQ_NO");
             strSql.AppendLine("AND EP_SLAB_D.ORD_ITEM = QQD.ORD_ITEM ");
             strSql.AppendLine("AND EP_SLAB_D.BLOCK_SEQ >= '01'");
             strSql.AppendLine("AND EP_SLAB_D.SEQ >= '01'");
@@ -87,7 +87,7 @@ namespace dorrodor.IPD.Service.IPD_PS
             strSql.AppendLine(" AND A.BLOCK_SEQ >= '01'                                         ");
             strSql.AppendLine("   AND A.SEQ >= '01'                                             ");
             strSql.AppendLine("   And B.REQ_SEQ_NO = A.REQ_SEQ_NO                               ");
-            strSql.AppendLine("   AND B.REC_STS = '1') + NVL(CPP.ORD_REM_WGT, 0) -  CPP.ORD_WGT * (CPP.DEL_TOL_MAX + ABS(CPP.DEL_TOL_MIN)) / 100)/(((BOI.ORD_WID / 1000) * (BOI.ORD_LEN / 1000) * (BOI.ORD_THK / 1000)) * 7.85)>=0.95  ");
+            strSql.AppendLine("   AND B.REC_STS = '1') + (NVL(CPP.ORD_REM_WGT, 0) -  CPP.ORD_WGT * (CPP.DEL_TOL_MAX + ABS(CPP.DEL_TOL_MIN)) / 100)/(((BOI.ORD_WID / 1000) * (BOI.ORD_LEN / 1000) * (BOI.ORD_THK / 1000)) * 7.85))>=0.95  ");
             strSql.AppendLine("AND boi.PROD_CD = 'PP'                                                                                                          ");
             strSql.AppendLine("AND boi.REC_STS = '2'                                                                                                           ");
             strSql.AppendLine("and boi.ORD_STS IN('E', 'D')                                                                                                    ");
