@@ -263,6 +263,7 @@ namespace dorrodor.IPD.Controller.StdMgt
             {
                 using (var dbContext = ObjectContainer.GetObject<IDbContext>("db"))
                 {
+                    bool hasFailed = false;
                     foreach (var delModel in delModels)
                     {
                         try
@@ -274,13 +275,23 @@ namespace dorrodor.IPD.Controller.StdMgt
                         }
                         catch
                         {
+                            sb.Length = 0;
+                            hasFailed = true;
                             logger.Error("该条记录删除失败: " + delModel.ToString());
                             continue;
                         }
 
                     }
-                    response.msg = "操作成功";
-                    response.code = "1";
+                    if (hasFailed)
+                    {
+                        response.msg = "部分记录删除失败！";
+                        response.code = "0";
+                    }
+                    else
+                    {
+                        response.msg = "操作成功";
+                        response.code = "1";
+                    }
                 }
             }
             catch (Exception ex)
