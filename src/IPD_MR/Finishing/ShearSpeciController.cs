@@ -83,7 +83,7 @@ namespace dorrodor.IPD.Controller.IPD_MR.Finishing
             sb.AppendLine(" AND STEEL_GRADE = '" + EscapeSql(primaryKeyEntity.STEEL_GRADE) + "'");
             sb.AppendLine(" AND SHEAR_CLASS = '" + EscapeSql(primaryKeyEntity.SHEAR_CLASS) + "'");
             sb.AppendLine(" AND SHEAR_QUANTI = '" + EscapeSql(primaryKeyEntity.SHEAR_QUANTI) + "'");
-            sb.AppendLine(" AND SHEAR_LINE = '" + EscapeSql(primaryKeyEntity.SHEAR_LINE) + "'");
+            sb.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.SHEAR_LINE) ? " AND SHEAR_LINE IS NULL" : " AND SHEAR_LINE = '" + EscapeSql(primaryKeyEntity.SHEAR_LINE) + "'");
             return sb.ToString();
         }
 
