@@ -121,7 +121,7 @@ namespace dorrodor.IPD.Controller.IPD_MR.HotRoll
                     requestEntity.code = "0";
                     return requestEntity;
                 }
-                if (insertModel.PRIORITY.Length > 1)
+                if (insertModel.PRIORITY != null && insertModel.PRIORITY.Length > 1)
                 {
                     requestEntity.msg = "优先级长度不可超过1！";
                     requestEntity.code = "0";
@@ -196,7 +196,7 @@ namespace dorrodor.IPD.Controller.IPD_MR.HotRoll
                 requestEntity.code = "0";
                 return requestEntity;
             }
-            if (requestData[1].PRIORITY.Length > 1)
+            if (requestData[1].PRIORITY != null && requestData[1].PRIORITY.Length > 1)
             {
                 requestEntity.msg = "优先级长度不可超过！";
                 requestEntity.code = "0";
