@@ -43,7 +43,7 @@ namespace dorrodor.IPD.Controller.IPD_MR.CapacityAndTime
         {
             //设备型号长度不可超过8
             if (!string.IsNullOrEmpty(cncs.EQU_MODEL))
-                if (CommonUtils.GetLength(cncs.EQU_MODEL) > 6)
+                if (CommonUtils.GetLength(cncs.EQU_MODEL) > 8)
                 {
                     result.msg = "设备型号长度不可超过8！";
                     result.code = "0";
