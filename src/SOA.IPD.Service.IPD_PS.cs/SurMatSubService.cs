@@ -105,23 +105,23 @@ order by TO_CHAR(TO_DATE(ins_date, 'yyyy-MM-dd HH24:mi:ss'), 'yyyy-MM-dd')
                         catch (Exception)
                         {
                         }
-                        list.Where(r => r.SUB_DATE == iDate.INS_DATE).FirstOrDefault().MANMMDE_COUNT = ManmMde_COUNT;
-                        decimal? SysCount = list.Where(r => r.SUB_DATE == iDate.INS_DATE).FirstOrDefault().SYS_COUNT + ManmMde_COUNT;
+                        list.Where(r => r.SUB_DATE.Replace("-", "") == iDate.INS_DATE).FirstOrDefault().MANMMDE_COUNT = ManmMde_COUNT;
+                        decimal? SysCount = list.Where(r => r.SUB_DATE.Replace("-", "") == iDate.INS_DATE).FirstOrDefault().SYS_COUNT + ManmMde_COUNT;
                         if (SysCount == 0)
                         {
-                            list.Where(r => r.SUB_DATE == iDate.INS_DATE).FirstOrDefault().SYS_PERCENT = 0;
+                            list.Where(r => r.SUB_DATE.Replace("-", "") == iDate.INS_DATE).FirstOrDefault().SYS_PERCENT = 0;
                         }
                         else
                         {
-                            decimal? SYS_COUNT = list.Where(r => r.SUB_DATE == iDate.INS_DATE).FirstOrDefault().SYS_COUNT;
-                            SysCount = list.Where(r => r.SUB_DATE == iDate.INS_DATE).FirstOrDefault().SYS_COUNT + ManmMde_COUNT;
+                            decimal? SYS_COUNT = list.Where(r => r.SUB_DATE.Replace("-", "") == iDate.INS_DATE).FirstOrDefault().SYS_COUNT;
+                            SysCount = list.Where(r => r.SUB_DATE.Replace("-", "") == iDate.INS_DATE).FirstOrDefault().SYS_COUNT + ManmMde_COUNT;
                             if (!(SYS_COUNT / SysCount == null))
                             {
-                                list.Where(r => r.SUB_DATE == iDate.INS_DATE).FirstOrDefault().SYS_PERCENT = Math.Round(Convert.ToDecimal(SYS_COUNT / SysCount), 4) * 100;
+                                list.Where(r => r.SUB_DATE.Replace("-", "") == iDate.INS_DATE).FirstOrDefault().SYS_PERCENT = Math.Round(Convert.ToDecimal(SYS_COUNT / SysCount), 4) * 100;
                             }
                             else
                             {
-                                list.Where(r => r.SUB_DATE == iDate.INS_DATE).FirstOrDefault().SYS_PERCENT = 0;
+                                list.Where(r => r.SUB_DATE.Replace("-", "") == iDate.INS_DATE).FirstOrDefault().SYS_PERCENT = 0;
                             }
                         }
                     }
