@@ -228,11 +228,13 @@ namespace dorrodor.IPD.Controller.IPD_PS
             {
                 SUPERSEDE sUPERSEDE = new SUPERSEDE();
                 string strWHere = "SELECT * FROM SUPERSEDE WHERE ID ='" + ("" + delAddModel.ID).Replace("'", "''") + "'";
-                IDbContext context = ObjectContainer.GetObject<IDbContext>("db");
-                sUPERSEDE = context.QuerySingle<SUPERSEDE>(strWHere);
-                //插入订单
-                TBDIPDO tBDIPDO = GetTBDIBKDPDO(sUPERSEDE);
-                context.Insert<TBDIPDO>(tBDIPDO);
+                using (IDbContext context = ObjectContainer.GetObject<IDbContext>("db"))
+                {
+                    sUPERSEDE = context.QuerySingle<SUPERSEDE>(strWHere);
+                    //插入订单
+                    TBDIPDO tBDIPDO = GetTBDIBKDPDO(sUPERSEDE);
+                    context.Insert<TBDIPDO>(tBDIPDO);
+                }
                 request.msg = "操作成功！";
                 request.code = "1";
 
