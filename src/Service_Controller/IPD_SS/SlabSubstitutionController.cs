@@ -392,6 +392,7 @@ namespace dorrodor.IPD.Controller.IPD_SS
                 StringBuilder sqlSbr = new StringBuilder();
                 using (IDbContext context = ObjectContainer.GetObject<IDbContext>("db"))
                 {
+                    bool ok = true;
                     try
                     {
                         sqlSbr.AppendLine("Update TB_SLAB_APPOINTSUBSTITUTE  ");
@@ -400,12 +401,13 @@ namespace dorrodor.IPD.Controller.IPD_SS
                         context.Execute(sqlSbr.ToString());
                         sqlSbr.Length = 0;
                     }
-                    catch
+                    catch (Exception e)
                     {
-                        logger.Error("该条记录修改失败: " + model.ToString());
+                        ok = false;
+                        logger.Error("该条记录修改失败: " + model.ToString(), e);
                     }
-                    rt.msg = "操作成功";
-                    rt.code = "1";
+                    rt.msg = ok ? "操作成功" : "操作失败！";
+                    rt.code = ok ? "1" : "0";
                 }
             }
             catch (Exception ex)
