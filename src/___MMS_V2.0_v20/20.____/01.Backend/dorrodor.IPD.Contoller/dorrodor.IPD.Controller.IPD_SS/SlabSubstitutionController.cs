@@ -252,6 +252,7 @@ namespace dorrodor.IPD.Controller.IPD_SS
             catch (Exception e)
             {
                 logger.Error("UpdateCNFC2 报错", e);
+                throw;
             }
         }
         #endregion
@@ -393,6 +394,7 @@ namespace dorrodor.IPD.Controller.IPD_SS
             catch (Exception e)
             {
                 logger.Error("UpdateCNFC1 报错", e);
+                throw;
             }
         }
         #endregion
