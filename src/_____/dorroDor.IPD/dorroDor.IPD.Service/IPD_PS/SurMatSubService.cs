@@ -62,7 +62,7 @@ namespace dorrodor.IPD.Service.IPD_PS
                 {
                     A.AppendLine(@"AND TO_CHAR(TO_DATE(s.SUB_DATE, 'yyyy-MM-dd HH24:mi:ss'), 'yyyyMMdd') <=  TO_CHAR(TO_DATE('" + QAGP.END_TIME + @"','yyyy-MM-dd HH24:mi:ss'), 'yyyyMMdd')");
                 }
-                A.AppendLine("  order by TO_DATE((SUB_DATE), 'yyyy-MM-dd') ");
+                A.AppendLine("  order by SUB_RATE ");
                 using (IDbContext context = ObjectContainer.GetObject<IDbContext>("db"))
                 {
                     result = context.Query(A.ToString());
