@@ -344,11 +344,11 @@ namespace dorrodor.IPD.Controller.Basic
                 {
                     //拼接验证主键新值SQL
                     queryold.AppendLine("SELECT * FROM ZP_CD WHERE 1=1 ");
-                    queryold.AppendLine(string.Format("AND CD_MANA_NO = '{0}' AND CD = '{1}'  ", EscapeSql(BasicCodeController.CD_MANA_NO), EscapeSql(requestData[1].CD)));
+                    queryold.AppendLine(string.Format("AND CD_MANA_NO = '{0}' AND CD = '{1}'  ", EscapeSql(requestData[0].CD_MANA_NO), EscapeSql(requestData[1].CD)));
 
                     //拼接旧主键SQL
                     querynew.AppendLine("SELECT * FROM ZP_CD WHERE 1=1 ");
-                    querynew.AppendLine(string.Format("AND CD_MANA_NO = '{0}' AND CD = '{1}'  ", EscapeSql(BasicCodeController.CD_MANA_NO), EscapeSql(requestData[0].CD)));
+                    querynew.AppendLine(string.Format("AND CD_MANA_NO = '{0}' AND CD = '{1}'  ", EscapeSql(requestData[0].CD_MANA_NO), EscapeSql(requestData[0].CD)));
 
 
                     dt = dbContext.Query(queryold.ToString());
