@@ -19,7 +19,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
         /// <returns></returns>
         public static bool ChkCalDoubleCut(GP_PLATE prP_PLATE, BP_ORDER_ITEM prorder)
         {
-            if (Convert.ToDecimal(prP_PLATE.LEN) >= Convert.ToDecimal(prorder.ORD_LEN))    // 纵切
+            if (Convert.ToDecimal(prP_PLATE.LEN) >= 2 * Convert.ToDecimal(prorder.ORD_LEN))    // 纵切
             {
                 if ((Convert.ToDecimal(prorder.ORD_WID) * Convert.ToDecimal(prorder.ORD_LEN) * 2 / (Convert.ToDecimal(prP_PLATE.WID) * Convert.ToDecimal(prP_PLATE.LEN))) < Convert.ToDecimal(0.85))
                 {
@@ -78,7 +78,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
                 prP_PLATE.SUB_US_WID = Convert.ToString(Convert.ToDecimal(prP_PLATE.WID) - 2 * Convert.ToDecimal(prorder.ORD_WID));
                 prP_PLATE.SUB_US_LEN = Convert.ToString(Convert.ToDecimal(prP_PLATE.LEN) - Convert.ToDecimal(prorder.ORD_LEN));
                 prP_PLATE.SUB_CUT_X = Convert.ToString(Convert.ToDecimal(prorder.ORD_LEN));
-                prP_PLATE.SUB_CUT_Y = Convert.ToString(Convert.ToDecimal(prP_PLATE.WID) * 2);
+                prP_PLATE.SUB_CUT_Y = Convert.ToString(Convert.ToDecimal(prorder.ORD_WID) * 2);
                 prP_PLATE.SUB_LOS_WGT = "0";
             }
             return true;
@@ -356,7 +356,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
                 {
                     if (ConverDataToString(lVAL[0].TIM_IMPACT_DIR) == ConverDataToString(lQUAL[0].TIM_IMPACT_DIR))
                     {
-                        if (ConverDataToDecimal(lVAL[0].TIM_IMPACT_DIR) <= ConverDataToDecimal(lQUAL[0].TIM_IMPACT_DIR))
+                        if (ConverDataToDecimal(lVAL[0].TIM_IMPACT_TMP) <= ConverDataToDecimal(lQUAL[0].TIM_IMPACT_TMP))
                         {
                             if (ConverDataToDecimal(lVAL[0].TIM_IMPACT_RST_AVE) < ConverDataToDecimal(lQUAL[0].TIM_IMPACT_MIN_MIN))
                             {
