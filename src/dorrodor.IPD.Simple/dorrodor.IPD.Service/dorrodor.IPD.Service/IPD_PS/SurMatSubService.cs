@@ -118,11 +118,13 @@ order by TO_CHAR(TO_DATE(ins_date, 'yyyy-MM-dd HH24:mi:ss'), 'yyyy-MM-dd')
                         catch (Exception)
                         {
                         }
-                        ilist.Where(o => o.SUB_DATE == iDate).FirstOrDefault().MANMMDE_COUNT = SLAB_COUNT;
-                        var result = ilist.Where(o => o.SUB_DATE == iDate).FirstOrDefault();
-                        var SYS_COUNT = ilist.Where(o => o.SUB_DATE == iDate).FirstOrDefault().SYS_COUNT;
-                        var S_Count = (ilist.Where(o => o.SUB_DATE == iDate).FirstOrDefault().SYS_COUNT + SLAB_COUNT);
-                        result.SYS_PERCENT = Math.Round(Convert.ToDecimal(SYS_COUNT / S_Count), 4) * 100;
+                        var result = ilist.Where(o => o.SUB_DATE != null && o.SUB_DATE.Replace("-", "") == iDate).FirstOrDefault();
+                        if (result == null) continue;
+                        result.MANMMDE_COUNT = SLAB_COUNT;
+                        var SYS_COUNT = result.SYS_COUNT;
+                        var S_Count = (result.SYS_COUNT + SLAB_COUNT);
+                        if (S_Count != 0)
+                            result.SYS_PERCENT = Math.Round(Convert.ToDecimal(SYS_COUNT / S_Count), 4) * 100;
                     }
                 }
             }
