@@ -162,29 +162,29 @@ namespace dorrodor.IPD.Controller.IPD_PS
                         {
                             if (ileft == 0)
                             {
-                                platewheresql += row["PLATE_NO"].ToString();
-                                platesql += row["PLATE_NO"].ToString();
+                                platewheresql += row["PLATE_NO"].ToString().Replace("'", "''");
+                                platesql += row["PLATE_NO"].ToString().Replace("'", "''");
                             }
                             else
                             {
-                                platewheresql += "','" + row["PLATE_NO"].ToString();
-                                platesql += "','" + row["PLATE_NO"].ToString();
+                                platewheresql += "','" + row["PLATE_NO"].ToString().Replace("'", "''");
+                                platesql += "','" + row["PLATE_NO"].ToString().Replace("'", "''");
                             }
                             if (ileft > 900)
                             {
                                 ileft = ileft - 900;
-                                platewheresql += "') or GP.PLATE_NO in ('" + row["PLATE_NO"].ToString();
-                                platesql += "') or GP.PLATE_NO in ('" + row["PLATE_NO"].ToString();
+                                platewheresql += "') or GP.PLATE_NO in ('" + row["PLATE_NO"].ToString().Replace("'", "''");
+                                platesql += "') or GP.PLATE_NO in ('" + row["PLATE_NO"].ToString().Replace("'", "''");
                             }
                             if (iplate == 0)
                             {
-                                ordwheresql += row["ORD_NO"].ToString() + "' and  boi.ORD_ITEM = '" + row["ORD_ITEM"].ToString();
-                                ordsql += row["ORD_NO"].ToString() + "' and  ORD_ITEM = '" + row["ORD_ITEM"].ToString();
+                                ordwheresql += row["ORD_NO"].ToString().Replace("'", "''") + "' and  boi.ORD_ITEM = '" + row["ORD_ITEM"].ToString().Replace("'", "''");
+                                ordsql += row["ORD_NO"].ToString().Replace("'", "''") + "' and  ORD_ITEM = '" + row["ORD_ITEM"].ToString().Replace("'", "''");
                             }
                             else
                             {
-                                ordwheresql += "') or  (boi.ORD_NO ='" + row["ORD_NO"].ToString() + "' and  boi.ORD_ITEM = '" + row["ORD_ITEM"].ToString();
-                                ordsql += "') or  (ORD_NO ='" + row["ORD_NO"].ToString() + "' and  ORD_ITEM = '" + row["ORD_ITEM"].ToString();
+                                ordwheresql += "') or  (boi.ORD_NO ='" + row["ORD_NO"].ToString().Replace("'", "''") + "' and  boi.ORD_ITEM = '" + row["ORD_ITEM"].ToString().Replace("'", "''");
+                                ordsql += "') or  (ORD_NO ='" + row["ORD_NO"].ToString().Replace("'", "''") + "' and  ORD_ITEM = '" + row["ORD_ITEM"].ToString().Replace("'", "''");
                             }
                             ileft++;
                             iplate++;
