@@ -28,6 +28,14 @@ namespace dorrodor.IPD.Controller.IPD_MR.HotRoll
             return value == null ? null : value.Replace("'", "''");
         }
 
+        /// <summary>
+        /// 生成主键字段条件（空值按NULL比较）
+        /// </summary>
+        private static string KeyCondition(string column, string value)
+        {
+            return string.IsNullOrEmpty(value) ? " AND " + column + " IS NULL" : " AND " + column + " = '" + EscapeSqlValue(value) + "'";
+        }
+
 
         /// <summary>
         /// 参数校准方法
@@ -107,13 +115,13 @@ namespace dorrodor.IPD.Controller.IPD_MR.HotRoll
         {
             StringBuilder DefString = new StringBuilder();
 
-            DefString.AppendLine(" AND SLAB_WIDTH = '" + EscapeSqlValue(primaryKeyEntity.SLAB_WIDTH) + "'");
-            DefString.AppendLine(" AND SALB_LEN = '" + EscapeSqlValue(primaryKeyEntity.SALB_LEN) + "'");
-            DefString.AppendLine(" AND ROLLED_WIDTH_MAX = '" + EscapeSqlValue(primaryKeyEntity.ROLLED_WIDTH_MAX) + "'");
-            DefString.AppendLine(" AND BROAD_MAX = '" + EscapeSqlValue(primaryKeyEntity.BROAD_MAX) + "'");
-            DefString.AppendLine(" AND BROAD_RATIO = '" + EscapeSqlValue(primaryKeyEntity.BROAD_RATIO) + "'");
-            DefString.AppendLine(" AND SINGLE_WEI_260 = '" + EscapeSqlValue(primaryKeyEntity.SINGLE_WEI_260) + "'");
-            DefString.AppendLine(" AND SINGLE_WEI_320 = '" + EscapeSqlValue(primaryKeyEntity.SINGLE_WEI_320) + "'");
+            DefString.AppendLine(KeyCondition("SLAB_WIDTH", primaryKeyEntity.SLAB_WIDTH));
+            DefString.AppendLine(KeyCondition("SALB_LEN", primaryKeyEntity.SALB_LEN));
+            DefString.AppendLine(KeyCondition("ROLLED_WIDTH_MAX", primaryKeyEntity.ROLLED_WIDTH_MAX));
+            DefString.AppendLine(KeyCondition("BROAD_MAX", primaryKeyEntity.BROAD_MAX));
+            DefString.AppendLine(KeyCondition("BROAD_RATIO", primaryKeyEntity.BROAD_RATIO));
+            DefString.AppendLine(KeyCondition("SINGLE_WEI_260", primaryKeyEntity.SINGLE_WEI_260));
+            DefString.AppendLine(KeyCondition("SINGLE_WEI_320", primaryKeyEntity.SINGLE_WEI_320));
             return DefString.ToString();
         }
 
