@@ -253,6 +253,9 @@ namespace dorrodor.IPD.Controller.IPD_MR.EquipmentMgt
                     catch
                     {
                         logger.Error("该条记录修改失败: " + model.ToString());
+                        result.msg = "操作失败";
+                        result.code = "0";
+                        return result;
                     }
                     result.msg = "操作成功";
                     result.code = "1";
@@ -280,6 +283,7 @@ namespace dorrodor.IPD.Controller.IPD_MR.EquipmentMgt
             {
                 using (IDbContext dbContext = ObjectContainer.GetObject<IDbContext>("db"))
                 {
+                    bool failed = false;
                     foreach (TB_ORD_SPE de in delModel)
                     {
                         try
@@ -291,11 +295,13 @@ namespace dorrodor.IPD.Controller.IPD_MR.EquipmentMgt
                         }
                         catch
                         {
+                            sb.Length = 0;
+                            failed = true;
                             logger.Error("该条记录删除失败: " + delModel.ToString());
                         }
                     };
-                    result.msg = "操作成功";
-                    result.code = "1";
+                    result.msg = failed ? "操作失败" : "操作成功";
+                    result.code = failed ? "0" : "1";
                 }
             }
             catch (Exception e)
@@ -444,6 +450,7 @@ namespace dorrodor.IPD.Controller.IPD_MR.EquipmentMgt
             {
                 using (IDbContext dbContext = ObjectContainer.GetObject<IDbContext>("db"))
                 {
+                    bool failed = false;
                     foreach (TB_SPECIAL_ORD de in delModel)
                     {
                         try
@@ -455,11 +462,13 @@ namespace dorrodor.IPD.Controller.IPD_MR.EquipmentMgt
                         }
                         catch
                         {
+                            sb.Length = 0;
+                            failed = true;
                             logger.Error("该条记录删除失败: " + delModel.ToString());
                         }
                     };
-                    result.msg = "操作成功";
-                    result.code = "1";
+                    result.msg = failed ? "操作失败" : "操作成功";
+                    result.code = failed ? "0" : "1";
                 }
             }
             catch (Exception e)
@@ -494,6 +503,9 @@ namespace dorrodor.IPD.Controller.IPD_MR.EquipmentMgt
                     catch
                     {
                         logger.Error("该条记录修改失败: " + model.ToString());
+                        result.msg = "操作失败";
+                        result.code = "0";
+                        return result;
                     }
                     result.msg = "操作成功";
                     result.code = "1";
@@ -682,6 +694,7 @@ namespace dorrodor.IPD.Controller.IPD_MR.EquipmentMgt
             {
                 using (IDbContext dbContext = ObjectContainer.GetObject<IDbContext>("db"))
                 {
+                    bool failed = false;
                     foreach (SPECIAL_ORD de in delModel)
                     {
                         try
@@ -693,11 +706,13 @@ namespace dorrodor.IPD.Controller.IPD_MR.EquipmentMgt
                         }
                         catch
                         {
+                            sb.Length = 0;
+                            failed = true;
                             logger.Error("该条记录删除失败: " + delModel.ToString());
                         }
                     };
-                    result.msg = "操作成功";
-                    result.code = "1";
+                    result.msg = failed ? "操作失败" : "操作成功";
+                    result.code = failed ? "0" : "1";
                 }
             }
             catch (Exception e)
@@ -732,6 +747,9 @@ namespace dorrodor.IPD.Controller.IPD_MR.EquipmentMgt
                     catch
                     {
                         logger.Error("该条记录修改失败: " + model.ToString());
+                        result.msg = "操作失败";
+                        result.code = "0";
+                        return result;
                     }
                     result.msg = "操作成功";
                     result.code = "1";
@@ -908,6 +926,7 @@ namespace dorrodor.IPD.Controller.IPD_MR.EquipmentMgt
             {
                 using (IDbContext dbContext = ObjectContainer.GetObject<IDbContext>("db"))
                 {
+                    bool failed = false;
                     foreach (SPECIAL_STDSPEC de in delModel)
                     {
                         try
@@ -919,11 +938,13 @@ namespace dorrodor.IPD.Controller.IPD_MR.EquipmentMgt
                         }
                         catch
                         {
+                            sb.Length = 0;
+                            failed = true;
                             logger.Error("该条记录删除失败: " + delModel.ToString());
                         }
                     };
-                    result.msg = "操作成功";
-                    result.code = "1";
+                    result.msg = failed ? "操作失败" : "操作成功";
+                    result.code = failed ? "0" : "1";
                 }
             }
             catch (Exception e)
@@ -958,6 +979,9 @@ namespace dorrodor.IPD.Controller.IPD_MR.EquipmentMgt
                     catch
                     {
                         logger.Error("该条记录修改失败: " + model.ToString());
+                        result.msg = "操作失败";
+                        result.code = "0";
+                        return result;
                     }
                     result.msg = "操作成功";
                     result.code = "1";
@@ -1136,6 +1160,7 @@ namespace dorrodor.IPD.Controller.IPD_MR.EquipmentMgt
             {
                 using (IDbContext dbContext = ObjectContainer.GetObject<IDbContext>("db"))
                 {
+                    bool failed = false;
                     foreach (TB_BRAND_PRICE de in delModel)
                     {
                         try
@@ -1147,11 +1172,13 @@ namespace dorrodor.IPD.Controller.IPD_MR.EquipmentMgt
                         }
                         catch
                         {
+                            sb.Length = 0;
+                            failed = true;
                             logger.Error("该条记录删除失败: " + delModel.ToString());
                         }
                     };
-                    result.msg = "操作成功";
-                    result.code = "1";
+                    result.msg = failed ? "操作失败" : "操作成功";
+                    result.code = failed ? "0" : "1";
                 }
             }
             catch (Exception e)
@@ -1186,6 +1213,9 @@ namespace dorrodor.IPD.Controller.IPD_MR.EquipmentMgt
                     catch
                     {
                         logger.Error("该条记录修改失败: " + model.ToString());
+                        result.msg = "操作失败";
+                        result.code = "0";
+                        return result;
                     }
                     result.msg = "操作成功";
                     result.code = "1";
@@ -1468,6 +1498,9 @@ namespace dorrodor.IPD.Controller.IPD_MR.EquipmentMgt
                     catch
                     {
                         logger.Error("该条记录修改失败: " + model.ToString());
+                        result.msg = "操作失败";
+                        result.code = "0";
+                        return result;
                     }
                     result.msg = "操作成功";
                     result.code = "1";
@@ -1495,6 +1528,7 @@ namespace dorrodor.IPD.Controller.IPD_MR.EquipmentMgt
             {
                 using (IDbContext dbContext = ObjectContainer.GetObject<IDbContext>("db"))
                 {
+                    bool failed = false;
                     foreach (TB_ORD_NOSPE de in delModel)
                     {
                         try
@@ -1506,11 +1540,13 @@ namespace dorrodor.IPD.Controller.IPD_MR.EquipmentMgt
                         }
                         catch
                         {
+                            sb.Length = 0;
+                            failed = true;
                             logger.Error("该条记录删除失败: " + delModel.ToString());
                         }
                     };
-                    result.msg = "操作成功";
-                    result.code = "1";
+                    result.msg = failed ? "操作失败" : "操作成功";
+                    result.code = failed ? "0" : "1";
                 }
             }
             catch (Exception e)
