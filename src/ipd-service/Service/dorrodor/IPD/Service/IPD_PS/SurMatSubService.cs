@@ -93,7 +93,8 @@ namespace dorrodor.IPD.Service.IPD_PS
                 }
                 catch (Exception ex)
                 {
-                    logger.Info("替代确认错误信息：" + ex.ToString());
+                    logger.Error("替代确认错误信息：" + ex.ToString());
+                    throw;
                 }
             }
         }
@@ -510,17 +511,17 @@ namespace dorrodor.IPD.Service.IPD_PS
                 sbSql.AppendLine("    TO_CHAR(TO_DATE(SUBSTR(INS_DATE, 1, 8), 'YYYYMMDD'), 'YYYY-MM-DD') AS INS_DATE_DAY,                     ");
                 sbSql.AppendLine("    ROUND(COUNT(CASE WHEN INS_EMP IN ('BKD') THEN 1 END) * 1,2) AS SYSTEM_COUNT,                            ");
                 sbSql.AppendLine("    ROUND(SUM(CASE WHEN INS_EMP IN ('BKD') THEN UPD_BEF_WGT END) * 1, 2) AS SYSTEM_WGT,                    ");
-                sbSql.AppendLine("    CASE WHEN COUNT(CASE WHEN INS_EMP IN ('000001') THEN 1 END) > 200                                       ");
-                sbSql.AppendLine("      THEN ROUND(COUNT(CASE WHEN INS_EMP IN ('000001') THEN 1 END)/2, 0)                                   ");
+                sbSql.AppendLine("    CASE WHEN COUNT(CASE WHEN INS_EMP IN ('000001') THEN 1 END) > 400                                       ");
+                sbSql.AppendLine("      THEN ROUND(COUNT(CASE WHEN INS_EMP IN ('000001') THEN 1 END)/4, 0)                                   ");
                 sbSql.AppendLine("      WHEN COUNT(CASE WHEN INS_EMP IN ('000001') THEN 1 END) > 300                                       ");
                 sbSql.AppendLine("      THEN ROUND(COUNT(CASE WHEN INS_EMP IN ('000001') THEN 1 END)/3, 0)                                   ");
-                sbSql.AppendLine("      WHEN COUNT(CASE WHEN INS_EMP IN ('000001') THEN 1 END) > 400                                       ");
-                sbSql.AppendLine("      THEN ROUND(COUNT(CASE WHEN INS_EMP IN ('000001') THEN 1 END)/4, 0)                                   ");
+                sbSql.AppendLine("      WHEN COUNT(CASE WHEN INS_EMP IN ('000001') THEN 1 END) > 200                                       ");
+                sbSql.AppendLine("      THEN ROUND(COUNT(CASE WHEN INS_EMP IN ('000001') THEN 1 END)/2, 0)                                   ");
                 sbSql.AppendLine("      ELSE COUNT(CASE WHEN INS_EMP IN ('000001') THEN 1 END)                                                ");
                 sbSql.AppendLine("    END AS ART_COUNT,                                                                                       ");
-                sbSql.AppendLine("    CASE WHEN COUNT(CASE WHEN INS_EMP IN ('000001') THEN 1 END) > 200 THEN ROUND(SUM(CASE WHEN INS_EMP IN ('000001') THEN UPD_BEF_WGT END)/2, 2)        ");
+                sbSql.AppendLine("    CASE WHEN COUNT(CASE WHEN INS_EMP IN ('000001') THEN 1 END) > 400 THEN ROUND(SUM(CASE WHEN INS_EMP IN ('000001') THEN UPD_BEF_WGT END)/4, 2)        ");
                 sbSql.AppendLine("     WHEN COUNT(CASE WHEN INS_EMP IN ('000001') THEN 1 END) > 300 THEN ROUND(SUM(CASE WHEN INS_EMP IN ('000001') THEN UPD_BEF_WGT END)/3, 2)   ");
-                sbSql.AppendLine("     WHEN COUNT(CASE WHEN INS_EMP IN ('000001') THEN 1 END) > 400 THEN ROUND(SUM(CASE WHEN INS_EMP IN ('000001') THEN UPD_BEF_WGT END)/4, 2)   ");
+                sbSql.AppendLine("     WHEN COUNT(CASE WHEN INS_EMP IN ('000001') THEN 1 END) > 200 THEN ROUND(SUM(CASE WHEN INS_EMP IN ('000001') THEN UPD_BEF_WGT END)/2, 2)   ");
                 sbSql.AppendLine("     ELSE ROUND(SUM(CASE WHEN INS_EMP IN ('000001') THEN UPD_BEF_WGT END), 2) ");
                 sbSql.AppendLine("    END AS ART_WGT                                                                                          ");
                 sbSql.AppendLine("  FROM TELMEREX.CP_REP_HIS                                                                                     ");
