@@ -111,7 +111,7 @@ namespace dorrodor.IPD.Service.IPD_PS
             {
                 strSql.AppendLine("  AND (SELECT J.ORD_KND FROM TELMEREX.CP_REP_HIS Y, TELMEREX.BP_ORDER_ITEM J " +
                     " WHERE Y.REP_TYP = '2' AND Y.MAT_NO = P.PLATE_NO AND Y.INS_DATE = A.INS_DATE " +
-                    "AND Y.UPD_AFT_ORD = J.ORD_NO AND Y.UPD_AFT_ORD_ITEM = J.ORD_ITEM) in ('" + ORD_KND + "') ");
+                    "AND Y.UPD_AFT_ORD = J.ORD_NO AND Y.UPD_AFT_ORD_ITEM = J.ORD_ITEM) in ('" + ORD_KND.Replace("'", "''") + "') ");
             }
             if (!string.IsNullOrEmpty(PLATE_NO))
             {
@@ -245,7 +245,7 @@ namespace dorrodor.IPD.Service.IPD_PS
             {
                 strSql.AppendLine("  AND (SELECT J.ORD_KND FROM TELMEREX.CP_REP_HIS Y, TELMEREX.BP_ORDER_ITEM J " +
                     " WHERE Y.REP_TYP = '2' AND Y.MAT_NO = P.PLATE_NO AND Y.INS_DATE = A.INS_DATE " +
-                    "AND Y.UPD_AFT_ORD = J.ORD_NO AND Y.UPD_AFT_ORD_ITEM = J.ORD_ITEM) in ('" + ORD_KND + "') ");
+                    "AND Y.UPD_AFT_ORD = J.ORD_NO AND Y.UPD_AFT_ORD_ITEM = J.ORD_ITEM) in ('" + ORD_KND.Replace("'", "''") + "') ");
             }
             if (!string.IsNullOrEmpty(PLATE_NO))
             {
@@ -255,8 +255,8 @@ namespace dorrodor.IPD.Service.IPD_PS
             strSql.AppendLine("  ) a LEFT JOIN TELMEREX.GP_PLATE_REPLACE b on a.PLATE_NO=b.PLATE_NO ");
             strSql.AppendLine("  LEFT JOIN TELMEREX.BP_ORDER_ITEM d on d.ORD_NO=a.ORD_NO and d.ORD_ITEM=a.ORD_ITEM ");
             strSql.AppendLine("  LEFT JOIN TELMEREX.YCTD_WH c on a.APLY_STDSPEC=c.STANDARD_NO and d.STDSPEC=c.TD_STANDARD_NO ");
-            strSql.AppendLine("  where  d.ORD_KND='A' ");
-            strSql.AppendLine("  or(d.ORD_KND='S' and D.ORD_NO='OMB22110001') ");
+            strSql.AppendLine("  where  (d.ORD_KND='A' ");
+            strSql.AppendLine("  or(d.ORD_KND='S' and D.ORD_NO='OMB22110001')) ");
             strSql.AppendLine("  and d.ORD_NO not like '%OM8%' ");
 
             try
