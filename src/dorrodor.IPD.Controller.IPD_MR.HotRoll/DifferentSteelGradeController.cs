@@ -48,7 +48,7 @@ namespace dorrodor.IPD.Controller.IPD_MR.HotRoll
                 if (!string.IsNullOrWhiteSpace(queryArgs.HEAT_TGT_TMP) && CommonUtils.IsNumber(queryArgs.HEAT_TGT_TMP)) sb.AppendLine(" AND HEAT_TGT_TMP  =" + queryArgs.HEAT_TGT_TMP);
                 if (!string.IsNullOrWhiteSpace(queryArgs.HEAT_TGT_TMP_MIN) && CommonUtils.IsNumber(queryArgs.HEAT_TGT_TMP_MIN)) sb.AppendLine(" AND HEAT_TGT_TMP_MIN  >=" + queryArgs.HEAT_TGT_TMP_MIN);
                 if (!string.IsNullOrWhiteSpace(queryArgs.HEAT_TGT_TMP_MAX) && CommonUtils.IsNumber(queryArgs.HEAT_TGT_TMP_MAX)) sb.AppendLine(" AND HEAT_TGT_TMP_MAX  <=" + queryArgs.HEAT_TGT_TMP_MAX);
-                if (!string.IsNullOrWhiteSpace(CommonUtils.ObjectToStr(queryArgs.START_TIME)) && CommonUtils.ObjectToStr(queryArgs.START_TIME) != "0001/1/1 0:00:00") sb.AppendLine(" AND to_date(INS_DATE ,'yyyy-mm-dd hh24:mi:ss') >= to_date('" + Escape(CommonUtils.ObjectToStr(queryArgs.START_TIME)) + "','yyyy-mm-dd hh24:mi:ss')");
+                if (!string.IsNullOrWhiteSpace(CommonUtils.ObjectToStr(queryArgs.START_TIME)) && CommonUtils.ObjectToStr(queryArgs.START_TIME) != "0001/1/1 0:00:00") sb.AppendLine(" AND to_date(INS_DATE || INS_TIME ,'yyyy-mm-dd hh24:mi:ss') >= to_date('" + Escape(CommonUtils.ObjectToStr(queryArgs.START_TIME)) + "','yyyy-mm-dd hh24:mi:ss')");
                 if (!string.IsNullOrWhiteSpace(CommonUtils.ObjectToStr(queryArgs.END_TIME)) && CommonUtils.ObjectToStr(queryArgs.END_TIME) != "0001/1/1 0:00:00") sb.AppendLine(" AND to_date(INS_DATE ,'yyyy-mm-dd hh24:mi:ss') <= to_date('" + Escape(CommonUtils.ObjectToStr(queryArgs.END_TIME)) + "','yyyy-mm-dd hh24:mi:ss')");
             }
 

@@ -184,7 +184,7 @@ namespace dorrodor.IPD.Controller.IPD_MR.CapacityAndTime
                 if (!string.IsNullOrWhiteSpace(queryArgs.END_ROLLING_TIME) && queryArgs.END_ROLLING_TIME.IsNumber())
                     sqlStr.AppendLine(" AND ROLLING_TIME  <=" + queryArgs.END_ROLLING_TIME);
                 if (!string.IsNullOrWhiteSpace(queryArgs.START_TIME.ObjectToStr()) && queryArgs.START_TIME.ObjectToStr() != "0001/1/1 0:00:00")
-                    sqlStr.AppendLine(" AND to_date(INS_DATE ,'yyyy-mm-dd hh24:mi:ss') >= to_date('" + queryArgs.START_TIME.ObjectToStr() + "','yyyy-mm-dd hh24:mi:ss')");
+                    sqlStr.AppendLine(" AND to_date(INS_DATE || INS_TIME ,'yyyy-mm-dd hh24:mi:ss') >= to_date('" + queryArgs.START_TIME.ObjectToStr() + "','yyyy-mm-dd hh24:mi:ss')");
                 if (!string.IsNullOrWhiteSpace(queryArgs.END_TIME.ObjectToStr()) && queryArgs.END_TIME.ObjectToStr() != "0001/1/1 0:00:00")
                     sqlStr.AppendLine(" AND to_date(INS_DATE ,'yyyy-mm-dd hh24:mi:ss') <= to_date('" + queryArgs.END_TIME.ObjectToStr() + "','yyyy-mm-dd hh24:mi:ss')");
             }

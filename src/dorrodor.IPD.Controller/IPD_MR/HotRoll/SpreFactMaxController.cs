@@ -96,7 +96,7 @@ namespace dorrodor.IPD.Controller.IPD_MR.HotRoll
                 if (!string.IsNullOrWhiteSpace(queryArgs.THK_MAX) && CommonUtils.IsNumber(queryArgs.THK_MAX)) sqlString.AppendLine($@" AND THK_MAX  <={queryArgs.THK_MAX}");
                 if (!string.IsNullOrWhiteSpace(queryArgs.START_SPRE_FACT_MAX) && CommonUtils.IsNumber(queryArgs.START_SPRE_FACT_MAX)) sqlString.AppendLine($@" AND SPRE_FACT_MAX  >={queryArgs.START_SPRE_FACT_MAX}");
                 if (!string.IsNullOrWhiteSpace(queryArgs.END_SPRE_FACT_MAX) && CommonUtils.IsNumber(queryArgs.END_SPRE_FACT_MAX)) sqlString.AppendLine($@" AND SPRE_FACT_MAX  <={queryArgs.END_SPRE_FACT_MAX}");
-                if (!string.IsNullOrWhiteSpace(CommonUtils.ObjectToStr(queryArgs.START_TIME)) && CommonUtils.ObjectToStr(queryArgs.START_TIME) != "0001/1/1 0:00:00") sqlString.AppendLine($@" AND to_date(INS_DATE ,'yyyy-mm-dd hh24:mi:ss') >= to_date('{CommonUtils.ObjectToStr(queryArgs.START_TIME)}','yyyy-mm-dd hh24:mi:ss')");
+                if (!string.IsNullOrWhiteSpace(CommonUtils.ObjectToStr(queryArgs.START_TIME)) && CommonUtils.ObjectToStr(queryArgs.START_TIME) != "0001/1/1 0:00:00") sqlString.AppendLine($@" AND to_date(INS_DATE || INS_TIME ,'yyyy-mm-dd hh24:mi:ss') >= to_date('{CommonUtils.ObjectToStr(queryArgs.START_TIME)}','yyyy-mm-dd hh24:mi:ss')");
                 if (!string.IsNullOrWhiteSpace(CommonUtils.ObjectToStr(queryArgs.END_TIME)) && CommonUtils.ObjectToStr(queryArgs.END_TIME) != "0001/1/1 0:00:00") sqlString.AppendLine($@" AND to_date(INS_DATE ,'yyyy-mm-dd hh24:mi:ss') <= to_date('{CommonUtils.ObjectToStr(queryArgs.END_TIME)}','yyyy-mm-dd hh24:mi:ss')");
             }
             try
