@@ -187,6 +187,7 @@ namespace dorrodor.IPD.Service.IPD_PS
             catch (Exception ex)
             {
                 logger.Error("UpdateTbSLABConfC1 报错", ex);
+                throw;
             }
 
         }
@@ -250,6 +251,7 @@ namespace dorrodor.IPD.Service.IPD_PS
             catch (Exception ex)
             {
                 logger.Error("UpdateTbSLABConfC2 报错", ex);
+                throw;
             }
         }
         /// <summary>
@@ -330,6 +332,7 @@ namespace dorrodor.IPD.Service.IPD_PS
             catch (Exception ex)
             {
                 logger.Error("UpdateTbSLABConfC3 报错", ex);
+                throw;
             }
         }
 

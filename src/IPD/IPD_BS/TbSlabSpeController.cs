@@ -569,6 +569,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
                         catch
                         {
                             logger.Error("该条记录删除失败: " + delModel.ToString());
+                            throw;
                         }
                     }
                     result.msg = ("操作成功");
@@ -880,6 +881,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
                         catch
                         {
                             logger.Error("该条记录删除失败: " + delModel.ToString());
+                            throw;
                         }
                     }
                     result.msg = ("操作成功");
@@ -1142,6 +1144,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
                         catch
                         {
                             logger.Error("该条记录删除失败: " + delModel.ToString());
+                            throw;
                         }
                     }
                     result.msg = ("操作成功");
@@ -1365,6 +1368,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
                     catch
                     {
                         logger.Error("该条记录修改失败: " + model.ToString());
+                        throw;
                     }
                     result.msg = ("操作成功");
                     result.code = ("1");
@@ -1409,6 +1413,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
                         catch
                         {
                             logger.Error("该条记录删除失败: " + delModel.ToString());
+                            throw;
                         }
                     }
                     result.msg = ("操作成功");

@@ -126,6 +126,7 @@ namespace dorrodor.IPD.Controller.IPD_SS
                             catch
                             {
                                 logger.Error("该条记录删除失败 ");
+                                throw;
                             }
                         }
                     }
@@ -275,6 +276,7 @@ namespace dorrodor.IPD.Controller.IPD_SS
                             catch
                             {
                                 logger.Error("该条记录删除失败 ");
+                                throw;
                             }
                         }
                     }
@@ -431,10 +433,12 @@ namespace dorrodor.IPD.Controller.IPD_SS
                 using (IDbContext context = ObjectContainer.GetObject<IDbContext>("db"))
                 {
 
+                    bool ok = true;
                     foreach (var model in delModel)
                     {
                         try
                         {
+                            sqlSbr.Length = 0;
                             sqlSbr.AppendLine("DELETE FROM TB_SLAB_APPOINTSUBSTITUTE WHERE 1=1 ");
                             sqlSbr.AppendLine(String.Format("AND SLAB_NO = '{0}' AND ORD_NO = '{1}' AND ORD_ITEM = '{2}'  ", SqlLiteral(model.SLAB_NO), SqlLiteral(model.ORD_NO), SqlLiteral(model.ORD_ITEM)));
                             context.Execute(sqlSbr.ToString());
@@ -442,11 +446,12 @@ namespace dorrodor.IPD.Controller.IPD_SS
                         }
                         catch
                         {
+                            ok = false;
                             logger.Error("该条记录删除失败: " + delModel.ToString());
                         }
                     }
-                    rt.msg = "操作成功";
-                    rt.code = "1";
+                    rt.msg = ok ? "操作成功" : "操作失败！";
+                    rt.code = ok ? "1" : "0";
                 }
             }
             catch (Exception ex)

@@ -272,6 +272,7 @@ namespace dorrodor.IPD.Controller.IPD_SS
                             catch
                             {
                                 logger.Error("该条记录删除失败 ");
+                                throw;
                             }
                         }
                     }
@@ -522,6 +523,7 @@ namespace dorrodor.IPD.Controller.IPD_SS
                             catch
                             {
                                 logger.Error("该条记录删除失败 ");
+                                throw;
                             }
                         }
                     }
@@ -743,6 +745,7 @@ namespace dorrodor.IPD.Controller.IPD_SS
                             catch
                             {
                                 logger.Error("该条记录删除失败 ");
+                                throw;
                             }
                         }
                     }

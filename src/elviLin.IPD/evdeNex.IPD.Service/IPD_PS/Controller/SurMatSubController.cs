@@ -318,12 +318,14 @@ namespace dorrodor.IPD.Controller.IPD_PS
 
 
                     #region 删除余料实绩信息
+                    var isSuc = true;
                     foreach (var model in delModel)
                     {
 
                         try
                         {
                             //删除余料实绩信息
+                            sbSql.Length = 0;
                             sbSql.AppendLine("DELETE FROM TB_PLATE_MANUAL WHERE 1=1 ");
                             sbSql.AppendLine(string.Format(" AND PLATE_NO='{0}' AND ORD_NO = '{1}' AND ORD_ITEM = '{2}'  ", model.PLATE_NO?.Replace("'", "''"), model.ORD_NO?.Replace("'", "''"), model.ORD_ITEM?.Replace("'", "''")));
                             context.Execute(sbSql.ToString());
@@ -333,12 +335,12 @@ namespace dorrodor.IPD.Controller.IPD_PS
                         {
 
                             logger.Error("该条记录删除失败: " + delModel.ToString());
-
+                            isSuc = false;
 
                         }
                     }
-                    info.msg = "操作成功";
-                    info.code = "1";
+                    info.msg = isSuc ? "操作成功" : "操作失败！";
+                    info.code = isSuc ? "1" : "0";
                     #endregion
                 }
             }
@@ -366,6 +368,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
             {
                 using (IDbContext context = ObjectContainer.GetObject<IDbContext>("db"))
                 {
+                    var isSuc = true;
                     foreach (var item in model)
                     {
                         try
@@ -383,11 +386,11 @@ namespace dorrodor.IPD.Controller.IPD_PS
                         {
                             sbSql.Length = 0;
                             logger.Error("该条记录修改失败: " + model.ToString());
-
+                            isSuc = false;
                         }
                     }
-                    info.msg = "操作成功";
-                    info.code = "1";
+                    info.msg = isSuc ? "操作成功" : "操作失败！";
+                    info.code = isSuc ? "1" : "0";
                 }
             }
             catch (Exception ex)

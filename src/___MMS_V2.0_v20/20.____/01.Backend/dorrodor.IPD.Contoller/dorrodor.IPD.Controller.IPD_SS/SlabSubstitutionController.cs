@@ -143,6 +143,7 @@ namespace dorrodor.IPD.Controller.IPD_SS
             catch (Exception e)
             {
                 logger.Error("UpdateCNFC3 报错", e);
+                throw;
             }
         }
         #endregion
