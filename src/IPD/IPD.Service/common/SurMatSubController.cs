@@ -443,6 +443,7 @@ p.LEN == order.ORD_LEN && Convert.ToDecimal(p.THK) == Convert.ToDecimal(order.OR
             catch (Exception ex)
             {
                 logger.Error("AddSupersede 报错 : ", ex);
+                throw;
             }
         }
         #endregion
