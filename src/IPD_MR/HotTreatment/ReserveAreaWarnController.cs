@@ -88,11 +88,11 @@ namespace dorrodor.IPD.Controller.IPD_MR.HotTreatment
         public string GetPrimaryKeyString(HEAT_TREAT_PREP_WARN_SPECI primaryKeyEntity)
         {
             StringBuilder PrimaryKeyString = new StringBuilder();
-            PrimaryKeyString.AppendLine(" AND HEAT_TREAT_CLASS = '" + SqlText(primaryKeyEntity.HEAT_TREAT_CLASS) + "'");
-            PrimaryKeyString.AppendLine(" AND AREA_CODE = '" + SqlText(primaryKeyEntity.AREA_CODE) + "'");
-            PrimaryKeyString.AppendLine(" AND WARNING = '" + SqlText(primaryKeyEntity.WARNING) + "'");
-            PrimaryKeyString.AppendLine(" AND RESERVE_AREA = '" + SqlText(primaryKeyEntity.RESERVE_AREA) + "'");
-            PrimaryKeyString.AppendLine(" AND FINISH_PRE_AREA = '" + SqlText(primaryKeyEntity.FINISH_PRE_AREA) + "'");
+            PrimaryKeyString.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.HEAT_TREAT_CLASS) ? " AND HEAT_TREAT_CLASS IS NULL" : " AND HEAT_TREAT_CLASS = '" + SqlText(primaryKeyEntity.HEAT_TREAT_CLASS) + "'");
+            PrimaryKeyString.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.AREA_CODE) ? " AND AREA_CODE IS NULL" : " AND AREA_CODE = '" + SqlText(primaryKeyEntity.AREA_CODE) + "'");
+            PrimaryKeyString.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.WARNING) ? " AND WARNING IS NULL" : " AND WARNING = '" + SqlText(primaryKeyEntity.WARNING) + "'");
+            PrimaryKeyString.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.RESERVE_AREA) ? " AND RESERVE_AREA IS NULL" : " AND RESERVE_AREA = '" + SqlText(primaryKeyEntity.RESERVE_AREA) + "'");
+            PrimaryKeyString.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.FINISH_PRE_AREA) ? " AND FINISH_PRE_AREA IS NULL" : " AND FINISH_PRE_AREA = '" + SqlText(primaryKeyEntity.FINISH_PRE_AREA) + "'");
 
             return PrimaryKeyString.ToString();
         }

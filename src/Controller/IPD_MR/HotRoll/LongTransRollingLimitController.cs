@@ -77,10 +77,10 @@ namespace dorrodor.IPD.Controller.IPD_MR.HotRoll
         {
             StringBuilder sb = new StringBuilder();
             sb.AppendLine(" AND PLT = '" + EscapeSql(primaryKeyEntity.PLT) + "'");
-            sb.AppendLine(" AND SLAB_THICK = '" + EscapeSql(primaryKeyEntity.SLAB_THICK) + "'");
-            sb.AppendLine(" AND SLAB_WIDTH_MIN = '" + EscapeSql(primaryKeyEntity.SLAB_WIDTH_MIN) + "'");
-            sb.AppendLine(" AND SLAB_WIDTH_MAX = '" + EscapeSql(primaryKeyEntity.SLAB_WIDTH_MAX) + "'");
-            sb.AppendLine(" AND THK_MAX_ALLOW = '" + EscapeSql(primaryKeyEntity.THK_MAX_ALLOW) + "'");
+            sb.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.SLAB_THICK) ? " AND SLAB_THICK IS NULL" : " AND SLAB_THICK = '" + EscapeSql(primaryKeyEntity.SLAB_THICK) + "'");
+            sb.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.SLAB_WIDTH_MIN) ? " AND SLAB_WIDTH_MIN IS NULL" : " AND SLAB_WIDTH_MIN = '" + EscapeSql(primaryKeyEntity.SLAB_WIDTH_MIN) + "'");
+            sb.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.SLAB_WIDTH_MAX) ? " AND SLAB_WIDTH_MAX IS NULL" : " AND SLAB_WIDTH_MAX = '" + EscapeSql(primaryKeyEntity.SLAB_WIDTH_MAX) + "'");
+            sb.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.THK_MAX_ALLOW) ? " AND THK_MAX_ALLOW IS NULL" : " AND THK_MAX_ALLOW = '" + EscapeSql(primaryKeyEntity.THK_MAX_ALLOW) + "'");
 
             return sb.ToString();
         }

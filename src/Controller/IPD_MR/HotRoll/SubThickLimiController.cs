@@ -64,10 +64,10 @@ namespace dorrodor.IPD.Controller.IPD_MR.HotRoll
         {
             StringBuilder sbPrimaryString = new StringBuilder();
             sbPrimaryString.AppendLine(" AND PLT = '" + EscapeSqlValue(primaryKeyEntity.PLT) + "'");
-            sbPrimaryString.AppendLine(" AND SLAB_THICK = '" + EscapeSqlValue(primaryKeyEntity.SLAB_THICK) + "'");
-            sbPrimaryString.AppendLine(" AND THK_MIN = '" + EscapeSqlValue(primaryKeyEntity.THK_MIN) + "'");
-            sbPrimaryString.AppendLine(" AND THK_MAX = '" + EscapeSqlValue(primaryKeyEntity.THK_MAX) + "'");
-            sbPrimaryString.AppendLine(" AND STLGRD = '" + EscapeSqlValue(primaryKeyEntity.STLGRD) + "'");
+            sbPrimaryString.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.SLAB_THICK) ? " AND SLAB_THICK IS NULL" : " AND SLAB_THICK = '" + EscapeSqlValue(primaryKeyEntity.SLAB_THICK) + "'");
+            sbPrimaryString.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.THK_MIN) ? " AND THK_MIN IS NULL" : " AND THK_MIN = '" + EscapeSqlValue(primaryKeyEntity.THK_MIN) + "'");
+            sbPrimaryString.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.THK_MAX) ? " AND THK_MAX IS NULL" : " AND THK_MAX = '" + EscapeSqlValue(primaryKeyEntity.THK_MAX) + "'");
+            sbPrimaryString.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.STLGRD) ? " AND STLGRD IS NULL" : " AND STLGRD = '" + EscapeSqlValue(primaryKeyEntity.STLGRD) + "'");
             return sbPrimaryString.ToString();
         }
 

@@ -88,10 +88,10 @@ namespace dorrodor.IPD.Controller.IPD_MR.CapacityAndTime
         public string GetPrimaryKeyString(CONFI_TEST_EQU primaryKeyEntity)
         {
             var sb = new StringBuilder();
-            sb.AppendLine(" AND EQU_MODEL = '" + EscapeSql(primaryKeyEntity.EQU_MODEL) + "'");
-            sb.AppendLine(" AND DEAL_TYPE = '" + EscapeSql(primaryKeyEntity.DEAL_TYPE) + "'");
-            sb.AppendLine(" AND EQU_NUM = '" + EscapeSql(primaryKeyEntity.EQU_NUM) + "'");
-            sb.AppendLine(" AND TEST_DETAIL_CATE = '" + EscapeSql(primaryKeyEntity.TEST_DETAIL_CATE) + "'");
+            sb.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.EQU_MODEL) ? " AND EQU_MODEL IS NULL" : " AND EQU_MODEL = '" + EscapeSql(primaryKeyEntity.EQU_MODEL) + "'");
+            sb.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.DEAL_TYPE) ? " AND DEAL_TYPE IS NULL" : " AND DEAL_TYPE = '" + EscapeSql(primaryKeyEntity.DEAL_TYPE) + "'");
+            sb.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.EQU_NUM) ? " AND EQU_NUM IS NULL" : " AND EQU_NUM = '" + EscapeSql(primaryKeyEntity.EQU_NUM) + "'");
+            sb.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.TEST_DETAIL_CATE) ? " AND TEST_DETAIL_CATE IS NULL" : " AND TEST_DETAIL_CATE = '" + EscapeSql(primaryKeyEntity.TEST_DETAIL_CATE) + "'");
             return sb.ToString();
         }
 

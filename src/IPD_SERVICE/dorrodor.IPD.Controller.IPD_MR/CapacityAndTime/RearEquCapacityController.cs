@@ -75,10 +75,10 @@ namespace dorrodor.IPD.Controller.IPD_MR.CapacityAndTime
         public string GetPrimaryKeyString(REAR_EQU_CAPACITY primaryKeyEntity)
         {
             StringBuilder mainSqlStr = new StringBuilder();
-            mainSqlStr.AppendLine(" AND DEAL_PRC = '" + EscapeSql(primaryKeyEntity.DEAL_PRC) + "'");
-            mainSqlStr.AppendLine(" AND PRC_CAP = '" + EscapeSql(primaryKeyEntity.PRC_CAP) + "'");
-            mainSqlStr.AppendLine(" AND THICK = '" + EscapeSql(primaryKeyEntity.THICK) + "'");
-            mainSqlStr.AppendLine(" AND PLT_STEEL = '" + EscapeSql(primaryKeyEntity.PLT_STEEL) + "'");
+            mainSqlStr.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.DEAL_PRC) ? " AND DEAL_PRC IS NULL" : " AND DEAL_PRC = '" + EscapeSql(primaryKeyEntity.DEAL_PRC) + "'");
+            mainSqlStr.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.PRC_CAP) ? " AND PRC_CAP IS NULL" : " AND PRC_CAP = '" + EscapeSql(primaryKeyEntity.PRC_CAP) + "'");
+            mainSqlStr.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.THICK) ? " AND THICK IS NULL" : " AND THICK = '" + EscapeSql(primaryKeyEntity.THICK) + "'");
+            mainSqlStr.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.PLT_STEEL) ? " AND PLT_STEEL IS NULL" : " AND PLT_STEEL = '" + EscapeSql(primaryKeyEntity.PLT_STEEL) + "'");
 
             return mainSqlStr.ToString();
         }

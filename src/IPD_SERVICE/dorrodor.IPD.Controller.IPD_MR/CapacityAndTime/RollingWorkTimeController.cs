@@ -111,14 +111,14 @@ namespace dorrodor.IPD.Controller.IPD_MR.CapacityAndTime
         public string GetPrimaryKeyString(ROLLING_WORK_TIME primaryKeyEntity)
         {
             StringBuilder mainSqlStr = new StringBuilder();
-            mainSqlStr.AppendLine(" AND PLT = '" + EscapeSql(primaryKeyEntity.PLT) + "'");
-            mainSqlStr.AppendLine(" AND PRC_LINE = '" + EscapeSql(primaryKeyEntity.PRC_LINE) + "'");
-            mainSqlStr.AppendLine(" AND SLAB_THK_MAX = '" + EscapeSql(primaryKeyEntity.SLAB_THK_MAX) + "'");
-            mainSqlStr.AppendLine(" AND SLAB_THK_MIN = '" + EscapeSql(primaryKeyEntity.SLAB_THK_MIN) + "'");
-            mainSqlStr.AppendLine(" AND MILL_TGT_THK_MAX = '" + EscapeSql(primaryKeyEntity.MILL_TGT_THK_MAX) + "'");
-            mainSqlStr.AppendLine(" AND MILL_TGT_THK_MIN = '" + EscapeSql(primaryKeyEntity.MILL_TGT_THK_MIN) + "'");
-            mainSqlStr.AppendLine(" AND STEEL_GRADE = '" + EscapeSql(primaryKeyEntity.STEEL_GRADE) + "'");
-            mainSqlStr.AppendLine(" AND ROLLING_TIME = '" + EscapeSql(primaryKeyEntity.ROLLING_TIME) + "'");
+            mainSqlStr.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.PLT) ? " AND PLT IS NULL" : " AND PLT = '" + EscapeSql(primaryKeyEntity.PLT) + "'");
+            mainSqlStr.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.PRC_LINE) ? " AND PRC_LINE IS NULL" : " AND PRC_LINE = '" + EscapeSql(primaryKeyEntity.PRC_LINE) + "'");
+            mainSqlStr.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.SLAB_THK_MAX) ? " AND SLAB_THK_MAX IS NULL" : " AND SLAB_THK_MAX = '" + EscapeSql(primaryKeyEntity.SLAB_THK_MAX) + "'");
+            mainSqlStr.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.SLAB_THK_MIN) ? " AND SLAB_THK_MIN IS NULL" : " AND SLAB_THK_MIN = '" + EscapeSql(primaryKeyEntity.SLAB_THK_MIN) + "'");
+            mainSqlStr.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.MILL_TGT_THK_MAX) ? " AND MILL_TGT_THK_MAX IS NULL" : " AND MILL_TGT_THK_MAX = '" + EscapeSql(primaryKeyEntity.MILL_TGT_THK_MAX) + "'");
+            mainSqlStr.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.MILL_TGT_THK_MIN) ? " AND MILL_TGT_THK_MIN IS NULL" : " AND MILL_TGT_THK_MIN = '" + EscapeSql(primaryKeyEntity.MILL_TGT_THK_MIN) + "'");
+            mainSqlStr.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.STEEL_GRADE) ? " AND STEEL_GRADE IS NULL" : " AND STEEL_GRADE = '" + EscapeSql(primaryKeyEntity.STEEL_GRADE) + "'");
+            mainSqlStr.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.ROLLING_TIME) ? " AND ROLLING_TIME IS NULL" : " AND ROLLING_TIME = '" + EscapeSql(primaryKeyEntity.ROLLING_TIME) + "'");
 
             return mainSqlStr.ToString();
         }

@@ -98,12 +98,12 @@ namespace dorrodor.IPD.Controller.IPD_MR.CapacityAndTime
         public string GetPrimaryKeyString(PRO_ROUTE primaryKeyEntity)
         {
             StringBuilder primaryKeyString = new StringBuilder();
-            primaryKeyString.AppendLine(" AND KR = '" + EscapeSql(primaryKeyEntity.KR) + "'");
-            primaryKeyString.AppendLine(" AND BOF = '" + EscapeSql(primaryKeyEntity.BOF) + "'");
-            primaryKeyString.AppendLine(" AND LF = '" + EscapeSql(primaryKeyEntity.LF) + "'");
-            primaryKeyString.AppendLine(" AND RH = '" + EscapeSql(primaryKeyEntity.RH) + "'");
-            primaryKeyString.AppendLine(" AND CC = '" + EscapeSql(primaryKeyEntity.CC) + "'");
-            primaryKeyString.AppendLine(" AND STLGRD = '" + EscapeSql(primaryKeyEntity.STLGRD) + "'");
+            primaryKeyString.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.KR) ? " AND KR IS NULL" : " AND KR = '" + EscapeSql(primaryKeyEntity.KR) + "'");
+            primaryKeyString.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.BOF) ? " AND BOF IS NULL" : " AND BOF = '" + EscapeSql(primaryKeyEntity.BOF) + "'");
+            primaryKeyString.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.LF) ? " AND LF IS NULL" : " AND LF = '" + EscapeSql(primaryKeyEntity.LF) + "'");
+            primaryKeyString.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.RH) ? " AND RH IS NULL" : " AND RH = '" + EscapeSql(primaryKeyEntity.RH) + "'");
+            primaryKeyString.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.CC) ? " AND CC IS NULL" : " AND CC = '" + EscapeSql(primaryKeyEntity.CC) + "'");
+            primaryKeyString.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.STLGRD) ? " AND STLGRD IS NULL" : " AND STLGRD = '" + EscapeSql(primaryKeyEntity.STLGRD) + "'");
             return primaryKeyString.ToString();
         }
         /// <summary>

@@ -66,9 +66,9 @@ namespace dorrodor.IPD.Controller.IPD_MR.HotTreatment
         public string GetPrimaryKeyString(HEAT_TREAT_HEAT_SPEED_CONFI primaryKeyEntity)
         {
             StringBuilder whereCondition = new StringBuilder();
-            whereCondition.AppendLine(" AND FUR_NUM = '" + EscapeSql(primaryKeyEntity.FUR_NUM) + "'");
-            whereCondition.AppendLine(" AND TEMP_UPPER = '" + EscapeSql(primaryKeyEntity.TEMP_UPPER) + "'");
-            whereCondition.AppendLine(" AND TEMP_DOWN = '" + EscapeSql(primaryKeyEntity.TEMP_DOWN) + "'");
+            whereCondition.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.FUR_NUM) ? " AND FUR_NUM IS NULL" : " AND FUR_NUM = '" + EscapeSql(primaryKeyEntity.FUR_NUM) + "'");
+            whereCondition.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.TEMP_UPPER) ? " AND TEMP_UPPER IS NULL" : " AND TEMP_UPPER = '" + EscapeSql(primaryKeyEntity.TEMP_UPPER) + "'");
+            whereCondition.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.TEMP_DOWN) ? " AND TEMP_DOWN IS NULL" : " AND TEMP_DOWN = '" + EscapeSql(primaryKeyEntity.TEMP_DOWN) + "'");
             return whereCondition.ToString();
         }
         #endregion

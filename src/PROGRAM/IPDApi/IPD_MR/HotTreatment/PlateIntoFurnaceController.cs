@@ -148,20 +148,20 @@ namespace dorrodor.IPD.Controller.IPD_MR.HotTreatment
         {
             var sb = new StringBuilder();
 
-            sb.AppendLine(" AND FUR_NUM = '" + Escape(primaryKeyEntity.FUR_NUM) + "'");
-            sb.AppendLine(" AND CATEGORY = '" + Escape(primaryKeyEntity.CATEGORY) + "'");
-            sb.AppendLine(" AND FUNCTION = '" + Escape(primaryKeyEntity.FUNCTION) + "'");
+            sb.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.FUR_NUM) ? " AND FUR_NUM IS NULL" : " AND FUR_NUM = '" + Escape(primaryKeyEntity.FUR_NUM) + "'");
+            sb.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.CATEGORY) ? " AND CATEGORY IS NULL" : " AND CATEGORY = '" + Escape(primaryKeyEntity.CATEGORY) + "'");
+            sb.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.FUNCTION) ? " AND FUNCTION IS NULL" : " AND FUNCTION = '" + Escape(primaryKeyEntity.FUNCTION) + "'");
 
-            sb.AppendLine(" AND THK_MIN = '" + Escape(primaryKeyEntity.THK_MIN) + "'");
-            sb.AppendLine(" AND THK_MAX = '" + Escape(primaryKeyEntity.THK_MAX) + "'");
-            sb.AppendLine(" AND WIDTH_MIN = '" + Escape(primaryKeyEntity.WIDTH_MIN) + "'");
-            sb.AppendLine(" AND WIDTH_MAX = '" + Escape(primaryKeyEntity.WIDTH_MAX) + "'");
-            sb.AppendLine(" AND LENGTH_MIN = '" + Escape(primaryKeyEntity.LENGTH_MIN) + "'");
-            sb.AppendLine(" AND LENGTH_MAX = '" + Escape(primaryKeyEntity.LENGTH_MAX) + "'");
-            sb.AppendLine(" AND FUR_LEN = '" + Escape(primaryKeyEntity.FUR_LEN) + "'");
-            sb.AppendLine(" AND SINGLE_WEI_MAX = '" + Escape(primaryKeyEntity.SINGLE_WEI_MAX) + "'");
-            sb.AppendLine(" AND TEMP_REGION_MIN = '" + Escape(primaryKeyEntity.TEMP_REGION_MIN) + "'");
-            sb.AppendLine(" AND TEMP_REGION_MAX = '" + Escape(primaryKeyEntity.TEMP_REGION_MAX) + "'");
+            sb.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.THK_MIN) ? " AND THK_MIN IS NULL" : " AND THK_MIN = '" + Escape(primaryKeyEntity.THK_MIN) + "'");
+            sb.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.THK_MAX) ? " AND THK_MAX IS NULL" : " AND THK_MAX = '" + Escape(primaryKeyEntity.THK_MAX) + "'");
+            sb.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.WIDTH_MIN) ? " AND WIDTH_MIN IS NULL" : " AND WIDTH_MIN = '" + Escape(primaryKeyEntity.WIDTH_MIN) + "'");
+            sb.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.WIDTH_MAX) ? " AND WIDTH_MAX IS NULL" : " AND WIDTH_MAX = '" + Escape(primaryKeyEntity.WIDTH_MAX) + "'");
+            sb.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.LENGTH_MIN) ? " AND LENGTH_MIN IS NULL" : " AND LENGTH_MIN = '" + Escape(primaryKeyEntity.LENGTH_MIN) + "'");
+            sb.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.LENGTH_MAX) ? " AND LENGTH_MAX IS NULL" : " AND LENGTH_MAX = '" + Escape(primaryKeyEntity.LENGTH_MAX) + "'");
+            sb.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.FUR_LEN) ? " AND FUR_LEN IS NULL" : " AND FUR_LEN = '" + Escape(primaryKeyEntity.FUR_LEN) + "'");
+            sb.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.SINGLE_WEI_MAX) ? " AND SINGLE_WEI_MAX IS NULL" : " AND SINGLE_WEI_MAX = '" + Escape(primaryKeyEntity.SINGLE_WEI_MAX) + "'");
+            sb.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.TEMP_REGION_MIN) ? " AND TEMP_REGION_MIN IS NULL" : " AND TEMP_REGION_MIN = '" + Escape(primaryKeyEntity.TEMP_REGION_MIN) + "'");
+            sb.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.TEMP_REGION_MAX) ? " AND TEMP_REGION_MAX IS NULL" : " AND TEMP_REGION_MAX = '" + Escape(primaryKeyEntity.TEMP_REGION_MAX) + "'");
             return sb.ToString();
         }
 

@@ -89,12 +89,12 @@ namespace dorrodor.IPD.Controller.IPD_MR.CapacityAndTime
         public string GetPrimaryKeyString(MAIN_EQU_STATUS_MANERGE primaryKeyEntity)
         {
             StringBuilder stringBuilder = new StringBuilder();
-            stringBuilder.AppendLine(" AND DEV_NO = '" + EscapeSql(primaryKeyEntity.DEV_NO) + "'");
-            stringBuilder.AppendLine(" AND NOTE = '" + EscapeSql(primaryKeyEntity.NOTE) + "'");
-            stringBuilder.AppendLine(" AND PLT = '" + EscapeSql(primaryKeyEntity.PLT) + "'");
-            stringBuilder.AppendLine(" AND PROCESS = '" + EscapeSql(primaryKeyEntity.PROCESS) + "'");
-            stringBuilder.AppendLine(" AND ABILITY = '" + EscapeSql(primaryKeyEntity.ABILITY) + "'");
-            stringBuilder.AppendLine(" AND STATE = '" + EscapeSql(primaryKeyEntity.STATE) + "'");
+            stringBuilder.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.DEV_NO) ? " AND DEV_NO IS NULL" : " AND DEV_NO = '" + EscapeSql(primaryKeyEntity.DEV_NO) + "'");
+            stringBuilder.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.NOTE) ? " AND NOTE IS NULL" : " AND NOTE = '" + EscapeSql(primaryKeyEntity.NOTE) + "'");
+            stringBuilder.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.PLT) ? " AND PLT IS NULL" : " AND PLT = '" + EscapeSql(primaryKeyEntity.PLT) + "'");
+            stringBuilder.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.PROCESS) ? " AND PROCESS IS NULL" : " AND PROCESS = '" + EscapeSql(primaryKeyEntity.PROCESS) + "'");
+            stringBuilder.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.ABILITY) ? " AND ABILITY IS NULL" : " AND ABILITY = '" + EscapeSql(primaryKeyEntity.ABILITY) + "'");
+            stringBuilder.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.STATE) ? " AND STATE IS NULL" : " AND STATE = '" + EscapeSql(primaryKeyEntity.STATE) + "'");
             return stringBuilder.ToString();
         }
         /// <summary>

@@ -89,12 +89,12 @@ namespace dorrodor.IPD.Controller.IPD_MR.CapacityAndTime
         public string GetPrimaryKeyString(FCE_WORK_TIME primaryKeyEntity)
         {
             StringBuilder stringBuilder = new StringBuilder();
-            stringBuilder.AppendLine(" AND PLT = '" + EscapeSql(primaryKeyEntity.PLT) + "'");
-            stringBuilder.AppendLine(" AND PRC_LINE = '" + EscapeSql(primaryKeyEntity.PRC_LINE) + "'");
-            stringBuilder.AppendLine(" AND SLAB_THK_MAX = '" + EscapeSql(primaryKeyEntity.SLAB_THK_MAX) + "'");
-            stringBuilder.AppendLine(" AND SLAB_THK_MIN = '" + EscapeSql(primaryKeyEntity.SLAB_THK_MIN) + "'");
-            stringBuilder.AppendLine(" AND STLGRD_GRP = '" + EscapeSql(primaryKeyEntity.STLGRD_GRP) + "'");
-            stringBuilder.AppendLine(" AND HOT_TIME = '" + EscapeSql(primaryKeyEntity.HOT_TIME) + "'");
+            stringBuilder.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.PLT) ? " AND PLT IS NULL" : " AND PLT = '" + EscapeSql(primaryKeyEntity.PLT) + "'");
+            stringBuilder.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.PRC_LINE) ? " AND PRC_LINE IS NULL" : " AND PRC_LINE = '" + EscapeSql(primaryKeyEntity.PRC_LINE) + "'");
+            stringBuilder.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.SLAB_THK_MAX) ? " AND SLAB_THK_MAX IS NULL" : " AND SLAB_THK_MAX = '" + EscapeSql(primaryKeyEntity.SLAB_THK_MAX) + "'");
+            stringBuilder.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.SLAB_THK_MIN) ? " AND SLAB_THK_MIN IS NULL" : " AND SLAB_THK_MIN = '" + EscapeSql(primaryKeyEntity.SLAB_THK_MIN) + "'");
+            stringBuilder.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.STLGRD_GRP) ? " AND STLGRD_GRP IS NULL" : " AND STLGRD_GRP = '" + EscapeSql(primaryKeyEntity.STLGRD_GRP) + "'");
+            stringBuilder.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.HOT_TIME) ? " AND HOT_TIME IS NULL" : " AND HOT_TIME = '" + EscapeSql(primaryKeyEntity.HOT_TIME) + "'");
             return stringBuilder.ToString();
         }
         /// <summary>

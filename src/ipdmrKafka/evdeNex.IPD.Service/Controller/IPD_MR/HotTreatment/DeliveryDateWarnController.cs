@@ -72,9 +72,9 @@ namespace dorrodor.IPD.Controller.IPD_MR.HotTreatment
         public string GetPrimaryKeyString(FRONT_PROC_DELI_PERI_WARNING primaryKeyEntity)
         {
             StringBuilder sqlBuilder = new StringBuilder();
-            sqlBuilder.AppendLine(" AND CURR_PROCESS = '" + EscapeSqlValue(primaryKeyEntity.CURR_PROCESS) + "'");
-            sqlBuilder.AppendLine(" AND STEEL_GRADE = '" + EscapeSqlValue(primaryKeyEntity.STEEL_GRADE) + "'");
-            sqlBuilder.AppendLine(" AND DELI_PERI_WARNING = '" + EscapeSqlValue(primaryKeyEntity.DELI_PERI_WARNING) + "'");
+            sqlBuilder.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.CURR_PROCESS) ? " AND CURR_PROCESS IS NULL" : " AND CURR_PROCESS = '" + EscapeSqlValue(primaryKeyEntity.CURR_PROCESS) + "'");
+            sqlBuilder.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.STEEL_GRADE) ? " AND STEEL_GRADE IS NULL" : " AND STEEL_GRADE = '" + EscapeSqlValue(primaryKeyEntity.STEEL_GRADE) + "'");
+            sqlBuilder.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.DELI_PERI_WARNING) ? " AND DELI_PERI_WARNING IS NULL" : " AND DELI_PERI_WARNING = '" + EscapeSqlValue(primaryKeyEntity.DELI_PERI_WARNING) + "'");
 
             return sqlBuilder.ToString();
         }

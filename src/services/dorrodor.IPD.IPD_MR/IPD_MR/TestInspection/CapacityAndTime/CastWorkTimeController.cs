@@ -108,12 +108,12 @@ namespace dorrodor.IPD.Controller.IPD_MR.CapacityAndTime
         public string GetPrimaryKeyString(CAST_WORK_TIME primaryKeyEntity)
         {
             var sb = new StringBuilder();
-            sb.AppendLine(" AND PLT = '" + EscapeSql(primaryKeyEntity.PLT) + "'");
-            sb.AppendLine(" AND PRC_LINE = '" + EscapeSql(primaryKeyEntity.PRC_LINE) + "'");
-            sb.AppendLine(" AND SLAB_WID_MAX = '" + EscapeSql(primaryKeyEntity.SLAB_WID_MAX) + "'");
-            sb.AppendLine(" AND SLAB_WID_MIN = '" + EscapeSql(primaryKeyEntity.SLAB_WID_MIN) + "'");
-            sb.AppendLine(" AND STLGRD_GRP = '" + EscapeSql(primaryKeyEntity.STLGRD_GRP) + "'");
-            sb.AppendLine(" AND CAST_SPEED = '" + EscapeSql(primaryKeyEntity.CAST_SPEED) + "'");
+            sb.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.PLT) ? " AND PLT IS NULL" : " AND PLT = '" + EscapeSql(primaryKeyEntity.PLT) + "'");
+            sb.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.PRC_LINE) ? " AND PRC_LINE IS NULL" : " AND PRC_LINE = '" + EscapeSql(primaryKeyEntity.PRC_LINE) + "'");
+            sb.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.SLAB_WID_MAX) ? " AND SLAB_WID_MAX IS NULL" : " AND SLAB_WID_MAX = '" + EscapeSql(primaryKeyEntity.SLAB_WID_MAX) + "'");
+            sb.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.SLAB_WID_MIN) ? " AND SLAB_WID_MIN IS NULL" : " AND SLAB_WID_MIN = '" + EscapeSql(primaryKeyEntity.SLAB_WID_MIN) + "'");
+            sb.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.STLGRD_GRP) ? " AND STLGRD_GRP IS NULL" : " AND STLGRD_GRP = '" + EscapeSql(primaryKeyEntity.STLGRD_GRP) + "'");
+            sb.AppendLine(string.IsNullOrEmpty(primaryKeyEntity.CAST_SPEED) ? " AND CAST_SPEED IS NULL" : " AND CAST_SPEED = '" + EscapeSql(primaryKeyEntity.CAST_SPEED) + "'");
             return sb.ToString();
         }
 
