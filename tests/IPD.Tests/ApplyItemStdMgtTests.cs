@@ -53,6 +53,7 @@ namespace IPD.Tests
             JArray rows = (JArray)Api.Post(Hr + "getstdmgtinfos", new { PLT = "T2", CD_NAME = "测试" })["data"];
             Assert.Equal("20.5", (string)Assert.Single(rows)["PROD_THK_MAX"]);
             Assert.Equal(2, ((JArray)Api.Post(Hr + "getstdmgtinfos", new { APLY_ITEM = "测试定尺" })["data"]).Count);
+            Assert.Empty((JArray)Api.Post(Hr + "getstdmgtinfos", new { APLY_ITEM = "没有的定尺" })["data"]);
 
             Assert.Equal("1", Api.Code(Api.Post(Hr + "uptstdmgtinfos", new[] { Limit("T2", "2", "12000"), Limit("T2", "3", "11000") })));
             Assert.Equal(1, Api.Count("SELECT * FROM EP_PLATELEN_M WHERE PLT = 'T2' AND PRC_LINE = '3' AND MAXI = 11000"));

@@ -79,7 +79,7 @@ namespace IPD.Tests
         [Fact]
         public void BasicCode_RefusesEmptyDuplicateAndCollision()
         {
-            Api.Sql("DELETE FROM ZP_CD WHERE CD_MANA_NO = 'TD1'");
+            Api.Sql("DELETE FROM ZP_CD WHERE CD_MANA_NO IN ('TD1', 'TD2')");
             JObject empty = Api.Post(Mr + "addBasicCode", new { CD_MANA_NO = "TD1", CD = "" });
             Assert.Equal("代码不可为空且长度不可超过15！", (string)empty["msg"]);
             Api.Post(Mr + "addBasicCode", new { CD_MANA_NO = "TD1", CD = "A" });
@@ -87,7 +87,11 @@ namespace IPD.Tests
             Assert.Equal("0", Api.Code(Api.Post(Mr + "addBasicCode", new { CD_MANA_NO = "TD1", CD = "A" })));
             Api.Post(Mr + "getBasicCode", new { CD_MANA_NO = "TD1" });
             Assert.Equal("0", Api.Code(Api.Post(Mr + "updBasicCode", new[] { new { CD_MANA_NO = "TD1", CD = "A" }, new { CD_MANA_NO = "TD1", CD = "B" } })));
-            Api.Sql("DELETE FROM ZP_CD WHERE CD_MANA_NO = 'TD1'");
+            // the check reads the code group of the row, not the one last queried
+            Api.Post(Mr + "addBasicCode", new { CD_MANA_NO = "TD2", CD = "C" });
+            Api.Post(Mr + "getBasicCode", new { CD_MANA_NO = "TD2" });
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "updBasicCode", new[] { new { CD_MANA_NO = "TD1", CD = "A" }, new { CD_MANA_NO = "TD1", CD = "C" } })));
+            Api.Sql("DELETE FROM ZP_CD WHERE CD_MANA_NO IN ('TD1', 'TD2')");
         }
     }
 }

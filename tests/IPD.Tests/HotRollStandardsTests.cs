@@ -83,6 +83,10 @@ namespace IPD.Tests
             Api.Post(Mr + "addSlabDefinition", s4);
             Assert.Equal("数据已存在，请确认后重试！", Api.Msg(Api.Post(Mr + "addSlabDefinition", s3)));
             Assert.Equal("相同数据已存在，请确认后重试！", Api.Msg(Api.Post(Mr + "updSlabDefinition", new[] { s3, s4 })));
+            // an optional field left empty is null: the same row again is still a duplicate
+            var noNumber = new { PLT = "S3", SHORT_SIDE_MIN_LEN = "1500", SHORT_SIDE_MAX_LEN = "2000", LEN_SIDE_MIN_LEN = "2500", LEN_SIDE_MAX_LEN = "3200" };
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "addSlabDefinition", noNumber)));
+            Assert.Equal("数据已存在，请确认后重试！", Api.Msg(Api.Post(Mr + "addSlabDefinition", noNumber)));
             Api.Sql("DELETE FROM MILL_PLT_SLAB WHERE PLT IN ('S3', 'S4')");
         }
 
@@ -188,6 +192,10 @@ namespace IPD.Tests
             Api.Post(Mr + "addAgreementOrders", b);
             Assert.Equal("数据已存在，请确认后重试！", Api.Msg(Api.Post(Mr + "addAgreementOrders", a)));
             Assert.Equal("主键数据已存在，请确认后重试！", Api.Msg(Api.Post(Mr + "updAgreementOrders", new[] { a, b })));
+            // a request with no key names no row: it neither empties nor overwrites the table
+            Assert.Equal("0", Api.Code(Api.Post(Mr + "delAgreementOrders", new { })));
+            Assert.Equal("0", Upd("updAgreementOrders", new { }, a));
+            Assert.Equal(2, Api.Count("SELECT * FROM BP_ODER_XY WHERE ORDER_NO LIKE 'HRXZ%' AND ORD_XY5 = 'A'"));
             Api.Sql("DELETE FROM BP_ODER_XY WHERE ORDER_NO LIKE 'HRXZ%'");
         }
 
@@ -225,6 +233,10 @@ namespace IPD.Tests
             Api.Post(Mr + "addHeadAndTailRuler", r4);
             Assert.Equal("数据已存在，请确认后重试！", Api.Msg(Api.Post(Mr + "addHeadAndTailRuler", r3)));
             Assert.Equal("数据已存在，请确认后重试！", Api.Msg(Api.Post(Mr + "updHeadAndTailRuler", new[] { r3, r4 })));
+            // a request with no key names no row: it neither empties nor overwrites the table
+            Assert.Equal("0", Api.Code(Api.Post(Mr + "delHeadAndTailRuler", new { })));
+            Assert.Equal("0", Upd("updHeadAndTailRuler", new { }, r3));
+            Assert.Equal(2, Api.Count("SELECT * FROM EP_STD_CROP_LEN WHERE PLT IN ('R3', 'R4') AND STLGRD = 'Q235B'"));
             Api.Sql("DELETE FROM EP_STD_CROP_LEN WHERE PLT IN ('R3', 'R4')");
         }
 
@@ -268,6 +280,8 @@ namespace IPD.Tests
             Api.Sql("DELETE FROM REMA_PLA_SUBSI_WAREH_MANAGE WHERE WAREH_MANAGE_CLASS LIKE 'HRW%'");
             Assert.Equal("1", Api.Code(Api.Post(Mr + "addWarehouseManagement", new { WAREH_MANAGE_CLASS = "HRW1", SUB_KND = "完全替代", BEF_DEL_DIFF = "5", AFT_DEL_DIFF = "10", PRIORITY = "1", RATE = "0.9" })));
             Assert.Equal("1", Api.Code(Api.Post(Mr + "addWarehouseManagement", new { WAREH_MANAGE_CLASS = "HRW2", SUB_KND = "部分替代", BEF_DEL_DIFF = "3", AFT_DEL_DIFF = "7", PRIORITY = "2", RATE = "0.8" })));
+            // the priority may be left out
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "addWarehouseManagement", new { WAREH_MANAGE_CLASS = "HRW4", SUB_KND = "完全替代", BEF_DEL_DIFF = "5", AFT_DEL_DIFF = "10", RATE = "0.9" })));
 
             JObject partial = Api.Post(Mr + "getWarehouseManagement", new { SUB_KND = "部分替代" });
             Assert.Equal("7", (string)Api.Row(partial, "WAREH_MANAGE_CLASS", "HRW2")["AFT_DEL_DIFF"]);

@@ -53,6 +53,9 @@ namespace IPD.Tests
             Assert.Equal(58.3m, (decimal)days[1]["SYS_PERCENT_ALL"]);
             Assert.Equal(13m, (decimal)days[2]["SYS_COUNT_ALL"]);
             Assert.Equal(65m, (decimal)days[2]["SYS_PERCENT_ALL"]);
+            // a day without substitutions counts 0, and an end date alone shows the week up to it
+            Assert.Equal(0m, (decimal)Rows("GetAllHisDataWGT", new { START_TIME = "2001-01-01", END_TIME = "2001-01-03" })[2]["SYS_PERCENT_ALL"]);
+            Assert.Equal(8, Rows("GetAllHisDataWGT", new { END_TIME = "2001-01-02" }).Length);
             Api.Sql("DELETE FROM TB_SUB_RESULT WHERE SUB_DATE LIKE '2001-%'");
         }
 

@@ -54,6 +54,8 @@ namespace IPD.Tests
             JObject piece = (JObject)Assert.Single((JArray)block["children"]);
             Assert.Equal("T12ID3", (string)piece["ID"]);
             Assert.NotEmpty((JArray)Api.Post(Ss + "getSlabDesAll", new { SLAB_NO = Slab })["data"]);
+            // the rows of one cut make one node
+            Assert.Single((JArray)((JObject)Assert.Single((JArray)Api.Post(Ss + "getSlabDesAll", new { SLAB_NO = Slab })["data"]))["children"]);
             Clean();
         }
 
@@ -66,6 +68,7 @@ namespace IPD.Tests
             Assert.Empty((JArray)Api.Post(Ss + "getSlabDesAll1", new { SLAB_NO = Slab })["data"]);
             JObject root = (JObject)Assert.Single((JArray)Api.Post(Ss + "getSlabDesHis", new { SLAB_NO = Slab })["data"]);
             Assert.Equal("T12", (string)root["HAN_RSL"]);
+            Assert.Single((JArray)root["children"]);
             Clean();
         }
 

@@ -292,6 +292,32 @@ namespace IPD.Tests
         }
 
         [Fact]
+        public void Run_NeedsBothFlawGradesAndTheOrdersHeatTreatment()
+        {
+            Clean();
+            Plate("SMT0000001", 20, 2000, 8000);
+            Order("SMT0000101", 20, 1900, 7500);
+            Api.Sql("UPDATE telmerex.BP_ORDER_ITEM SET UST_FL = 'AA22' WHERE ORD_NO = 'SMT0000101'");
+            Api.Sql("UPDATE telmerex.GP_PLATE SET UST_FL = 'AA13' WHERE PLATE_NO = 'SMT0000001'");
+            Api.Post(Ps + "addSurplusMaterial", new { PLATE_NO = "SMT0000001" });
+            Assert.Equal(0, Results("SMT%"));
+
+            // an order that needs no graded test takes a tested plate
+            Api.Sql("UPDATE telmerex.BP_ORDER_ITEM SET UST_FL = 'N' WHERE ORD_NO = 'SMT0000101'");
+            Api.Sql("UPDATE telmerex.GP_PLATE SET UST_FL = 'Y' WHERE PLATE_NO = 'SMT0000001'");
+            Api.Post(Ps + "addSurplusMaterial", new { PLATE_NO = "SMT0000001" });
+            Assert.Equal(1, Results("SMT%"));
+
+            Api.Sql("DELETE FROM SUPERSEDE WHERE PLATE_NO LIKE 'SMT%'");
+            Api.Sql("INSERT INTO telmerex.QP_QLTY_TECH (ORD_NO, ORD_ITEM, HTM_METH1) VALUES ('SMT0000101', '001', 'N')");
+            Api.Sql("UPDATE telmerex.GP_PLATE SET HTM_RLT_METH1 = 'Q' WHERE PLATE_NO = 'SMT0000001'");
+            Api.Post(Ps + "addSurplusMaterial", new { PLATE_NO = "SMT0000001" });
+            Assert.Equal(0, Results("SMT%"));
+            Api.Sql("DELETE FROM telmerex.QP_QLTY_TECH WHERE ORD_NO LIKE 'SMT%'");
+            Clean();
+        }
+
+        [Fact]
         public void Run_TakesAnotherStandardOnlyInTheOrdersStandardGroup()
         {
             Clean();
