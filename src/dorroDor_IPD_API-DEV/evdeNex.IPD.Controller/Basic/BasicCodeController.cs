@@ -24,8 +24,6 @@ namespace dorrodor.IPD.Controller.Basic
 
         private static readonly ILog logger = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
 
-        private static string CD_MANA_NO = null;
-
         /// <summary>
         /// 转义SQL字符串中的单引号
         /// </summary>
@@ -55,7 +53,6 @@ namespace dorrodor.IPD.Controller.Basic
             if (queryArgs != null)
             {
                 strSql.AppendLine(" AND CD_MANA_NO ='" + EscapeSql(queryArgs.CD_MANA_NO) + "'");
-                CD_MANA_NO = queryArgs.CD_MANA_NO;
    
                 if (!string.IsNullOrWhiteSpace(queryArgs.QueryArgs))
                 {
