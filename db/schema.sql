@@ -283,7 +283,7 @@ CREATE TABLE IF NOT EXISTS QP_TELMEREX_CHMC (
   DEPNO VARCHAR2(20)
 );
 
--- Heat treatment, finishing and inspection cycle (issue 9)
+-- Heat treatment, finishing and inspection cycle
 -- SpecifPlaStackCoolingController (PK numbered by the database, as update and delete go by it)
 CREATE TABLE IF NOT EXISTS SPECIF_PLA_STACK_COOLING (
   PK NUMBER NOT NULL AUTO_INCREMENT PRIMARY KEY,
@@ -491,7 +491,7 @@ CREATE TABLE IF NOT EXISTS TEST_EQU_WARN_TIME (
   UPD_EMP VARCHAR2(20)
 );
 
--- ===== Steelmaking standards, capacity and working time (issue 8) =====
+-- ===== Steelmaking standards, capacity and working time =====
 
 -- MoldLifeController (PK numbered by the database, as update and delete go by it)
 CREATE TABLE IF NOT EXISTS MOLD_LIFE (
@@ -787,7 +787,7 @@ CREATE TABLE IF NOT EXISTS ROLLING_WORK_TIME (
   UPD_EMP VARCHAR2(20)
 );
 
--- Hot rolling standards, part 2 (issue 7)
+-- Hot rolling standards, part 2
 -- StandardHeadController: QP_STD_HEAD is a production table, also read as TELMEREX.QP_STD_HEAD
 CREATE TABLE IF NOT EXISTS telmerex.QP_STD_HEAD (
   STDSPEC VARCHAR2(60),
