@@ -125,10 +125,10 @@ namespace dorrodor.IPD.Controller.IPD_MR.StdMgt {
         [HttpPost, Route("stdMgt/updSteelmakingCycle")]
         public RequestEntity UpdSteelmakingCycle(IList<EP_SMS_TTT> requestData) {
             RequestEntity result = new RequestEntity();
-            DataTable allData = new DataTable();
-            DataTable equelData = new DataTable();
-            StringBuilder sqlCondition = new StringBuilder();
-            StringBuilder sqlEcond = new StringBuilder();
+            DataTable newKeyData = new DataTable();
+            DataTable oldKeyData = new DataTable();
+            StringBuilder newKeySql = new StringBuilder();
+            StringBuilder oldKeySql = new StringBuilder();
             DateTime date = DateTime.Now;
             if(requestData == null) {
                 result.msg = "传入的参数与需求参数不一致！";
@@ -171,14 +171,14 @@ namespace dorrodor.IPD.Controller.IPD_MR.StdMgt {
             requestData[1].UPD_TIME = date.ToString("HHmmss");
             try {
                 using(IDbContext dbContext = ObjectContainer.GetObject<IDbContext>("db")) {
-                    sqlCondition.AppendLine("SELECT * FROM EP_SMS_TTT WHERE 1=1 ");
-                    sqlCondition.AppendLine($"AND PLT = '{EscapeSql(requestData[1].PLT)}' AND PRC_LINE = '{EscapeSql(requestData[1].PRC_LINE)}' AND PRC = '{EscapeSql(requestData[1].PRC)}' AND STLGRD_GRP = '{EscapeSql(requestData[1].STLGRD_GRP)}' ");
-                    sqlEcond.AppendLine("SELECT * FROM EP_SMS_TTT WHERE 1=1 ");
-                    sqlEcond.AppendLine($"AND PLT = '{EscapeSql(requestData[0].PLT)}' AND PRC_LINE = '{EscapeSql(requestData[0].PRC_LINE)}' AND PRC = '{EscapeSql(requestData[0].PRC)}' AND STLGRD_GRP = '{EscapeSql(requestData[0].STLGRD_GRP)}' ");
+                    newKeySql.AppendLine("SELECT * FROM EP_SMS_TTT WHERE 1=1 ");
+                    newKeySql.AppendLine($"AND PLT = '{EscapeSql(requestData[1].PLT)}' AND PRC_LINE = '{EscapeSql(requestData[1].PRC_LINE)}' AND PRC = '{EscapeSql(requestData[1].PRC)}' AND STLGRD_GRP = '{EscapeSql(requestData[1].STLGRD_GRP)}' ");
+                    oldKeySql.AppendLine("SELECT * FROM EP_SMS_TTT WHERE 1=1 ");
+                    oldKeySql.AppendLine($"AND PLT = '{EscapeSql(requestData[0].PLT)}' AND PRC_LINE = '{EscapeSql(requestData[0].PRC_LINE)}' AND PRC = '{EscapeSql(requestData[0].PRC)}' AND STLGRD_GRP = '{EscapeSql(requestData[0].STLGRD_GRP)}' ");
 
-                    allData = dbContext.Query(sqlCondition.ToString());
-                    equelData = dbContext.Query(sqlEcond.ToString());
-                    if(allData.Rows.Count > 0 && !CommonUtils.CompareDataTable(allData, equelData)) {
+                    newKeyData = dbContext.Query(newKeySql.ToString());
+                    oldKeyData = dbContext.Query(oldKeySql.ToString());
+                    if(newKeyData.Rows.Count > 0 && !CommonUtils.CompareDataTable(newKeyData, oldKeyData)) {
                         result.msg = "数据已存在，请确认后重试！";
                         result.code = "0";
                         return result;

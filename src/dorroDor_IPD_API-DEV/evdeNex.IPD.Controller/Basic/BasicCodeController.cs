@@ -259,8 +259,8 @@ namespace dorrodor.IPD.Controller.Basic
             DataTable dt = new DataTable();
             DataTable dd = new DataTable();
 
-            StringBuilder queryold = new StringBuilder();
-            StringBuilder querynew = new StringBuilder();
+            StringBuilder queryNew = new StringBuilder();
+            StringBuilder queryOld = new StringBuilder();
 
             DateTime dateTime = DateTime.Now;
 
@@ -340,16 +340,16 @@ namespace dorrodor.IPD.Controller.Basic
                 using (var dbContext = ObjectContainer.GetObject<IDbContext>("db"))
                 {
                     //拼接验证主键新值SQL
-                    queryold.AppendLine("SELECT * FROM ZP_CD WHERE 1=1 ");
-                    queryold.AppendLine(string.Format("AND CD_MANA_NO = '{0}' AND CD = '{1}'  ", EscapeSql(requestData[0].CD_MANA_NO), EscapeSql(requestData[1].CD)));
+                    queryNew.AppendLine("SELECT * FROM ZP_CD WHERE 1=1 ");
+                    queryNew.AppendLine(string.Format("AND CD_MANA_NO = '{0}' AND CD = '{1}'  ", EscapeSql(requestData[0].CD_MANA_NO), EscapeSql(requestData[1].CD)));
 
                     //拼接旧主键SQL
-                    querynew.AppendLine("SELECT * FROM ZP_CD WHERE 1=1 ");
-                    querynew.AppendLine(string.Format("AND CD_MANA_NO = '{0}' AND CD = '{1}'  ", EscapeSql(requestData[0].CD_MANA_NO), EscapeSql(requestData[0].CD)));
+                    queryOld.AppendLine("SELECT * FROM ZP_CD WHERE 1=1 ");
+                    queryOld.AppendLine(string.Format("AND CD_MANA_NO = '{0}' AND CD = '{1}'  ", EscapeSql(requestData[0].CD_MANA_NO), EscapeSql(requestData[0].CD)));
 
 
-                    dt = dbContext.Query(queryold.ToString());
-                    dd = dbContext.Query(querynew.ToString());
+                    dt = dbContext.Query(queryNew.ToString());
+                    dd = dbContext.Query(queryOld.ToString());
 
                     if (dt.Rows.Count > 0 && !CommonUtils.CompareDataTable(dt, dd))
                     {

@@ -200,8 +200,8 @@ namespace dorrodor.IPD.Controller.StdMgt
             DataTable dt = new DataTable();
             DataTable dd = new DataTable();
 
-            StringBuilder queryold = new StringBuilder();
-            StringBuilder querynew = new StringBuilder();
+            StringBuilder queryNew = new StringBuilder();
+            StringBuilder queryOld = new StringBuilder();
 
             if (requestData == null || requestData.Count < 2)
             {
@@ -255,15 +255,15 @@ namespace dorrodor.IPD.Controller.StdMgt
                 using (var dbContext = ObjectContainer.GetObject<IDbContext>("db"))
                 {
                     //拼接验证主键新值SQL
-                    queryold.AppendLine("SELECT * FROM EP_CAST_S2 WHERE 1=1 ");
-                    queryold.AppendLine(string.Format("AND PLT = '{0}' AND PRC_LINE = '{1}' AND STLGRD_GRP = '{2}' ", EscapeSql(requestData[1].PLT), EscapeSql(requestData[1].PRC_LINE), EscapeSql(requestData[1].STLGRD_GRP)));
+                    queryNew.AppendLine("SELECT * FROM EP_CAST_S2 WHERE 1=1 ");
+                    queryNew.AppendLine(string.Format("AND PLT = '{0}' AND PRC_LINE = '{1}' AND STLGRD_GRP = '{2}' ", EscapeSql(requestData[1].PLT), EscapeSql(requestData[1].PRC_LINE), EscapeSql(requestData[1].STLGRD_GRP)));
 
                     //拼接旧主键SQL
-                    querynew.AppendLine("SELECT * FROM EP_CAST_S2 WHERE 1=1 ");
-                    querynew.AppendLine(string.Format("AND PLT = '{0}' AND PRC_LINE = '{1}' AND STLGRD_GRP = '{2}' ", EscapeSql(requestData[0].PLT), EscapeSql(requestData[0].PRC_LINE), EscapeSql(requestData[0].STLGRD_GRP)));
+                    queryOld.AppendLine("SELECT * FROM EP_CAST_S2 WHERE 1=1 ");
+                    queryOld.AppendLine(string.Format("AND PLT = '{0}' AND PRC_LINE = '{1}' AND STLGRD_GRP = '{2}' ", EscapeSql(requestData[0].PLT), EscapeSql(requestData[0].PRC_LINE), EscapeSql(requestData[0].STLGRD_GRP)));
 
-                    dt = dbContext.Query(queryold.ToString());
-                    dd = dbContext.Query(querynew.ToString());
+                    dt = dbContext.Query(queryNew.ToString());
+                    dd = dbContext.Query(queryOld.ToString());
 
                     if (dt.Rows.Count > 0 && !CommonUtils.CompareDataTable(dt, dd))
                     {
