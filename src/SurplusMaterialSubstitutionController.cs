@@ -1322,7 +1322,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
                 try
                 {
                     db.BeginTransaction();
-                    bool fap = true;
+                    bool allPdoBuilt = true;
                     foreach (CONFIRMSMPNO item in delModel)
                     {
                         //先添加到TBDIPDO表
@@ -1333,7 +1333,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
                         }
                         else
                         {
-                            fap = false;
+                            allPdoBuilt = false;
                         }
                         //然后将标记更新为1
                         column.AppendLine(" UPDATE CONFIRMSMPNO SET IS_BING = '1' ");
@@ -1354,7 +1354,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
                         column.Length = 0;
                         column2.Length = 0;
                     }
-                    if (fap)
+                    if (allPdoBuilt)
                     {
                         db.Commit();
                     }
@@ -1444,7 +1444,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
                 try
                 {
                     db.BeginTransaction();
-                    bool fap = true;
+                    bool allPdoBuilt = true;
                     foreach (REMA_LOC_WG item in delModel)
                     {
                         //先添加到TBDIPDO表
@@ -1455,7 +1455,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
                         }
                         else
                         {
-                            fap = false;
+                            allPdoBuilt = false;
                         }
                         column.AppendLine(" DELETE FROM REMA_LOC_WG WHERE 1=1 ");
                         column.AppendLine($"AND PLATE_NO = '{EscapeSql(item.PLATE_NO)}' ");
@@ -1465,7 +1465,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
                         column.Length = 0;
                     }
 
-                    if (fap)
+                    if (allPdoBuilt)
                     {
                         db.Commit();
                     }

@@ -77,9 +77,9 @@ namespace dorrodor.IPD.Controller.IPD_SS
             }
             try
             {
-                using (IDbContext dbontext = ObjectContainer.GetObject<IDbContext>("db"))
+                using (IDbContext dbContext = ObjectContainer.GetObject<IDbContext>("db"))
                 {
-                    list = dbontext.Query<TB_APPOINT_ORDER>(sb.ToString());
+                    list = dbContext.Query<TB_APPOINT_ORDER>(sb.ToString());
                 }
                 string sqltac = string.Empty;
                 foreach (var item in list)
@@ -116,9 +116,9 @@ namespace dorrodor.IPD.Controller.IPD_SS
             {
 
                 bool flag = true;
-                using (IDbContext dbontext = ObjectContainer.GetObject<IDbContext>("db"))
+                using (IDbContext dbContext = ObjectContainer.GetObject<IDbContext>("db"))
                 {
-                    dbontext.BeginTransaction();
+                    dbContext.BeginTransaction();
                     foreach (TB_APPOINT_ORDER tB_APPOINT_ORDER in insertModel)
                     {
                         if (string.IsNullOrEmpty(tB_APPOINT_ORDER.ORD_NO) ||
@@ -134,7 +134,7 @@ namespace dorrodor.IPD.Controller.IPD_SS
                             tB_APPOINT_ORDER.SLAB_NO = "";
                             tB_APPOINT_ORDER.XY_FLG = "非协议";
                             tB_APPOINT_ORDER.INS_DATE = creat_date.ToString("yyyy-MM-dd HH:mm:ss");
-                            if (dbontext.Insert<TB_APPOINT_ORDER>(tB_APPOINT_ORDER) == 0)
+                            if (dbContext.Insert<TB_APPOINT_ORDER>(tB_APPOINT_ORDER) == 0)
                             {
 
                                 flag = false;
@@ -146,13 +146,13 @@ namespace dorrodor.IPD.Controller.IPD_SS
                     {
                         re.msg = "操作成功！";
                         re.code = "1";
-                        dbontext.Commit();
+                        dbContext.Commit();
                     }
                     else
                     {
                         re.msg = "操作失败！";
                         re.code = "0";
-                        dbontext.Rollback();
+                        dbContext.Rollback();
                     }
 
                 }
@@ -182,9 +182,9 @@ namespace dorrodor.IPD.Controller.IPD_SS
             {
 
                 bool flag = true;
-                using (IDbContext dbontext = ObjectContainer.GetObject<IDbContext>("db"))
+                using (IDbContext dbContext = ObjectContainer.GetObject<IDbContext>("db"))
                 {
-                    dbontext.BeginTransaction();
+                    dbContext.BeginTransaction();
                     foreach (TB_APPOINT_ORDER tB_APPOINT_ORDER in insertModel)
                     {
                         if (string.IsNullOrEmpty(tB_APPOINT_ORDER.ORD_NO) ||
@@ -200,7 +200,7 @@ namespace dorrodor.IPD.Controller.IPD_SS
                             tB_APPOINT_ORDER.SLAB_NO = "";
                             tB_APPOINT_ORDER.XY_FLG = "协议（XYB）";
                             tB_APPOINT_ORDER.INS_DATE = creat_date.ToString("yyyy-MM-dd HH:mm:ss");
-                            if (dbontext.Insert<TB_APPOINT_ORDER>(tB_APPOINT_ORDER) == 0)
+                            if (dbContext.Insert<TB_APPOINT_ORDER>(tB_APPOINT_ORDER) == 0)
                             {
 
                                 flag = false;
@@ -212,13 +212,13 @@ namespace dorrodor.IPD.Controller.IPD_SS
                     {
                         re.msg = "操作成功！";
                         re.code = "1";
-                        dbontext.Commit();
+                        dbContext.Commit();
                     }
                     else
                     {
                         re.msg = "操作失败！";
                         re.code = "0";
-                        dbontext.Rollback();
+                        dbContext.Rollback();
                     }
 
                 }
@@ -247,9 +247,9 @@ namespace dorrodor.IPD.Controller.IPD_SS
             {
 
                 bool flag = true;
-                using (IDbContext dbontext = ObjectContainer.GetObject<IDbContext>("db"))
+                using (IDbContext dbContext = ObjectContainer.GetObject<IDbContext>("db"))
                 {
-                    dbontext.BeginTransaction();
+                    dbContext.BeginTransaction();
                     foreach (TB_APPOINT_ORDER tB_APPOINT_ORDER1 in insertModel)
                     {
                         if (string.IsNullOrEmpty(tB_APPOINT_ORDER1.ORD_NO) ||
@@ -267,7 +267,7 @@ namespace dorrodor.IPD.Controller.IPD_SS
                                 str = new StringBuilder();
                                 str.AppendLine("DELETE FROM TB_APPOINT_ORDER WHERE 1=1 ");
                                 str.AppendLine(string.Format(" AND ORD_NO='{0}' AND ORD_ITEM = '{1}'  ", tB_APPOINT_ORDER1.ORD_NO.Replace("'", "''"), tB_APPOINT_ORDER1.ORD_ITEM.Replace("'", "''")));
-                                dbontext.Execute(str.ToString());
+                                dbContext.Execute(str.ToString());
                             }
                             catch
                             {
@@ -278,7 +278,7 @@ namespace dorrodor.IPD.Controller.IPD_SS
                     }
                         re.msg = "操作成功！";
                         re.code = "1";
-                        dbontext.Commit();
+                        dbContext.Commit();
                     }
                 
             }
@@ -305,16 +305,16 @@ namespace dorrodor.IPD.Controller.IPD_SS
                 DataTable dt = new DataTable();
                 try
                 {
-                    using (IDbContext dbontext = ObjectContainer.GetObject<IDbContext>("db"))
+                    using (IDbContext dbContext = ObjectContainer.GetObject<IDbContext>("db"))
                     {
-                        dbontext.BeginTransaction();
+                        dbContext.BeginTransaction();
                         StringBuilder str = new StringBuilder();
                         str = new StringBuilder();
                         str.AppendLine("UPDATE TB_MANUAL_TRIGGER SET FLG='1' WHERE ID=1 ");
-                        dbontext.Execute(str.ToString());
+                        dbContext.Execute(str.ToString());
                         re.msg = "操作成功！";
                         re.code = "1";
-                        dbontext.Commit();
+                        dbContext.Commit();
                     }
                 }
                 catch (Exception ex)
@@ -365,9 +365,9 @@ namespace dorrodor.IPD.Controller.IPD_SS
           
             try
             {
-                using (IDbContext dbontext = ObjectContainer.GetObject<IDbContext>("db_sur"))
+                using (IDbContext dbContext = ObjectContainer.GetObject<IDbContext>("db_sur"))
                 {
-                    list = dbontext.Query<QP_TELMEREX_CHMC>(sb.ToString());
+                    list = dbContext.Query<QP_TELMEREX_CHMC>(sb.ToString());
                 }
 
             }
@@ -414,9 +414,9 @@ namespace dorrodor.IPD.Controller.IPD_SS
 
             try
             {
-                using (IDbContext dbontext = ObjectContainer.GetObject<IDbContext>("db"))
+                using (IDbContext dbContext = ObjectContainer.GetObject<IDbContext>("db"))
                 {
-                    list = dbontext.Query<TB_STLGRD_CHMC>(sb.ToString());
+                    list = dbContext.Query<TB_STLGRD_CHMC>(sb.ToString());
                 }
 
             }
@@ -440,10 +440,10 @@ namespace dorrodor.IPD.Controller.IPD_SS
             {
 
                 bool flag = true;
-                using (IDbContext dbontext = ObjectContainer.GetObject<IDbContext>("db"))
+                using (IDbContext dbContext = ObjectContainer.GetObject<IDbContext>("db"))
                 {
 
-                    dbontext.BeginTransaction();
+                    dbContext.BeginTransaction();
                     foreach (TB_STLGRD_CHMC tB_STLGRD_CHMC in insertModel)
                     {
 
@@ -456,7 +456,7 @@ namespace dorrodor.IPD.Controller.IPD_SS
                         }
                         else
                         {
-                            if (dbontext.Insert<TB_STLGRD_CHMC>(tB_STLGRD_CHMC) == 0)
+                            if (dbContext.Insert<TB_STLGRD_CHMC>(tB_STLGRD_CHMC) == 0)
                             {
 
                                 flag = false;
@@ -468,13 +468,13 @@ namespace dorrodor.IPD.Controller.IPD_SS
                     {
                         re.msg = "操作成功！";
                         re.code = "1";
-                        dbontext.Commit();
+                        dbContext.Commit();
                     }
                     else
                     {
                         re.msg = "操作失败！";
                         re.code = "0";
-                        dbontext.Rollback();
+                        dbContext.Rollback();
                     }
 
                 }
@@ -501,9 +501,9 @@ namespace dorrodor.IPD.Controller.IPD_SS
             StringBuilder str = new StringBuilder();
             try
             {
-                using (IDbContext dbontext = ObjectContainer.GetObject<IDbContext>("db"))
+                using (IDbContext dbContext = ObjectContainer.GetObject<IDbContext>("db"))
                 {
-                    dbontext.BeginTransaction();
+                    dbContext.BeginTransaction();
                     foreach (TB_STLGRD_CHMC tB_STLGRD_CHMC1 in insertModel)
                     {
                         if (string.IsNullOrEmpty(tB_STLGRD_CHMC1.STLGRD)
@@ -518,7 +518,7 @@ namespace dorrodor.IPD.Controller.IPD_SS
                                 str = new StringBuilder();
                                 str.AppendLine("DELETE FROM TB_STLGRD_CHMC WHERE 1=1 ");
                                 str.AppendLine(string.Format(" AND STLGRD='{0}'   ", tB_STLGRD_CHMC1.STLGRD.Replace("'", "''")));
-                                dbontext.Execute(str.ToString());
+                                dbContext.Execute(str.ToString());
                             }
                             catch
                             {
@@ -529,7 +529,7 @@ namespace dorrodor.IPD.Controller.IPD_SS
                     }
                     re.msg = "操作成功！";
                     re.code = "1";
-                    dbontext.Commit();
+                    dbContext.Commit();
                 }
 
             }
@@ -584,9 +584,9 @@ namespace dorrodor.IPD.Controller.IPD_SS
 
             try
             {
-                using (IDbContext dbontext = ObjectContainer.GetObject<IDbContext>("db_sur"))
+                using (IDbContext dbContext = ObjectContainer.GetObject<IDbContext>("db_sur"))
                 {
-                    list = dbontext.Query<QP_TELMEREX_CHMC>(sb.ToString());
+                    list = dbContext.Query<QP_TELMEREX_CHMC>(sb.ToString());
                 }
 
             }
@@ -635,9 +635,9 @@ namespace dorrodor.IPD.Controller.IPD_SS
 
             try
             {
-                using (IDbContext dbontext = ObjectContainer.GetObject<IDbContext>("db"))
+                using (IDbContext dbContext = ObjectContainer.GetObject<IDbContext>("db"))
                 {
-                    list = dbontext.Query<TB_STLGRD_CHMC>(sb.ToString());
+                    list = dbContext.Query<TB_STLGRD_CHMC>(sb.ToString());
                 }
 
             }
@@ -661,10 +661,10 @@ namespace dorrodor.IPD.Controller.IPD_SS
             {
 
                 bool flag = true;
-                using (IDbContext dbontext = ObjectContainer.GetObject<IDbContext>("db"))
+                using (IDbContext dbContext = ObjectContainer.GetObject<IDbContext>("db"))
                 {
 
-                    dbontext.BeginTransaction();
+                    dbContext.BeginTransaction();
                     foreach (TB_STLGRD_CHMC tB_STLGRD_CHMC in insertModel)
                     {
 
@@ -678,7 +678,7 @@ namespace dorrodor.IPD.Controller.IPD_SS
                         else
                         {
                             tB_STLGRD_CHMC.PLT = "C1";
-                            if (dbontext.Insert<TB_STLGRD_CHMC>(tB_STLGRD_CHMC) == 0)
+                            if (dbContext.Insert<TB_STLGRD_CHMC>(tB_STLGRD_CHMC) == 0)
                             {
 
                                 flag = false;
@@ -690,13 +690,13 @@ namespace dorrodor.IPD.Controller.IPD_SS
                     {
                         re.msg = "操作成功！";
                         re.code = "1";
-                        dbontext.Commit();
+                        dbContext.Commit();
                     }
                     else
                     {
                         re.msg = "操作失败！";
                         re.code = "0";
-                        dbontext.Rollback();
+                        dbContext.Rollback();
                     }
 
                 }
@@ -723,9 +723,9 @@ namespace dorrodor.IPD.Controller.IPD_SS
             StringBuilder str = new StringBuilder();
             try
             {
-                using (IDbContext dbontext = ObjectContainer.GetObject<IDbContext>("db"))
+                using (IDbContext dbContext = ObjectContainer.GetObject<IDbContext>("db"))
                 {
-                    dbontext.BeginTransaction();
+                    dbContext.BeginTransaction();
                     foreach (TB_STLGRD_CHMC tB_STLGRD_CHMC1 in insertModel)
                     {
                         if (string.IsNullOrEmpty(tB_STLGRD_CHMC1.STLGRD)
@@ -740,7 +740,7 @@ namespace dorrodor.IPD.Controller.IPD_SS
                                 str = new StringBuilder();
                                 str.AppendLine("DELETE FROM TB_STLGRD_CHMC WHERE 1=1 AND PLT ='C1' ");
                                 str.AppendLine(string.Format(" AND STLGRD='{0}'   ", tB_STLGRD_CHMC1.STLGRD.Replace("'", "''")));
-                                dbontext.Execute(str.ToString());
+                                dbContext.Execute(str.ToString());
                             }
                             catch
                             {
@@ -751,7 +751,7 @@ namespace dorrodor.IPD.Controller.IPD_SS
                     }
                     re.msg = "操作成功！";
                     re.code = "1";
-                    dbontext.Commit();
+                    dbContext.Commit();
                 }
 
             }

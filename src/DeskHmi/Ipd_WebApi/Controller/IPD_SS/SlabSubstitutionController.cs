@@ -188,9 +188,9 @@ namespace dorrodor.IPD.Controller.IPD_SS
                                     DateTime sTime = DateTime.Parse(item.SUB_TIME);
                                     DateTime hTime = DateTime.Parse(item.HAN_DATE);
                                     TimeSpan date_dif = hTime - sTime;
-                                    double doubel = Math.Floor(date_dif.TotalMinutes);//转化为int整型（不考虑秒）
-                                    if (doubel >= 3)
-                                        item.SUB_TIME = sTime.AddMinutes(doubel - 2).ToString();
+                                    double minutes = Math.Floor(date_dif.TotalMinutes);//转化为int整型（不考虑秒）
+                                    if (minutes >= 3)
+                                        item.SUB_TIME = sTime.AddMinutes(minutes - 2).ToString();
                                 }
 
                             }

@@ -30,7 +30,7 @@ namespace dorrodor.IPD.Controller.IPD_MR.HotRoll
         [Route("hotRoll/getPlateWid")]
         public RequestEntity GetPlateWid(EpPlatewidStdQueryArgs queryArgs)
         {
-            RequestEntity reponseResult = new RequestEntity();
+            RequestEntity responseResult = new RequestEntity();
             StringBuilder strSql = new StringBuilder();
             DataTable dt_PriceSource = new DataTable();
 
@@ -132,27 +132,27 @@ namespace dorrodor.IPD.Controller.IPD_MR.HotRoll
                     strSql.AppendLine("Order By PLT ");
                     dt_PriceSource = db.Query(strSql.ToString());
 
-                    reponseResult.data = db.Query<EP_PLATEWID_STD>(strSql.ToString());
+                    responseResult.data = db.Query<EP_PLATEWID_STD>(strSql.ToString());
                     if (dt_PriceSource.Rows.Count > 0)
                     {
-                        reponseResult.msg = "操作成功！";
-                        reponseResult.code = "1";
+                        responseResult.msg = "操作成功！";
+                        responseResult.code = "1";
                     }
                     else
                     {
-                        reponseResult.msg = "未找到查询所需数据！";
-                        reponseResult.code = "1";
+                        responseResult.msg = "未找到查询所需数据！";
+                        responseResult.code = "1";
                     }
                 }
             }
             catch (Exception ex)
             {
-                reponseResult.msg = "数据库错误！";
-                reponseResult.code = "0";
+                responseResult.msg = "数据库错误！";
+                responseResult.code = "0";
                 logger.Error("GetPlateWid 报错", ex);
             }
 
-            return reponseResult;
+            return responseResult;
         }
 
 
@@ -166,7 +166,7 @@ namespace dorrodor.IPD.Controller.IPD_MR.HotRoll
         [Route("hotRoll/addPlateWid")]
         public RequestEntity AddPlateWid(EP_PLATEWID_STD insertModel)
         {
-            RequestEntity reponseResult = new RequestEntity();
+            RequestEntity responseResult = new RequestEntity();
             DateTime current = DateTime.Now;
             try
             {
@@ -174,87 +174,87 @@ namespace dorrodor.IPD.Controller.IPD_MR.HotRoll
 
                 if (string.IsNullOrEmpty(insertModel.PLT) || insertModel.PLT.Length > 2)
                 {
-                    reponseResult.msg = "轧钢工厂不可为空且长度不可超过2！";
-                    reponseResult.code = "0";
-                    return reponseResult;
+                    responseResult.msg = "轧钢工厂不可为空且长度不可超过2！";
+                    responseResult.code = "0";
+                    return responseResult;
                 }
                 if (string.IsNullOrEmpty(insertModel.PROD_CD) || insertModel.PROD_CD.Length > 2)
                 {
-                    reponseResult.msg = "产品形态不可为空且长度不可超过2！";
-                    reponseResult.code = "0";
-                    return reponseResult;
+                    responseResult.msg = "产品形态不可为空且长度不可超过2！";
+                    responseResult.code = "0";
+                    return responseResult;
                 }
                 if (string.IsNullOrEmpty(insertModel.TRIM_FL) || insertModel.TRIM_FL.Length > 1)
                 {
-                    reponseResult.msg = "切边方式不可为空且长度不可超过1！";
-                    reponseResult.code = "0";
-                    return reponseResult;
+                    responseResult.msg = "切边方式不可为空且长度不可超过1！";
+                    responseResult.code = "0";
+                    return responseResult;
                 }
                 if (string.IsNullOrEmpty(insertModel.THK_MIN) || !CommonUtils.IsNumber(insertModel.THK_MIN) || insertModel.THK_MIN.Length > 6)
                 {
-                    reponseResult.msg = "厚度下限是不可为空且长度不可超过6的数字！";
-                    reponseResult.code = "0";
-                    return reponseResult;
+                    responseResult.msg = "厚度下限是不可为空且长度不可超过6的数字！";
+                    responseResult.code = "0";
+                    return responseResult;
                 }
                 if (string.IsNullOrEmpty(insertModel.THK_MAX) || !CommonUtils.IsNumber(insertModel.THK_MAX) || insertModel.THK_MAX.Length > 6)
                 {
-                    reponseResult.msg = "厚度上限是不可为空且长度不可超过6的数字！";
-                    reponseResult.code = "0";
-                    return reponseResult;
+                    responseResult.msg = "厚度上限是不可为空且长度不可超过6的数字！";
+                    responseResult.code = "0";
+                    return responseResult;
                 }
                 if (string.IsNullOrEmpty(insertModel.WID_MIN) || !CommonUtils.IsNumber(insertModel.WID_MIN) || insertModel.WID_MIN.Length > 6)
                 {
-                    reponseResult.msg = "宽度下限是不可为空且长度不可超过6的数字！";
-                    reponseResult.code = "0";
-                    return reponseResult;
+                    responseResult.msg = "宽度下限是不可为空且长度不可超过6的数字！";
+                    responseResult.code = "0";
+                    return responseResult;
                 }
                 if (string.IsNullOrEmpty(insertModel.WID_MAX) || !CommonUtils.IsNumber(insertModel.WID_MAX) || insertModel.WID_MAX.Length > 6)
                 {
-                    reponseResult.msg = "宽度上限是不可为空且长度不可超过6的数字！";
-                    reponseResult.code = "0";
-                    return reponseResult;
+                    responseResult.msg = "宽度上限是不可为空且长度不可超过6的数字！";
+                    responseResult.code = "0";
+                    return responseResult;
                 }
                 if (!string.IsNullOrEmpty(insertModel.WID_MARGIN))
                 {
                     if (!CommonUtils.IsNumber(insertModel.WID_MARGIN) || insertModel.WID_MARGIN.Length > 8)
                     {
-                        reponseResult.msg = "单排列宽度余量是长度不可超过8的数字！";
-                        reponseResult.code = "0";
-                        return reponseResult;
+                        responseResult.msg = "单排列宽度余量是长度不可超过8的数字！";
+                        responseResult.code = "0";
+                        return responseResult;
                     }
                 }
                 if (!string.IsNullOrEmpty(insertModel.WID_MARGIN_2))
                 {
                     if (!CommonUtils.IsNumber(insertModel.WID_MARGIN_2) || insertModel.WID_MARGIN_2.Length > 8)
                     {
-                        reponseResult.msg = "双排列宽度余量是长度不可超过8的数字！";
-                        reponseResult.code = "0";
-                        return reponseResult;
+                        responseResult.msg = "双排列宽度余量是长度不可超过8的数字！";
+                        responseResult.code = "0";
+                        return responseResult;
                     }
                 }
                 if (!string.IsNullOrEmpty(insertModel.WID_MARGIN_3))
                 {
                     if (!CommonUtils.IsNumber(insertModel.WID_MARGIN_3) || insertModel.WID_MARGIN_3.Length > 8)
                     {
-                        reponseResult.msg = "三排列宽度余量是长度不可超过8的数字！";
-                        reponseResult.code = "0";
-                        return reponseResult;
+                        responseResult.msg = "三排列宽度余量是长度不可超过8的数字！";
+                        responseResult.code = "0";
+                        return responseResult;
                     }
                 }
                 if (string.IsNullOrEmpty(insertModel.STLGRD) || insertModel.STLGRD.Length > 11)
                 {
-                    reponseResult.msg = "钢种不可为空且长度不可超过11！";
-                    reponseResult.code = "0";
-                    return reponseResult;
+                    responseResult.msg = "钢种不可为空且长度不可超过11！";
+                    responseResult.code = "0";
+                    return responseResult;
                 }
 
                 if (!string.IsNullOrEmpty(insertModel.SFKP))
                 {
                     if (!"Y".Equals(insertModel.SFKP) && !"N".Equals(insertModel.SFKP))
                     {
-                        reponseResult.msg = "是否开坯只能是 Y 或 N！";
-                        reponseResult.code = "0";
-                        return reponseResult;
+                        responseResult.msg = "是否开坯只能是 Y 或 N！";
+                        responseResult.code = "0";
+                        return responseResult;
                     }
                 }
                 #endregion
@@ -266,25 +266,25 @@ namespace dorrodor.IPD.Controller.IPD_MR.HotRoll
                     DataTable searchTable = db.Query(GetCheckString(insertModel));
                     if (searchTable.Rows.Count > 0)
                     {
-                        reponseResult.msg = "数据已存在，请确认后重试！";
-                        reponseResult.code = "0";
-                        return reponseResult;
+                        responseResult.msg = "数据已存在，请确认后重试！";
+                        responseResult.code = "0";
+                        return responseResult;
                     }
                     if (db.Insert<EP_PLATEWID_STD>(insertModel) > 0)
                     {
-                        reponseResult.msg = "操作成功";
-                        reponseResult.code = "1";
+                        responseResult.msg = "操作成功";
+                        responseResult.code = "1";
                     }
                 }
             }
             catch (Exception ex)
             {
-                reponseResult.msg = "数据库错误！";
-                reponseResult.code = "0";
+                responseResult.msg = "数据库错误！";
+                responseResult.code = "0";
                 logger.Error("AddPlateWid 报错 : ", ex);
             }
 
-            return reponseResult;
+            return responseResult;
         }
 
         /// <summary>
@@ -296,11 +296,11 @@ namespace dorrodor.IPD.Controller.IPD_MR.HotRoll
         [Route("hotRoll/updPlateWid")]
         public RequestEntity UpdPlateWid(IList<EP_PLATEWID_STD> requestData)
         {
-            RequestEntity reponseResult = new RequestEntity();
+            RequestEntity responseResult = new RequestEntity();
             DataTable searchTable = new DataTable();
             DataTable searchTable2 = new DataTable();
             StringBuilder searchBuilder = new StringBuilder();
-            StringBuilder updtaeBuilder = new StringBuilder();
+            StringBuilder updateBuilder = new StringBuilder();
             DateTime current = DateTime.Now;
             requestData[1].UPD_DATE = current.ToString("yyyyMMdd");
             requestData[1].UPD_TIME = current.ToString("HHmmss");
@@ -308,88 +308,88 @@ namespace dorrodor.IPD.Controller.IPD_MR.HotRoll
             #region 校验
             if (string.IsNullOrEmpty(requestData[1].PLT) || requestData[1].PLT.Length > 2)
             {
-                reponseResult.msg = "轧钢工厂不可为空且长度不可超过2！";
-                reponseResult.code = "0";
-                return reponseResult;
+                responseResult.msg = "轧钢工厂不可为空且长度不可超过2！";
+                responseResult.code = "0";
+                return responseResult;
 
             }
             if (string.IsNullOrEmpty(requestData[1].PROD_CD) || requestData[1].PROD_CD.Length > 2)
             {
-                reponseResult.msg = "产品形态不可为空且长度不可超过2！";
-                reponseResult.code = "0";
-                return reponseResult;
+                responseResult.msg = "产品形态不可为空且长度不可超过2！";
+                responseResult.code = "0";
+                return responseResult;
             }
             if (string.IsNullOrEmpty(requestData[1].TRIM_FL) || requestData[1].TRIM_FL.Length > 1)
             {
-                reponseResult.msg = "切边方式不可为空且长度不可超过1！";
-                reponseResult.code = "0";
-                return reponseResult;
+                responseResult.msg = "切边方式不可为空且长度不可超过1！";
+                responseResult.code = "0";
+                return responseResult;
             }
             if (string.IsNullOrEmpty(requestData[1].THK_MIN) || !CommonUtils.IsNumber(requestData[1].THK_MIN) || requestData[1].THK_MIN.Length > 6)
             {
-                reponseResult.msg = "厚度下限是不可为空且长度不可超过6的数字！";
-                reponseResult.code = "0";
-                return reponseResult;
+                responseResult.msg = "厚度下限是不可为空且长度不可超过6的数字！";
+                responseResult.code = "0";
+                return responseResult;
             }
             if (string.IsNullOrEmpty(requestData[1].THK_MAX) || !CommonUtils.IsNumber(requestData[1].THK_MAX) || requestData[1].THK_MAX.Length > 6)
             {
-                reponseResult.msg = "厚度上限是不可为空且长度不可超过6的数字！";
-                reponseResult.code = "0";
-                return reponseResult;
+                responseResult.msg = "厚度上限是不可为空且长度不可超过6的数字！";
+                responseResult.code = "0";
+                return responseResult;
             }
             if (string.IsNullOrEmpty(requestData[1].WID_MIN) || !CommonUtils.IsNumber(requestData[1].WID_MIN) || requestData[1].WID_MIN.Length > 6)
             {
-                reponseResult.msg = "宽度下限是不可为空且长度不可超过6的数字！";
-                reponseResult.code = "0";
-                return reponseResult;
+                responseResult.msg = "宽度下限是不可为空且长度不可超过6的数字！";
+                responseResult.code = "0";
+                return responseResult;
             }
             if (string.IsNullOrEmpty(requestData[1].WID_MAX) || !CommonUtils.IsNumber(requestData[1].WID_MAX) || requestData[1].WID_MAX.Length > 6)
             {
-                reponseResult.msg = "宽度上限是不可为空且长度不可超过6的数字！";
-                reponseResult.code = "0";
-                return reponseResult;
+                responseResult.msg = "宽度上限是不可为空且长度不可超过6的数字！";
+                responseResult.code = "0";
+                return responseResult;
             }
             if (!string.IsNullOrEmpty(requestData[1].WID_MARGIN))
             {
                 if (!CommonUtils.IsNumber(requestData[1].WID_MARGIN) || requestData[1].WID_MARGIN.Length > 8)
                 {
-                    reponseResult.msg = "单排列宽度余量是长度不可超过8的数字！";
-                    reponseResult.code = "0";
-                    return reponseResult;
+                    responseResult.msg = "单排列宽度余量是长度不可超过8的数字！";
+                    responseResult.code = "0";
+                    return responseResult;
                 }
             }
             if (!string.IsNullOrEmpty(requestData[1].WID_MARGIN_2))
             {
                 if (!CommonUtils.IsNumber(requestData[1].WID_MARGIN_2) || requestData[1].WID_MARGIN_2.Length > 8)
                 {
-                    reponseResult.msg = "双排列宽度余量是长度不可超过8的数字！";
-                    reponseResult.code = "0";
-                    return reponseResult;
+                    responseResult.msg = "双排列宽度余量是长度不可超过8的数字！";
+                    responseResult.code = "0";
+                    return responseResult;
                 }
             }
             if (!string.IsNullOrEmpty(requestData[1].WID_MARGIN_3))
             {
                 if (!CommonUtils.IsNumber(requestData[1].WID_MARGIN_3) || requestData[1].WID_MARGIN_3.Length > 8)
                 {
-                    reponseResult.msg = "三排列宽度余量是长度不可超过8的数字！";
-                    reponseResult.code = "0";
-                    return reponseResult;
+                    responseResult.msg = "三排列宽度余量是长度不可超过8的数字！";
+                    responseResult.code = "0";
+                    return responseResult;
                 }
             }
             if (string.IsNullOrEmpty(requestData[1].STLGRD) || requestData[1].STLGRD.Length > 11)
             {
-                reponseResult.msg = "钢种不可为空且长度不可超过11！";
-                reponseResult.code = "0";
-                return reponseResult;
+                responseResult.msg = "钢种不可为空且长度不可超过11！";
+                responseResult.code = "0";
+                return responseResult;
             }
 
             if (!string.IsNullOrEmpty(requestData[1].SFKP))
             {
                 if (!"Y".Equals(requestData[1].SFKP) && !"N".Equals(requestData[1].SFKP))
                 {
-                    reponseResult.msg = "是否开坯只能是 Y 或 N！";
-                    reponseResult.code = "0";
-                    return reponseResult;
+                    responseResult.msg = "是否开坯只能是 Y 或 N！";
+                    responseResult.code = "0";
+                    return responseResult;
                 }
             }
             #endregion
@@ -402,42 +402,42 @@ namespace dorrodor.IPD.Controller.IPD_MR.HotRoll
                     searchTable2 = db.Query(GetCheckString(requestData[0]));
                     if (searchTable.Rows.Count > 0 && !CommonUtils.CompareDataTable(searchTable, searchTable2))
                     {
-                        reponseResult.msg = "主键数据已存在，请确认后重试！";
-                        reponseResult.code = "0";
-                        return reponseResult;
+                        responseResult.msg = "主键数据已存在，请确认后重试！";
+                        responseResult.code = "0";
+                        return responseResult;
                     }
                     searchBuilder.AppendLine("UPDATE EP_PLATEWID_STD SET ");
-                    updtaeBuilder.AppendLine(string.Format(
+                    updateBuilder.AppendLine(string.Format(
                           "  PLT = '{0}' , PROD_CD = '{1}' , TRIM_FL = '{2}' , " +
                            "  THK_MIN = '{3}' , THK_MAX = '{4}',WID_MIN = '{5}' ,WID_MAX = '{6}' , STLGRD = '{7}' , WID_MARGIN = '{8}' , WID_MARGIN_2 = '{9}' , WID_MARGIN_3 = '{10}' , SFKP = '{11}',UPD_DATE = '{12}',UPD_TIME='{13}',UPD_EMP = '{14}'   ",
                             EscapeSqlValue(requestData[1].PLT), EscapeSqlValue(requestData[1].PROD_CD), EscapeSqlValue(requestData[1].TRIM_FL),
                             EscapeSqlValue(requestData[1].THK_MIN), EscapeSqlValue(requestData[1].THK_MAX), EscapeSqlValue(requestData[1].WID_MIN), EscapeSqlValue(requestData[1].WID_MAX),
                             EscapeSqlValue(requestData[1].STLGRD), EscapeSqlValue(requestData[1].WID_MARGIN), EscapeSqlValue(requestData[1].WID_MARGIN_2), EscapeSqlValue(requestData[1].WID_MARGIN_3), EscapeSqlValue(requestData[1].SFKP), requestData[1].UPD_DATE, requestData[1].UPD_TIME, EscapeSqlValue(requestData[1].UPD_EMP)
                             ));
-                    searchBuilder.AppendLine(updtaeBuilder.ToString());
+                    searchBuilder.AppendLine(updateBuilder.ToString());
                     searchBuilder.AppendLine(" WHERE 1 = 1 ");
                     searchBuilder.AppendLine(GetPrimaryKeyString(requestData[0]));
 
                     if (db.Execute(searchBuilder.ToString()) > 0)
                     {
-                        reponseResult.msg = "操作成功";
-                        reponseResult.code = "1";
+                        responseResult.msg = "操作成功";
+                        responseResult.code = "1";
 
                     }
                     else
                     {
-                        reponseResult.msg = "数据未发生改变，请确认后重试！";
-                        reponseResult.code = "0";
+                        responseResult.msg = "数据未发生改变，请确认后重试！";
+                        responseResult.code = "0";
                     }
                 }
             }
             catch (Exception ex)
             {
-                reponseResult.msg = "数据库错误！";
-                reponseResult.code = "0";
+                responseResult.msg = "数据库错误！";
+                responseResult.code = "0";
                 logger.Error("UpdPlateWid 报错", ex);
             }
-            return reponseResult;
+            return responseResult;
         }
 
         /// <summary>
@@ -449,7 +449,7 @@ namespace dorrodor.IPD.Controller.IPD_MR.HotRoll
         [Route("hotRoll/delPlateWid")]
         public RequestEntity DelPlateWid(EP_PLATEWID_STD delModel)
         {
-            RequestEntity reponseResult = new RequestEntity();
+            RequestEntity responseResult = new RequestEntity();
             StringBuilder addSql = new StringBuilder();
 
             try
@@ -460,17 +460,17 @@ namespace dorrodor.IPD.Controller.IPD_MR.HotRoll
                 using (IDbContext db = ObjectContainer.GetObject<IDbContext>("db"))
                 {
                     db.Execute(addSql.ToString());
-                    reponseResult.msg = "操作成功";
-                    reponseResult.code = "1";
+                    responseResult.msg = "操作成功";
+                    responseResult.code = "1";
                 }
             }
             catch (Exception ex)
             {
-                reponseResult.msg = "数据库错误！";
-                reponseResult.code = "0";
+                responseResult.msg = "数据库错误！";
+                responseResult.code = "0";
                 logger.Error("DelPlateWid 报错", ex);
             }
-            return reponseResult;
+            return responseResult;
         }
 
         #region 私有方法
