@@ -108,7 +108,7 @@ namespace dorrodor.IPD.Controller.IPD_MR.HotRoll
         /// <returns></returns>
         [HttpPost]
         [Route("hotRoll/getSlabDesign")]
-        public RequestEntity GetSlabDesign(EpSlabdesignQueryaArgs queryArgs)
+        public RequestEntity GetSlabDesign(EpSlabdesignQueryArgs queryArgs)
         {
             RequestEntity result = new RequestEntity();
             StringBuilder sql = new StringBuilder();

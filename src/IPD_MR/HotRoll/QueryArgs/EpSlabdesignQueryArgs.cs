@@ -5,7 +5,7 @@ namespace dorrodor.IPD.Entity.IPD_MR.HotRoll.QueryArgs
     /// <summary>
     /// 绝热坑规定适用项目查询对象 2022-04-18
     /// </summary>
-    public class EpSlabdesignQueryaArgs
+    public class EpSlabdesignQueryArgs
 	{
 		/// <summary>
 		/// 查询开始时间
