@@ -381,7 +381,7 @@ namespace dorrodor.IPD.Controller.IPD_MR.EquipmentMgt
                     }
                     Process p = new Process();
                     p.StartInfo.FileName = System.Configuration.ConfigurationManager.AppSettings["BatchTextHandle"];
-                    p.StartInfo.Arguments = QuoteArgument(addstr);// 请求参数
+                    p.StartInfo.Arguments = IPD_SS.SlabSubstitutionController.QuoteArgument(addstr);// 请求参数
                     p.Start();
 
                     while (!p.HasExited)
@@ -409,22 +409,6 @@ namespace dorrodor.IPD.Controller.IPD_MR.EquipmentMgt
                 }
                 return requestEntity;
             }
-        }
-
-        private static string QuoteArgument(string value)
-        {
-            if (string.IsNullOrEmpty(value)) return value;
-            var sb = new StringBuilder("\"");
-            int backslashes = 0;
-            foreach (char c in value)
-            {
-                if (c == '\\') { backslashes++; continue; }
-                sb.Append('\\', c == '"' ? backslashes * 2 + 1 : backslashes);
-                backslashes = 0;
-                sb.Append(c);
-            }
-            sb.Append('\\', backslashes * 2);
-            return sb.Append('"').ToString();
         }
 
         [HttpPost]

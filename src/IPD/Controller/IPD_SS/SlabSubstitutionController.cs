@@ -108,7 +108,7 @@ namespace dorrodor.IPD.Controller.IPD_SS
             return (value ?? string.Empty).Replace("'", "''");
         }
 
-        private static string QuoteArgument(string value)
+        internal static string QuoteArgument(string value)
         {
             if (string.IsNullOrEmpty(value)) return value;
             var sb = new System.Text.StringBuilder("\"");
