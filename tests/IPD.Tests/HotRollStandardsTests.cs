@@ -196,6 +196,11 @@ namespace IPD.Tests
             Assert.Equal("0", Api.Code(Api.Post(Mr + "delAgreementOrders", new { })));
             Assert.Equal("0", Upd("updAgreementOrders", new { }, a));
             Assert.Equal(2, Api.Count("SELECT * FROM BP_ODER_XY WHERE ORDER_NO LIKE 'HRXZ%' AND ORD_XY5 = 'A'"));
+            // a blank key part names only the row whose part is blank
+            var c = new { ORDER_NO = "HRXZ01", ORDER_ITEM = "01", ORD_XY5 = "A" };
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "addAgreementOrders", c)));
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "delAgreementOrders", c)));
+            Assert.Equal(1, Api.Count("SELECT * FROM BP_ODER_XY WHERE ORDER_NO = 'HRXZ01'"));
             Api.Sql("DELETE FROM BP_ODER_XY WHERE ORDER_NO LIKE 'HRXZ%'");
         }
 

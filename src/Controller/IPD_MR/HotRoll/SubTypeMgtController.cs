@@ -366,7 +366,7 @@ namespace dorrodor.IPD.Controller.IPD_MR.HotRoll
                         _requestEntity.code = "0";
                         return _requestEntity;
                     }
-                    if (string.IsNullOrWhiteSpace(this.GetPrimaryKeyString(requestData[0])))
+                    if (string.IsNullOrWhiteSpace(requestData[0].ORDER_NO + requestData[0].ORDER_ITEM + requestData[0].ORD_XY5 + requestData[0].ORD_XY6))
                     {
                         _requestEntity.msg = "主键数据不可为空，请确认后重试！";
                         _requestEntity.code = "0";
@@ -414,7 +414,7 @@ namespace dorrodor.IPD.Controller.IPD_MR.HotRoll
             try
             {
                 string primaryKeyString = this.GetPrimaryKeyString(delModel);
-                if (string.IsNullOrWhiteSpace(primaryKeyString))
+                if (string.IsNullOrWhiteSpace(delModel.ORDER_NO + delModel.ORDER_ITEM + delModel.ORD_XY5 + delModel.ORD_XY6))
                 {
                     _requestEntity.msg = "主键数据不可为空，请确认后重试！";
                     _requestEntity.code = "0";
@@ -476,12 +476,16 @@ namespace dorrodor.IPD.Controller.IPD_MR.HotRoll
             StringBuilder stringBuilder = new StringBuilder();
             if (!string.IsNullOrWhiteSpace(primaryKeyEntity.ORDER_NO))
             stringBuilder.AppendLine(" AND ORDER_NO = '" + EscapeSql(primaryKeyEntity.ORDER_NO) + "'");
+            else stringBuilder.AppendLine(" AND ORDER_NO IS NULL");
             if (!string.IsNullOrWhiteSpace(primaryKeyEntity.ORDER_ITEM))
             stringBuilder.AppendLine(" AND ORDER_ITEM = '" + EscapeSql(primaryKeyEntity.ORDER_ITEM) + "'");
+            else stringBuilder.AppendLine(" AND ORDER_ITEM IS NULL");
             if (!string.IsNullOrWhiteSpace(primaryKeyEntity.ORD_XY5))
             stringBuilder.AppendLine(" AND ORD_XY5 = '" + EscapeSql(primaryKeyEntity.ORD_XY5) + "'");
+            else stringBuilder.AppendLine(" AND ORD_XY5 IS NULL");
             if (!string.IsNullOrWhiteSpace(primaryKeyEntity.ORD_XY6))
             stringBuilder.AppendLine(" AND ORD_XY6 = '" + EscapeSql(primaryKeyEntity.ORD_XY6) + "'");
+            else stringBuilder.AppendLine(" AND ORD_XY6 IS NULL");
             return stringBuilder.ToString();
         }
         public string GetCheckString(BP_ODER_XY checkEntity)
