@@ -85,7 +85,7 @@ namespace IPD.Tests
         }
 
         [Fact]
-        public void SlabOrdSpe_AddGetDel_ShowsOrderProgressFromTelmerex()
+        public void SlabOrdSpe_AddGetUpdDel_ShowsOrderProgressFromTelmerex()
         {
             Api.Sql("DELETE FROM TB_SLAB_ORD_SPE WHERE ORD_NO LIKE 'SSO%'");
             Api.Sql("DELETE FROM telmerex.BP_ORDER_ITEM WHERE ORD_NO = 'SSO1'");
@@ -103,8 +103,9 @@ namespace IPD.Tests
             Assert.Equal("30", (string)order["SMS_TOT_WGT"]);
             Assert.Equal("20", (string)order["CCM_TOT_WGT"]);
 
-            // The update's SQL is "set 1=1": it changes nothing and answers "1".
-            Assert.Equal("1", Api.Code(Api.Post(Mr + "UpdateTbSlabOrdSpe", new[] { new { ORD_NO = "SSO2", ORD_ITEM = "002" }, new { ORD_NO = "SSO2", ORD_ITEM = "002" } })));
+            // The update writes the new row's condition onto the row of its order item.
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "UpdateTbSlabOrdSpe", new[] { new { ORD_NO = "SSO2", ORD_ITEM = "002", ORD_CON = "缓" }, new { ORD_NO = "SSO2", ORD_ITEM = "002", ORD_CON = "急" } })));
+            Assert.Equal(1, Api.Count("SELECT * FROM TB_SLAB_ORD_SPE WHERE ORD_NO = 'SSO2' AND ORD_CON = '急'"));
 
             Assert.Equal("1", Api.Code(Api.Post(Mr + "DelTbSlabOrdSpe", new[] { new { ORD_NO = "SSO1", ORD_ITEM = "001" }, new { ORD_NO = "SSO3", ORD_ITEM = "003" } })));
             Assert.Equal(1, Api.Count("SELECT * FROM TB_SLAB_ORD_SPE WHERE ORD_NO LIKE 'SSO%'"));
@@ -115,7 +116,7 @@ namespace IPD.Tests
         }
 
         [Fact]
-        public void PltSpe_AddGetDel_ShowsOrdFlFromFpSlab()
+        public void PltSpe_AddGetUpdDel_ShowsOrdFlFromFpSlab()
         {
             Api.Sql("DELETE FROM TB_PLT_SPE WHERE SLAB_NO LIKE 'SPS%'");
             Api.Sql("DELETE FROM telmerex.FP_SLAB WHERE SLAB_NO LIKE 'SPS%'");
@@ -127,8 +128,9 @@ namespace IPD.Tests
             Assert.Equal("未替代", (string)Assert.Single(Api.Data(Api.Post(Mr + "getTbPltSpe", new { SLAB_NO = "SPS1" })))["ORD_FL"]);
             Assert.Equal("已替代", (string)Assert.Single(Api.Data(Api.Post(Mr + "getTbPltSpe", new { SLAB_NO = "SPS2" })))["ORD_FL"]);
 
-            // The update's SQL is "set 1=1": it changes nothing and answers "1".
-            Assert.Equal("1", Api.Code(Api.Post(Mr + "UpdateTbPltSpe", new[] { new { SLAB_NO = "SPS2", REMARK = "尾垛" }, new { SLAB_NO = "SPS2", REMARK = "尾垛" } })));
+            // The update writes the new row's plant onto the row of its slab and remark.
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "UpdateTbPltSpe", new[] { new { SLAB_NO = "SPS2", PLT = "C2", REMARK = "尾垛" }, new { SLAB_NO = "SPS2", PLT = "C3", REMARK = "尾垛" } })));
+            Assert.Equal(1, Api.Count("SELECT * FROM TB_PLT_SPE WHERE SLAB_NO = 'SPS2' AND PLT = 'C3'"));
 
             Assert.Equal("1", Api.Code(Api.Post(Mr + "DelTbPltSpe", new[] { new { SLAB_NO = "SPS1", REMARK = "尾板" }, new { SLAB_NO = "SPS3", REMARK = "单" } })));
             Assert.Equal(1, Api.Count("SELECT * FROM TB_PLT_SPE WHERE SLAB_NO LIKE 'SPS%'"));
@@ -137,7 +139,7 @@ namespace IPD.Tests
         }
 
         [Fact]
-        public void YardSpe_AddGetDel()
+        public void YardSpe_AddGetUpdDel()
         {
             Api.Sql("DELETE FROM TB_YARD_SPE WHERE LOC LIKE 'SYS%'");
             Assert.Equal("1", Api.Code(Api.Post(Mr + "AddTbYardSpe", new[] { new { LOC = "SYS1", PLT = "C1", REMARK = "露天" }, new { LOC = "SYS2", PLT = "C2", REMARK = "库内" } })));
@@ -146,8 +148,9 @@ namespace IPD.Tests
             Assert.Equal(new[] { "SYS1", "SYS2", "SYS3" }, Col(Api.Post(Mr + "getTbYardSpe", new { LOC = "SYS" }), "LOC"));
             Assert.Equal("库内", (string)Assert.Single(Api.Data(Api.Post(Mr + "getTbYardSpe", new { LOC = "SYS2" })))["REMARK"]);
 
-            // The update's SQL is "set 1=1": it changes nothing and answers "1".
-            Assert.Equal("1", Api.Code(Api.Post(Mr + "UpdateTbYardSpe", new[] { new { LOC = "SYS2", REMARK = "库内" }, new { LOC = "SYS2", REMARK = "库内" } })));
+            // The update writes the new row's plant onto the row of its location and remark.
+            Assert.Equal("1", Api.Code(Api.Post(Mr + "UpdateTbYardSpe", new[] { new { LOC = "SYS2", PLT = "C2", REMARK = "库内" }, new { LOC = "SYS2", PLT = "C1", REMARK = "库内" } })));
+            Assert.Equal(1, Api.Count("SELECT * FROM TB_YARD_SPE WHERE LOC = 'SYS2' AND PLT = 'C1'"));
 
             Assert.Equal("1", Api.Code(Api.Post(Mr + "DelTbYardSpe", new[] { new { LOC = "SYS1", REMARK = "露天" }, new { LOC = "SYS3", REMARK = "单" } })));
             Assert.Equal(1, Api.Count("SELECT * FROM TB_YARD_SPE WHERE LOC LIKE 'SYS%'"));

@@ -518,13 +518,14 @@ namespace dorrodor.IPD.Controller.IPD_PS
                     try
                     {
                         sb.AppendLine($"Update TB_SLAB_ORD_SPE  ");
-                        sb.AppendLine(String.Format(@"set 1=1 where ORD_NO = '{0}' and ORD_ITEM = '{1}'  ", EscapeSql(model[1].ORD_NO), EscapeSql(model[1].ORD_ITEM)));
+                        sb.AppendLine(String.Format(@"set ORD_CON = '{2}' where ORD_NO = '{0}' and ORD_ITEM = '{1}'  ", EscapeSql(model[1].ORD_NO), EscapeSql(model[1].ORD_ITEM), EscapeSql(model[1].ORD_CON)));
                         db.Execute(sb.ToString());
                         sb.Length = 0;
                     }
                     catch
                     {
                         logger.Error("该条记录修改失败: " + model.ToString());
+                        throw;
                     }
                     result.msg = ("操作成功");
                     result.code = ("1");
@@ -830,13 +831,14 @@ namespace dorrodor.IPD.Controller.IPD_PS
                     try
                     {
                         sb.AppendLine($"Update TB_PLT_SPE  ");
-                        sb.AppendLine(String.Format(@"set 1=1 where SLAB_NO = '{0}' and REMARK = '{1}'  ", EscapeSql(model[1].SLAB_NO), EscapeSql(model[1].REMARK)));
+                        sb.AppendLine(String.Format(@"set PLT = '{2}' where SLAB_NO = '{0}' and REMARK = '{1}'  ", EscapeSql(model[1].SLAB_NO), EscapeSql(model[1].REMARK), EscapeSql(model[1].PLT)));
                         db.Execute(sb.ToString());
                         sb.Length = 0;
                     }
                     catch
                     {
                         logger.Error("该条记录修改失败: " + model.ToString());
+                        throw;
                     }
                     result.msg = ("操作成功");
                     result.code = ("1");
@@ -1093,13 +1095,14 @@ namespace dorrodor.IPD.Controller.IPD_PS
                     try
                     {
                         sb.AppendLine($"Update TB_YARD_SPE  ");
-                        sb.AppendLine(String.Format(@"set 1=1 where LOC = '{0}' and REMARK = '{1}'  ", EscapeSql(model[1].LOC), EscapeSql(model[1].REMARK)));
+                        sb.AppendLine(String.Format(@"set PLT = '{2}' where LOC = '{0}' and REMARK = '{1}'  ", EscapeSql(model[1].LOC), EscapeSql(model[1].REMARK), EscapeSql(model[1].PLT)));
                         db.Execute(sb.ToString());
                         sb.Length = 0;
                     }
                     catch
                     {
                         logger.Error("该条记录修改失败: " + model.ToString());
+                        throw;
                     }
                     result.msg = ("操作成功");
                     result.code = ("1");
