@@ -102,6 +102,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
                     catch
                     {
                         logger.Info("订单插入失败了:  "+boi.ToString());
+                        throw;
                     }
                     
                     if (boi.PROD_CD == "PP")
