@@ -61,10 +61,10 @@ namespace SOA.Persistent
         {
             var table = new DataTable();
             // Oracle returns what it reads: no NOT NULL or key checks on a result (a column of a
-            // left-joined table is null where nothing joins, whatever its table declares).
+            // left-joined table is null where nothing joins, whatever its table declares), and no
+            // two rows made one because they share the value of a column that is a key in its table.
             new DataSet { EnforceConstraints = false }.Tables.Add(table);
-            using (var reader = Command(sql, args).ExecuteReader())
-                table.Load(reader);
+            new MySqlDataAdapter(Command(sql, args)).Fill(table);
             foreach (DataColumn column in table.Columns)
                 column.ColumnName = column.ColumnName.ToUpperInvariant();
             return table;

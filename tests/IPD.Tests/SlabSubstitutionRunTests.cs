@@ -23,12 +23,19 @@ namespace IPD.Tests
             Api.Sql(cols + "('" + Slab + "', '01', '01', '01', 'T12ID3', 'C1', 'CAD', 3.77, 4, 15.7, 39.25, 23.55, '" + today + "', '101010', " + rsl + ")");
         }
 
+        private static void SubKind()
+        {
+            Api.Sql("DELETE FROM ZP_CD WHERE CD_MANA_NO = 'YPLX' AND CD = 'T12'");
+            Api.Sql("INSERT INTO ZP_CD (CD_MANA_NO, CD, CD_NAME) VALUES ('YPLX', 'T12', 'T12K')");
+            Api.Sql("UPDATE FP_SLAB_DES SET SUB_KIND = 'T12K' WHERE SLAB_NO = '" + Slab + "'");
+        }
+
         private static void Clean()
         {
             Api.Sql("DELETE FROM FP_SLAB_DES WHERE SLAB_NO = '" + Slab + "'");
             Api.Sql("DELETE FROM FP_SLAB_DES_HIS WHERE SLAB_NO = '" + Slab + "'");
             Api.Sql("DELETE FROM TBDIPDO WHERE DATA LIKE '%" + Slab + "%'");
-            Api.Sql("DELETE FROM ZP_CD WHERE CD_MANA_NO = 'CLJG' AND CD = 'T12'");
+            Api.Sql("DELETE FROM ZP_CD WHERE CD_MANA_NO IN ('CLJG', 'YPLX') AND CD = 'T12'");
         }
 
         [Fact]
@@ -56,6 +63,10 @@ namespace IPD.Tests
             Assert.NotEmpty((JArray)Api.Post(Ss + "getSlabDesAll", new { SLAB_NO = Slab })["data"]);
             // the rows of one cut make one node
             Assert.Single((JArray)((JObject)Assert.Single((JArray)Api.Post(Ss + "getSlabDesAll", new { SLAB_NO = Slab })["data"]))["children"]);
+            // the kind of substitution is found by its code
+            SubKind();
+            Assert.Single((JArray)Api.Post(Ss + "getSlabDesAll", new { SLAB_NO = Slab, SUB_KND = "T12" })["data"]);
+            Assert.Single((JArray)Api.Post(Ss + "getSlabDesAll1", new { SLAB_NO = Slab, SUB_KND = "T12" })["data"]);
             Clean();
         }
 
@@ -69,6 +80,9 @@ namespace IPD.Tests
             JObject root = (JObject)Assert.Single((JArray)Api.Post(Ss + "getSlabDesHis", new { SLAB_NO = Slab })["data"]);
             Assert.Equal("T12", (string)root["HAN_RSL"]);
             Assert.Single((JArray)root["children"]);
+            SubKind();
+            // all three rows of the slab, though they share the code of their kind
+            Assert.Equal(3, (int)Assert.Single(Api.Data(Api.Post(Ss + "getSlabDesHis", new { SLAB_NO = Slab, SUB_KND = "T12" })))["CNT"]);
             Clean();
         }
 

@@ -108,7 +108,7 @@ namespace dorrodor.IPD.Controller.IPD_SS
             sqlWhere.AppendLine("    ,B.CD HAN_RSL				        ");
             sqlWhere.AppendLine("FROM FP_SLAB_DES  FSD       ");
             sqlWhere.AppendLine(" left join (select * from ZP_CD  where cd_mana_no= 'CLJG') B on FSD.HAN_RSL =B.CD_NAME    ");
-            sqlWhere.AppendLine(" left join (select * from ZP_CD  where cd_mana_no= 'YPLX') C on FSD.HAN_RSL =C.CD_NAME    ");
+            sqlWhere.AppendLine(" left join (select * from ZP_CD  where cd_mana_no= 'YPLX') C on FSD.SUB_KIND =C.CD_NAME    ");
             sqlWhere.AppendLine("WHERE 1 = 1 AND FSD.HAN_RSL IS  NULL");
             if (queryArgs != null)
             {

@@ -121,7 +121,7 @@ namespace dorrodor.IPD.Controller.IPD_SS
             queryStr.AppendLine("    ,(case when B.CD is not null then B.CD else '未处理' end) as HAN_RSL       ");
             queryStr.AppendLine("FROM FP_SLAB_DES  FSD       ");
             queryStr.AppendLine(" left join (select * from ZP_CD  where cd_mana_no= 'CLJG') B on FSD.HAN_RSL =B.CD_NAME    ");
-            queryStr.AppendLine(" left join (select * from ZP_CD  where cd_mana_no= 'YPLX') C on FSD.HAN_RSL =C.CD_NAME    ");
+            queryStr.AppendLine(" left join (select * from ZP_CD  where cd_mana_no= 'YPLX') C on FSD.SUB_KIND =C.CD_NAME    ");
             queryStr.AppendLine("WHERE 1 = 1 ");
             #endregion
 

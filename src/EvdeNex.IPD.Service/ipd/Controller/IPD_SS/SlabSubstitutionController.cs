@@ -117,7 +117,7 @@ namespace dorrodor.IPD.Controller.IPD_SS
             queryString.AppendLine("    ,B.CD HAN_RSL\t\t\t\t        ");
             queryString.AppendLine("FROM FP_SLAB_DES  FSD       ");
             queryString.AppendLine(" left join (select * from ZP_CD  where cd_mana_no= 'CLJG') B on FSD.HAN_RSL =B.CD_NAME    ");
-            queryString.AppendLine(" left join (select * from ZP_CD  where cd_mana_no= 'YPLX') C on FSD.HAN_RSL =C.CD_NAME    ");
+            queryString.AppendLine(" left join (select * from ZP_CD  where cd_mana_no= 'YPLX') C on FSD.SUB_KIND =C.CD_NAME    ");
             queryString.AppendLine("WHERE 1 = 1 AND FSD.HAN_RSL IS  NULL");
             if (queryArgs != null)
             {
