@@ -63,6 +63,8 @@ namespace IPD.Tests
             Assert.NotEmpty((JArray)Api.Post(Ss + "getSlabDesAll", new { SLAB_NO = Slab })["data"]);
             // the rows of one cut make one node
             Assert.Single((JArray)((JObject)Assert.Single((JArray)Api.Post(Ss + "getSlabDesAll", new { SLAB_NO = Slab })["data"]))["children"]);
+            // the yield is what the slab gave over the weight taken from it (39.25 t less the 23.55 t left)
+            Assert.Equal(Math.Round(3 * 15.7m / (39.25m - 23.55m) * 100, 2), (decimal)Api.Data(Api.Post(Ss + "getSlabDesAll", new { SLAB_NO = Slab }))[0]["YIELD"]);
             // the kind of substitution is found by its code
             SubKind();
             Assert.Single((JArray)Api.Post(Ss + "getSlabDesAll", new { SLAB_NO = Slab, SUB_KND = "T12" })["data"]);
@@ -80,6 +82,7 @@ namespace IPD.Tests
             JObject root = (JObject)Assert.Single((JArray)Api.Post(Ss + "getSlabDesHis", new { SLAB_NO = Slab })["data"]);
             Assert.Equal("T12", (string)root["HAN_RSL"]);
             Assert.Single((JArray)root["children"]);
+            Assert.Equal(Math.Round((15.7m + 15.7m + 4 * 3.77m) / (39.25m - 23.55m) * 100, 2), (decimal)root["YIELD"]);
             SubKind();
             // all three rows of the slab, though they share the code of their kind
             Assert.Equal(3, (int)Assert.Single(Api.Data(Api.Post(Ss + "getSlabDesHis", new { SLAB_NO = Slab, SUB_KND = "T12" })))["CNT"]);

@@ -173,14 +173,14 @@ namespace dorrodor.IPD.Controller.IPD_SS
                                 slab.SLAB_WGT = reslist.Where(x => x.SLAB_NO == strSlab).OrderByDescending(x => x.SEQ).FirstOrDefault().REM_WGT;
                                 slab.CNT = reslist.Where(x => x.SLAB_NO == strSlab).Count();
                                 decimal decSum = reslist.Where(x => x.SLAB_NO == strSlab).Select(x => x.SLAB_WGT).Sum();
-                                if(decSum == 0 || slab.ORG_WGT == 0)
+                                if(decSum == 0 || slab.ORG_WGT == 0 || slab.WGT == slab.SLAB_WGT)
                                 {
                                     slab.YIELD = 0;
                                     slab.UTILIZATION = 0;
                                 }
                                 else
                                 {
-                                    slab.YIELD = Math.Round(reslist.Where(x => x.SLAB_NO == strSlab).Select(x => x.SLAB_WGT).Sum() / decSum * 100, 2);
+                                    slab.YIELD = Math.Round(reslist.Where(x => x.SLAB_NO == strSlab).Select(x => x.SLAB_WGT).Sum() / (slab.WGT - slab.SLAB_WGT) * 100, 2);
                                     slab.UTILIZATION = Math.Round(decSum / slab.ORG_WGT * 100, 2);
                                 }
                                 slab.KEY = slab.SLAB_NO + "_00_00_00"; 
