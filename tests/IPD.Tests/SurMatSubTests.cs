@@ -1,5 +1,8 @@
 using System;
 using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Text;
 using Newtonsoft.Json.Linq;
 using SOA.Objects;
 using SOA.Persistent;
@@ -67,6 +70,10 @@ namespace IPD.Tests
 
             Assert.Equal("1", Api.Code(Api.Post(Ps + "addSurplusMaterial", new { PLATE_NO = "SMT0000001" })));
             Assert.Equal(1, Api.Count("SELECT * FROM SUPERSEDE WHERE PLATE_NO = 'SMT0000001' AND ORD_NO = 'SMT0000101' AND SUB_RATE = 89.06 AND SUB_FULL = 'P' AND PLATE_SIZE = '20*2000*8000'"));
+            // the run on its own route, which answers no body
+            Api.Sql("DELETE FROM SUPERSEDE WHERE PLATE_NO = 'SMT0000001'");
+            Assert.Equal(HttpStatusCode.NoContent, Api.Client.PostAsync("http://localhost/" + Ps + "addSupersede", new StringContent("{}", Encoding.UTF8, "application/json")).Result.StatusCode);
+            Assert.Equal(1, Api.Count("SELECT * FROM SUPERSEDE WHERE PLATE_NO = 'SMT0000001' AND ORD_NO = 'SMT0000101' AND SUB_RATE = 89.06"));
             Clean();
         }
 

@@ -24,7 +24,7 @@ namespace dorrodor.IPD.Controller.IPD_PS
         /// </summary>
         [HttpPost]
         [Route("addSupersede")]
-        public static void AddSupersede(GP_PLATE gP_PLATE)
+        public void AddSupersede(GP_PLATE gP_PLATE)
         {
             try
             {
