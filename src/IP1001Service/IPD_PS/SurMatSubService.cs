@@ -250,7 +250,7 @@ namespace dorrodor.IPD.Service.IPD_PS
                         catch (Exception ex)
 
                         {
-
+                            throw;
                         }
 
                         list.Where(it => it.SUB_DATE?.Replace("-", "") == iDate.INS_DATE).FirstOrDefault().MANMMDE_COUNT = Dkqty;
