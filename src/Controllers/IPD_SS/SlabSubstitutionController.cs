@@ -180,7 +180,7 @@ namespace dorrodor.IPD.Controller.IPD_SS
                                 }
                                 else
                                 {
-                                    slab.YIELD = Math.Round(reslist.Where(x => x.SLAB_NO == strSlab).Select(x => x.SLAB_WGT).Sum() / (slab.WGT - slab.SLAB_WGT) * 100, 2);
+                                    slab.YIELD = Math.Round(decSum / (slab.WGT - slab.SLAB_WGT) * 100, 2);
                                     slab.UTILIZATION = Math.Round(decSum / slab.ORG_WGT * 100, 2);
                                 }
                                 slab.KEY = slab.SLAB_NO + "_00_00_00"; 

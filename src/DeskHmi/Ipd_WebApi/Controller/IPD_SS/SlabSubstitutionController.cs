@@ -226,7 +226,7 @@ namespace dorrodor.IPD.Controller.IPD_SS
                                     slabAll.CNT = fP_SLAB_DESs.Where(a => a.SLAB_NO == slab_no && a.INS_DATE == ins_date && a.INS_TIME == ins_time && a.SLAB_CUT_SEQ == "01" && a.SEQ != "FF").Count();
                                     var outWgt = fP_SLAB_DESs.Where(a => a.SLAB_NO == slab_no && a.INS_DATE == ins_date && a.INS_TIME == ins_time && a.SLAB_CUT_SEQ == "01" && a.SEQ != "FF").Select(a => a.CNT * a.WGT).Sum();
                                     if (slabAll.WGT != slabAll.SLAB_WGT)
-                                        slabAll.YIELD = Math.Round(fP_SLAB_DESs.Where(a => a.SLAB_NO == slab_no && a.INS_DATE == ins_date && a.INS_TIME == ins_time && a.SLAB_CUT_SEQ == "01" && a.SEQ != "FF").Select(a => a.CNT * a.WGT).Sum() / (slabAll.WGT - slabAll.SLAB_WGT) * 100, 2);
+                                        slabAll.YIELD = Math.Round(outWgt / (slabAll.WGT - slabAll.SLAB_WGT) * 100, 2);
                                     if (slabAll.ORG_WGT != 0)
                                         slabAll.UTILIZATION = Math.Round(outWgt / slabAll.ORG_WGT * 100, 2);
                                     slabAll.KEY = slabAll.SLAB_NO + ins_date + ins_time + "_00_00_00";
